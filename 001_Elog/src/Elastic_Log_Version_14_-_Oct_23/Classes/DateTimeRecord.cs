@@ -1,0 +1,3 @@
+namespace Elog.Classes;
+
+public record DateTimeRecord(string Date, string Hour, string Minute);

@@ -1,0 +1,7 @@
+using Elog.Interfaces;
+namespace Elog.Classes;
+public class FAORedskab : IFAORedskab
+{
+    public string? FAO { get; set; }
+    public int Count { get; set; }
+}

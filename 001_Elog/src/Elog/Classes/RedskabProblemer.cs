@@ -1,0 +1,10 @@
+using Elog.Interfaces;
+
+namespace Elog.Classes;
+
+public class RedskabProblemer : IRedskabProblemer
+{
+    public int Id { get; set; }
+    public string Kode { get; set; }
+    public string Tekst { get; set; }
+}

@@ -1,0 +1,18 @@
+namespace Elog.Classes;
+public class gbHail
+{
+    public string Box { get; set; }
+    public string gbName { get; set; }
+    public Point Location { get; set; }
+    public string Krav { get; set; }
+    public int Sortering { get; set; }
+    public string Info { get; set; }
+    public string TidsKrav { get; set; }
+    public string TidsKravsBox { get; set; }
+    public int SorteringMT { get; set; }
+    public string KodeMelding { get; set; }
+    public string KodeFiskeri { get; set; }
+    public string ForwardNation { get; set; }
+    public string XmlTagName { get; set; }
+    public string BoxOverskrift { get; set; }
+}

@@ -1,0 +1,10 @@
+using Elog.Interfaces;
+
+namespace Elog.Classes;
+
+public class ArtTilst : IArtTilst
+{
+    public int Id { get; set; }
+    public string FAOKode { get; set; }
+    public string TilstandsKode { get; set; }
+}

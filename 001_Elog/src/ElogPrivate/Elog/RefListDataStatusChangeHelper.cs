@@ -1,0 +1,26 @@
+using System;
+
+namespace Elog;
+
+public class RefListDataStatusChangeHelper
+{
+	private string _status;
+
+	public Action<string> OnStatusChanged;
+
+	public string status
+	{
+		get
+		{
+			return _status;
+		}
+		set
+		{
+			_status = value;
+			if (!(OnStatusChanged == null) == true)
+			{
+				OnStatusChanged(_status);
+			}
+		}
+	}
+}

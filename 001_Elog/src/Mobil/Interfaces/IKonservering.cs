@@ -1,0 +1,9 @@
+namespace Elog.Interfaces
+{
+	internal interface IKonservering
+	{
+		int Id { get; set; }
+		string Kode { get; set; }
+		string Tekst { get; set; }
+	}
+}

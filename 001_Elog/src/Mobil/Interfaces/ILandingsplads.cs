@@ -1,0 +1,13 @@
+namespace Elog.Interfaces
+{
+	internal interface ILandingsplads
+	{
+		int Id { get; set; }
+		int No { get; set; }
+		string LoCode { get; set; }
+		string Navn { get; set; }
+		string ISO3Code { get; set; }
+		decimal Latitude { get; set; }
+		decimal Longtitude { get; set; }
+	}
+}

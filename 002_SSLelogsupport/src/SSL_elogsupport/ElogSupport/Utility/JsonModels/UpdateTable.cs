@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+
+
+namespace ElogSupport.Services.Utility.JsonModels
+{
+    public interface IUpdateTable
+    {
+        string file { get; set; }
+        string filename { get; set; }
+    }
+
+    public class UpdateTable : IUpdateTable
+    {
+        public UpdateTable(string filename, string file)
+        {
+            this.filename = filename;
+            this.file = file;
+        }
+
+        [JsonProperty("filename")]
+        public string filename { get; set; }
+        [JsonProperty("file")]
+        public string file { get; set; }
+    }
+}

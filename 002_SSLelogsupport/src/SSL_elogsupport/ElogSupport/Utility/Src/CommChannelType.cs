@@ -1,0 +1,8 @@
+namespace ElogSupport.Services.Utility.Src
+{
+    public enum CommChannelType
+    {
+        INT, //default
+        PS1,
+    }
+}

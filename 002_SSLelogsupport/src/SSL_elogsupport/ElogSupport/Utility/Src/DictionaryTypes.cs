@@ -1,0 +1,53 @@
+namespace ElogSupport.Services.Utility.Src
+{
+  public enum PersonalListFilenames
+  {
+    buyers,
+		catchareas,
+		economicalregionsandnationcodes,
+		geartypes,
+		landingdeclarations,
+		masters,
+		nations,
+		presentation,
+		prefillspecies,
+		species
+  }
+
+  public enum MasterDataFilenames
+  {
+    buyers,
+		catchareanations,
+		catchareas,
+		catchareasquares,
+		countspecies,
+		discard,
+		economicalregions,
+		fishinggear,
+		focusareas,
+		gearcategories,
+		gearparameters,
+		gearproblems,
+		gearrecoverymeasures,
+		habitatareas,
+		hailfishareas,
+		hailmessagetypes,
+		harbourswithnations,
+		linedefinitions,
+		musselcatchareas,
+		musselfarms,
+		nafoareasquares,
+		nations,
+		neafcareas,
+		neafcareasquares,
+		panel,
+		presentations,
+		preservation,
+		species,
+		squarescatchareasecozones,
+		standardmessages,
+		targetspecies,
+		usage,
+		validhabitatareas
+  }
+}

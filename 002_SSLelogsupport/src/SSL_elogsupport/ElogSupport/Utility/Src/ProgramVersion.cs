@@ -1,0 +1,7 @@
+namespace ElogSupport.Services.Utility.Src
+{
+    public enum ProgramVersion
+    {
+        SIMPLE, ADVANCED
+    }
+}

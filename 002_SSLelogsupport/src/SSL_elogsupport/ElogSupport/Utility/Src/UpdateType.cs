@@ -1,0 +1,7 @@
+namespace ElogSupport.Services.Utility.Src
+{
+    public enum UpdateType
+    {
+        PROGRAM, DATA, MISC
+    }
+}
