@@ -114,7 +114,7 @@ namespace ElogSupport.Services
 
                         tmp2 = "<Date>20" + (tmp.Substring(7,1)[0] - 64).ToString("D2") + "-" +
                                             (tmp.Substring(8,1)[0] - 64).ToString("D2") + "-" +
-                                            (tmp.Substring(9,1)[0] - 64).ToString("D2") + "</Date>";
+                                            (tmp.Substring(9,1)[0] - 64).ToString("D2") + tmp.Substring(10,1) + "</Date>";
 
                         data = (data.Substring(0,startPos)) + tmp2 + (data.Substring(endPos+7));
                     }
