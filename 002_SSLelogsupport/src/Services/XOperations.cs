@@ -24,7 +24,7 @@ namespace ElogSupport.Services
 			Dictionary<string, int> dict = new Dictionary<string, int>();
 
             //parse and add the data
-            XDocument doc = await Task.Run(()=> XDocument.Load("C:/CEeLog/src/dictionary.xml"));
+            XDocument doc = await Task.Run(()=> XDocument.Parse(File.ReadAllText("C:/CEeLog/src/dictionary.xml")));
 
             await Task.Run(() =>
             {
@@ -694,8 +694,8 @@ namespace ElogSupport.Services
 
 			if (File.Exists(local_path))
 			{
-				XDocument locals = XDocument.Load(local_path);
-				XDocument globals = XDocument.Load(global_path);
+				XDocument locals = XDocument.Parse(File.ReadAllText(local_path));
+				XDocument globals = XDocument.Parse(File.ReadAllText(global_path));
 
 				XNamespace ns = globals.Root.Name.Namespace;
 
@@ -732,10 +732,10 @@ namespace ElogSupport.Services
 			}
 			else
 			{
-				XNamespace ns = XDocument.Load(global_path).Root.Name.Namespace;
+				XNamespace ns = XDocument.Parse(File.ReadAllText(global_path)).Root.Name.Namespace;
 
 				//copy everything there is to copy, unless there isn't anything to copy, then send back and empty list
-				files = XDocument.Load(global_path).Descendants(ns + "ProgramList").First().Elements().ToList();
+				files = XDocument.Parse(File.ReadAllText(global_path)).Descendants(ns + "ProgramList").First().Elements().ToList();
 			}
 
 			return files;
@@ -748,14 +748,14 @@ namespace ElogSupport.Services
 			string local_path = "C:/CEeLog/src/client_updates/data_updates/local_manifest.xml";
 			string global_path = "C:/CEeLog/src/client_updates/data_updates/global_manifest.xml";
 
-			XDocument globals = XDocument.Load(global_path);
+			XDocument globals = XDocument.Parse(File.ReadAllText(global_path));
 			XNamespace ns = globals.Root.Name.Namespace;
 
 			Console.WriteLine(ns);
 
 			if (File.Exists(local_path))
 			{
-				XDocument locals = XDocument.Load(local_path);
+				XDocument locals = XDocument.Parse(File.ReadAllText(local_path));
 
 
 				List<XElement> locals_lst = locals.Descendants(ns + "TableList").First().Elements().ToList();
@@ -798,7 +798,7 @@ namespace ElogSupport.Services
 			else
 			{
 				//copy everything there is to copy, unless there isn't anything to copy, then send back and empty list
-				return XDocument.Load(global_path).Descendants(ns + "TableList").First().Elements().ToList();
+				return XDocument.Parse(File.ReadAllText(global_path)).Descendants(ns + "TableList").First().Elements().ToList();
 			}
 
 			return files;
@@ -813,8 +813,8 @@ namespace ElogSupport.Services
 
 			if (File.Exists(local_path))
 			{
-				XDocument locals = XDocument.Load(local_path);
-				XDocument globals = XDocument.Load(global_path);
+				XDocument locals = XDocument.Parse(File.ReadAllText(local_path));
+				XDocument globals = XDocument.Parse(File.ReadAllText(global_path));
 
 				XNamespace ns = globals.Root.Name.Namespace;
 
@@ -851,14 +851,14 @@ namespace ElogSupport.Services
 			}
 			else
 			{
-				XNamespace ns = XDocument.Load(global_path).Root.Name.Namespace;
+				XNamespace ns = XDocument.Parse(File.ReadAllText(global_path)).Root.Name.Namespace;
 
 				//copy everything there is to copy, unless there isn't anything to copy, then send back and empty list
-				files = XDocument.Load(global_path).Descendants(ns + "FileList").First().Elements().ToList();
+				files = XDocument.Parse(File.ReadAllText(global_path)).Descendants(ns + "FileList").First().Elements().ToList();
 			}
 
 			//save the global manifest to become the new local manifest here, thereby labelling everything file as copied
-			XDocument.Load(global_path).Save(local_path);
+			XDocument.Parse(File.ReadAllText(global_path)).Save(local_path);
 
 			return files;
 		}

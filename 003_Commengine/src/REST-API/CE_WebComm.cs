@@ -453,7 +453,7 @@ namespace CommEngine.REST_API
                     await Logger.LogLine_Activity("===========================================================");
                     await Logger.LogLine_Activity($"[OPDATERINGER DOWNLOADET] Der er med succes downloadet {data_files.Count} data opdateringer - opdaterer lokalt manifest og sletter globalt");
                     await Logger.LogLine_Activity("===========================================================");
-                    XDocument manifest_copy = XDocument.Load("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml");
+                    XDocument manifest_copy = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml"));
                     manifest_copy.Save("C:/CEeLog/src/client_updates/data_updates/local_manifest.xml");
                     File.Delete("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml");
 
@@ -818,7 +818,7 @@ namespace CommEngine.REST_API
                         });
 
                         List<XElement> updates = await XOperations.GetUpdatedData();
-                        XNamespace ns = XDocument.Load("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml").Root.Name.Namespace;
+                        XNamespace ns = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml")).Root.Name.Namespace;
                         if (updates.Count > 0)
                         {
                             await Logger.LogLine_Activity("===========================================================");
@@ -905,7 +905,7 @@ namespace CommEngine.REST_API
                         });
 
                         List<XElement> updates = await XOperations.GetUpdatedPrograms();
-                        XNamespace ns = XDocument.Load("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml").Root.Name.Namespace;
+                        XNamespace ns = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml")).Root.Name.Namespace;
                         if (updates.Count > 0)
                         {
                             await Logger.LogLine_Activity("===========================================================");
@@ -955,7 +955,7 @@ namespace CommEngine.REST_API
                                 await Logger.LogLine_Activity($"[OPDATERINGER DOWNLOADET] Der er med succes downloadet {updates.Count} program opdateringer - opdaterer lokalt manifest og sletter globalt");
                                 await Logger.LogLine_Activity("===========================================================");
 
-                                XDocument manifest_copy = XDocument.Load("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml");
+                                XDocument manifest_copy = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml"));
                                 manifest_copy.Save("C:/CEeLog/src/client_updates/program_updates/local_manifest.xml");
                                 File.Delete("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml");
                             }
@@ -1011,7 +1011,7 @@ namespace CommEngine.REST_API
                             });
 
                             List<XElement> updates = await XOperations.GetUpdatedData();
-                            XNamespace ns = XDocument.Load("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml").Root.Name.Namespace;
+                            XNamespace ns = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/data_updates/global_manifest.xml")).Root.Name.Namespace;
                             if (updates.Count > 0)
                             {
                                 await Logger.LogLine_Activity("===========================================================");
@@ -1080,7 +1080,7 @@ namespace CommEngine.REST_API
                             });
 
                             List<XElement> updates = await XOperations.GetUpdatedPrograms();
-                            XNamespace ns = XDocument.Load("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml").Root.Name.Namespace;
+                            XNamespace ns = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/program_updates/global_manifest.xml")).Root.Name.Namespace;
                             if (updates.Count > 0)
                             {
                                 await Logger.LogLine_Activity("===========================================================");
@@ -1162,7 +1162,7 @@ namespace CommEngine.REST_API
                         });
 
                         List<XElement> updates = await XOperations.GetUpdatedMisc();
-                        XNamespace ns = XDocument.Load("C:/CEeLog/src/client_updates/misc_updates/global_manifest.xml").Root.Name.Namespace;
+                        XNamespace ns = XDocument.Parse(File.ReadAllText("C:/CEeLog/src/client_updates/misc_updates/global_manifest.xml")).Root.Name.Namespace;
                         if (updates.Count > 0)
                         {
                             await Logger.LogLine_Activity("===========================================================");

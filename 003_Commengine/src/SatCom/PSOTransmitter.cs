@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using CommEngine.Data;
 using CommEngine.Logging;
 using CommEngine.Services;
 using CommEngine.Controller;

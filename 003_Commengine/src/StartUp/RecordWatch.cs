@@ -50,7 +50,7 @@ namespace CommEngine.Services
                         });
                         await periodicTimer.WaitForNextTickAsync();
                     }
-                }).Start();
+                }) { IsBackground = true }.Start();
             }
             catch (Exception ex)
             {

@@ -54,7 +54,7 @@ namespace CommEngine.Services
         {
             await Task.Run(async () =>
             {
-                using (var fs = new System.IO.FileStream("/elog/msgfolder/outbox/" + filename + ext, System.IO.FileMode.Create, FileAccess.ReadWrite))
+                using (var fs = new System.IO.FileStream("C:/CEeLog/msgfolder/outbox/" + filename + ext, System.IO.FileMode.Create, FileAccess.ReadWrite))
                 {
                     await doc.SaveAsync(fs, System.Xml.Linq.SaveOptions.None, System.Threading.CancellationToken.None);
                 }
@@ -72,7 +72,7 @@ namespace CommEngine.Services
             string filename = await XOperations.ParseFilename(doc, CEController.no);
             await Task.Run(async () =>
             {
-                using (FileStream stream = new System.IO.FileStream("/elog/msgfolder/outbox/" + filename + ".tmp", FileMode.Create, FileAccess.Write))
+                using (FileStream stream = new System.IO.FileStream("C:/CEeLog/msgfolder/outbox/" + filename + ".tmp", FileMode.Create, FileAccess.Write))
                 {
                     await doc.SaveAsync(stream, SaveOptions.None, new System.Threading.CancellationToken());
                 }

@@ -5,14 +5,14 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Text;
 using static ElogSupport.Services.Utility.GpsData;
-using static ElogSupport.Services.Utility.Src;
+using ElogSupport.Services.Utility.Src;
 
 namespace CommEngine.Logging
 {
 
     public class Logger
     {
-        public async static Task LogLine_Exception(string? err_code, string? err_msg, string? err_info, string? record, LogType type)
+        public async static Task LogLine_Exception(string? err_code, string? err_msg, string? err_info, string? record, LogType type = LogType.Error)
         {
             try
             {

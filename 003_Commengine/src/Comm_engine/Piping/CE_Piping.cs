@@ -6,7 +6,7 @@ using System.IO.Pipes;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
-using static ElogSupport.Services.Utility.Src;
+using ElogSupport.Services.Utility.Src;
 
 namespace CommEngine.Piping
 {

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Xml.Linq;
 using static ElogSupport.Services.Utility.GpsData;
-using static ElogSupport.Services.Utility.Src;
+using ElogSupport.Services.Utility.Src;
 
 namespace CommEngine.REST_API
 {
@@ -253,7 +253,8 @@ namespace CommEngine.REST_API
                 Console.WriteLine(ex.StackTrace);
                 Console.WriteLine(ex.Message);
                 await Logger.LogLine_Exception(@"internal error", ex.Message, ex.StackTrace, "NA", LogType.Error);
-                StartListening();
+                if (flag)
+                    StartListening();
             }
         }
 

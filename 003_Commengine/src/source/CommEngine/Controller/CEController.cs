@@ -73,7 +73,7 @@ namespace CommEngine.Controller
         {
             try
             {
-                new Thread(CE_Piping.StartListening).Start();
+                new Thread(CE_Piping.StartListening) { IsBackground = true }.Start();
             }
             catch (Exception ex)
             {
@@ -815,7 +815,7 @@ namespace CommEngine.Controller
                         await Logger.LogLine_Activity("Sender hele den komplette og sorterede fil til eLog klient!");
                         await Logger.LogLine_Activity(StringLib.seperator);
 
-                        var cmplt = await Compressor.DeCompress(compr_dict, receipt);
+                        var cmplt = receipt;
                         await ProcessReceipt(cmplt);
 
                         break;
@@ -889,14 +889,15 @@ namespace CommEngine.Controller
         {
             try
             {
-                if (!Directory.Exists(@"C:\elog"))
+                if (!Directory.Exists(@"C:/CEeLog/msgfolder"))
                 {
-                    Directory.CreateDirectory(@"C:\elog");
-                    Directory.CreateDirectory(@"C:\elog\msgfolder");
-                    Directory.CreateDirectory(@"C:\elog\src");
-                    Directory.CreateDirectory(@"C:\elog\msgfolder\inbox");
-                    Directory.CreateDirectory(@"C:\elog\msgfolder\outbox");
-                    Directory.CreateDirectory(@"C:\elog\msgfolder\status");
+                    Directory.CreateDirectory(@"C:/CEeLog");
+                    Directory.CreateDirectory(@"C:/CEeLog/msgfolder");
+                    Directory.CreateDirectory(@"C:/CEeLog/src");
+                    Directory.CreateDirectory(@"C:/CEeLog/msgfolder/inbox");
+                    Directory.CreateDirectory(@"C:/CEeLog/msgfolder/outbox");
+                    Directory.CreateDirectory(@"C:/CEeLog/status");
+                    Directory.CreateDirectory(@"C:/CEeLog/inbox");
                 }
             }
             catch (Exception e)

@@ -4,5 +4,6 @@ namespace ElogSupport.Services.Utility.Src
     {
         INT, //default
         PS1,
+        NA,
     }
 }

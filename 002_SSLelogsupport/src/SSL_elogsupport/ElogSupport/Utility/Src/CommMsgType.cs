@@ -8,5 +8,11 @@ namespace ElogSupport.Services.Utility.Src
         PUD, RAL, PDS, PDM, PDI, PDC, DAI, DAS, PTI, RDA,
         //P1S channel specific
         UCO, UCR,
+        //CommEngine
+        ASQ, CED, CNQ, CTA, CVQ, FCQ, FUA, FUQ, FVQ, MFA, MFQ, MFU, MPQ, MSG, NFQ, NOC, PIN, SGQ, SSA,
+        DATA_UPDATE, DATA_UPDATES_DOWNLOADED, DATA_UPDATE_AVAILABLE, ENCRYPTED_MSG, ERROR_NO_INTERNET, HAND_SHAKE_CONFIRM_LOCAL_RECEPTION_TO_EXT,
+        PLAIN_TEXT, PROGRAM_UPDATE_AVAILABLE, RECEIPT_NOT_YET_KNOWN, SHAPEFILE, SIGNED_MSG, UPDATE, XML_TEXT,
+        //Polaris driver
+        FileAcknowledgement, FileSent, MinuteStatus, PositionData, ReceiptAcknowledgement, TransferNotification,
     }
 }

@@ -1,0 +1,52 @@
+using System.ServiceProcess;
+using System.Threading;
+using CommEngine.Controller;
+using CommEngine.REST_API;
+using CommEngine.SatCom.FileWatchers;
+using CommEngine.Services;
+using ElogSupport.Services;
+
+namespace CommEngine
+{
+    /// <summary>
+    /// The Windows service "JALTANIX eLog CommEngine": starts the pipe server, the REST listener for the driver,
+    /// the file watchers and the receipt checks.
+    /// </summary>
+    public class CommEngineService : ServiceBase
+    {
+        public const string Name = "JALTANIX eLog CommEngine";
+
+        private CEController controller;
+
+        public CommEngineService()
+        {
+            ServiceName = Name;
+        }
+
+        public static void Main()
+        {
+            Run(new CommEngineService());
+        }
+
+        protected override void OnStart(string[] args)
+        {
+            JsonService.LoadConfigFile().Wait();
+            controller = new CEController();
+
+            if (!File.Exists("C:/CEeLog/src/dictionary.xml"))
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(CommEngineService).Assembly.Location), "dictionary.xml"), "C:/CEeLog/src/dictionary.xml");
+            CEController.compr_dict = XOperations.ParseDictionarySync();
+
+            new Thread(Listener.StartListening) { IsBackground = true }.Start();
+            CE_FileWatcher.Init();
+            CEController.CheckReceiptsJson();
+            RecordReceipts.CheckReceiptStatus();
+        }
+
+        protected override void OnStop()
+        {
+            Listener.CloseListener();
+            controller = null;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace CommEngine.Transmissions
+{
+    public interface ITransmitter
+    {
+        Task TransmitFragment(XDocument doc);
+    }
+}
