@@ -34,7 +34,7 @@ namespace CommEngine
             controller = new CEController();
 
             if (!File.Exists("C:/CEeLog/src/dictionary.xml"))
-                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(CommEngineService).Assembly.Location), "dictionary.xml"), "C:/CEeLog/src/dictionary.xml");
+                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(CommEngineService).Assembly.CodeBase).LocalPath), "dictionary.xml"), "C:/CEeLog/src/dictionary.xml");
             CEController.compr_dict = XOperations.ParseDictionarySync();
 
             new Thread(Listener.StartListening) { IsBackground = true }.Start();
