@@ -45,7 +45,7 @@ namespace MSSqlDBLib.DB.SqlServer
         {
             try
             {
-                using (SqlConnection conn = new SqlConnection(local_conn_string))
+                using (SqlConnection conn = new SqlConnection(mode.Equals("PROD") ? prod_conn_string : local_conn_string))
                 {
                     conn.Open();
 

@@ -140,7 +140,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
 
             int backup_id = WindowAccessRolesBackup.BackUp(wa);
 
-            DBActivityLog.CreateLogEntry(backup_id, "Window", "UPDATE", updated_by);
+            DBActivityLog.CreateLogEntry(backup_id, "WindowAccessRole", "UPDATE", updated_by);
 
             using (var cmd = DBConfig.GetSqlConnection.CreateCommand())
             {

@@ -96,7 +96,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
                                 "ToShipSenders.Name AS Afsender, " +
                                 "Message, " +
                                 "Timestamp " +
-                                "FROM FromShipMessages INNER JOIN Fartoj ON FromShipMessages.Recipient = Fartoj.ID INNER JOIN ToShipSenders ON FromShipMessages.Sender = ToShipSenders.ID WHERE Sender = @sender AND Recipient = @recipient";
+                                "FROM FromShipMessages INNER JOIN Fartoj ON FromShipMessages.Sender = Fartoj.ID INNER JOIN ToShipSenders ON FromShipMessages.Recipient = ToShipSenders.ID WHERE Sender = @sender AND Recipient = @recipient";
 
             SqlDataAdapter adapter = new SqlDataAdapter(selectSQL, DBConfig.GetSqlConnection);
 
@@ -132,7 +132,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
             {
                 using (var cmd = DBConfig.GetSqlConnection.CreateCommand())
                 {
-                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp)";
+                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp, NULL, 0, NULL, NULL, NULL)";
 
                     cmd.Parameters.AddWithValue("@recipient", vessel.ID);
                     cmd.Parameters.AddWithValue("@sender", "1");
@@ -150,7 +150,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
             {
                 using (var cmd = DBConfig.GetSqlConnection.CreateCommand())
                 {
-                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp)";
+                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp, NULL, 0, NULL, NULL, NULL)";
 
                     cmd.Parameters.AddWithValue("@recipient", vessel);
                     cmd.Parameters.AddWithValue("@sender", "1");

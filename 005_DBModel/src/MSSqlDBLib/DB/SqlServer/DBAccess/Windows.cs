@@ -47,7 +47,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
                                                   + "UserAccess.MayDelete AS [Må Slette] "
                                                   + "FROM Windows "
                                                   + "INNER JOIN WindowAccessRole ON Windows.FK_WindowAccessRoleID = WindowAccessRole.ID "
-                                                  + "RIGHT OUTER JOIN UserAccess ON Windows.ID = UserAccess.FK_WindowID "
+                                                  + "LEFT OUTER JOIN UserAccess ON Windows.ID = UserAccess.FK_WindowID "
                                                   + "AND UserAccess.FK_BNoID = @fk_bno_id"
                                                   , DBConfig.GetSqlConnection);
             da.SelectCommand.Parameters.AddWithValue("@fk_bno_id", fk_bno_id);

@@ -147,7 +147,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         {
             try
             {
-                TilHavsVessel check_entry = GetSingleEntry(tilHavsVessel.ID);
+                TilHavsVessel check_entry = GetAll().Find(t => t.FK_FtjID == tilHavsVessel.FK_FtjID);
                 if (check_entry != null)
                 {
                     throw new Exception(string.Format("Der findes allerede en til havs indgang med fartøjs id {0}.", tilHavsVessel.FK_FtjID));
