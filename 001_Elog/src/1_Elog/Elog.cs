@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Elog.Classes;
+using ElogSupport.Services.Utility;
 
 namespace Elog
 {

@@ -104,7 +104,7 @@ public partial class Model : IModel
                                                         Value1=@Value1,Value2=@Value2,Value3=@Value3,
                                                         Antal=@Antal,DatoTid=@DatoTid,Breddegrad=@Breddegrad,Længdegrad=@Længdegrad,
                                                         LogbldNr=@LogbldNr,Brugt=@Brugt
-                                                    WHERE SequenceNo = {placedGear.SequenceNo}", connection);
+                                                    WHERE Id = {placedGear.Id}", connection);
                 }
                 command.Parameters.AddWithValue("@SequenceNo", placedGear.SequenceNo);
                 command.Parameters.AddWithValue("@Beskrivelse", placedGear.Beskrivelse);

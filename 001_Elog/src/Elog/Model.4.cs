@@ -117,12 +117,12 @@ namespace Elog
                                               SET FtjID = @FtjID, Nation=@Nation,
                                               Navn =@Navn, IRCS = @IRCS, EUIdent=@EUIdent WHERE Id = @Id", conn);
                             cmd.Parameters.Clear();
-                            cmd.Parameters.AddWithValue("@Id", vessel.Id);
                             cmd.Parameters.AddWithValue("@FtjID", vessel.FtjID);
                             cmd.Parameters.AddWithValue("@Nation", vessel.Nation.Substring(0, 3));
                             cmd.Parameters.AddWithValue("@Navn", vessel.Navn);
                             cmd.Parameters.AddWithValue("@IRCS", vessel.IRCS);
                             cmd.Parameters.AddWithValue("@EUIdent", vessel.EUIdent);
+                            cmd.Parameters.AddWithValue("@Id", vessel.Id);
                         }
 
                         cmd.ExecuteNonQuery();
@@ -535,12 +535,13 @@ namespace Elog
                     cmd.Parameters.AddWithValue("@EEZ", nationCode);
                     cmd.Parameters.AddWithValue("@Kg", kg.ToString());
                     cmd.ExecuteNonQuery();
+                    trans.Commit();
                 }
                 catch (Exception ex)
                 {
+                    trans?.Rollback();
                     Classes.Logger.Log("FEJL i OnboardCatchRecordExists:\r\n" + ex.Message);
                 }
-                trans.Commit();
             }
         }
 

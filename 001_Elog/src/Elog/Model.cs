@@ -437,13 +437,13 @@ namespace Elog
                 try
                 {
                     dbConnection.Open();
-                    OleDbCommand command = new OleDbCommand(@"SELECT Id, NationsKode, PNOKode, Frist FROM HailNationPNO", dbConnection);
+                    OleDbCommand command = new OleDbCommand(@"SELECT Id, NationKode, PNOKode, Frist FROM Ref_HailNationPNO", dbConnection);
                     OleDbDataReader reader = command.ExecuteReader();
                     while (reader.Read())
                     {
                         HailNationPNO hailNationRec = new HailNationPNO();
                         hailNationRec.Id = Convert.ToInt32(reader["Id"]);
-                        hailNationRec.NationKode = (reader["NationsKode"].ToString()).Trim();
+                        hailNationRec.NationKode = (reader["NationKode"].ToString()).Trim();
                         hailNationRec.PNOKode = (reader["PNOKode"].ToString()).Trim();
                         hailNationRec.Frist = Convert.ToInt32(reader["Frist"]);
                         hailNationPNO.Add(hailNationRec);

@@ -35,7 +35,7 @@ namespace Elog.Classes
         internal static XNamespace SendDateTime;
         public const int CoorIDLogBookVersion = 15;
         public const string XmlVersion = "14.0.0";
-        public const string ns = "http://xml.elogbog.internal.example";
+        public const string ns = "http://xml.elogbog.internal.jaltanix.dk";
         public const string nsb = "http://xml.buyerreceipt.internal.example";
         public const string nsr = "http://xml.referencedata.internal.example";
         public static readonly string[] NorwegianEcoZones = new string[] { "NOR", "XJM", "XSV" };

@@ -2,10 +2,9 @@ using System;
 using System.Data.OleDb;
 using System.Collections.Generic;
 using Elog.Classes;
+using Panel = Elog.Classes.Panel;
 using System.Data;
 using Elog.Interfaces;
-using Elog.Datalayer;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace Elog
 {

@@ -1,4 +1,6 @@
 using Elog.Classes;
+using ElogSupport.Services.Utility;
+using Panel = Elog.Classes.Panel;
 using System.Data.OleDb;
 using Elog.Interfaces;
 using System;

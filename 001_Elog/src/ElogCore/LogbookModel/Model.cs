@@ -1,4 +1,5 @@
 using Elog.Classes;
+using ElogSupport.Services.Utility;
 using Elog.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -453,7 +454,7 @@ namespace Elog
         public void UpdateFinishedLogBooks(string LogBldNr, XElement xml)
         {
             DateTime dt = DateTime.Now;
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             string pageno = xml.Descendants(ns + "PageNo").First().Value;
             string anticipatedactivity = xml.Descendants(ns + "Record") //den første record er parameterme, men med pågældende sekvensnr = 0
                 .Where(r => r.Descendants(ns + "SequenceNo").First().Value == "0")

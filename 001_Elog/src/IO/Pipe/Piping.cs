@@ -7,14 +7,11 @@ using System.Xml.Linq;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Elog.Classes;
-using Elog.Management;
 using ElogSupport.Services.Utility.Src;
-using eLog_Dummy_Client.Views;
 using System.Xml.Serialization;
 using System.Buffers.Text;
 using System.Net.Mail;
 using eLog_Dummy_Client.Controller;
-using Elog.Services.Wrapper;
 using System.Security.Cryptography;
 
 namespace eLog_Dummy_Client.PipingCommunication;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using Elog.Classes;
+using ElogSupport.Services.Utility;
+using Panel = Elog.Classes.Panel;
 using Newtonsoft.Json.Linq;
 
 namespace Elog.Interfaces

@@ -1,4 +1,3 @@
-using ElogSupport.Services.Utility.Classes;
 using ElogSupport.Services.Utility.Src;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -16,7 +15,7 @@ namespace DummyClient.Services
 
             XDocument _msg = new XDocument(
                 new XElement("CEWrapper",
-                new XElement("Type", CommMsgType.LogEntry),
+                new XElement("Type", CommMsgType.MFQ),
                 new XElement("KEND_ID", model.GetVesselID()),
                 new XElement("EUIDENT", model.GetVesselCFR()),
                 new XElement("CE", ""),
@@ -37,7 +36,7 @@ namespace DummyClient.Services
 
             XDocument _msg = new XDocument(
                 new XElement("CEWrapper",
-                new XElement("Type", CommMsgType.StartUpComm),
+                new XElement("Type", CommMsgType.CED),
                 new XElement("CE", ""),
                 new XElement("ID", ""),
                 new XElement("Data",
@@ -63,7 +62,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.FMCMessage),
+                    new XElement("Type", CommMsgType.MSG),
                     new XElement("KEND_ID", model.GetVesselID()),
                     new XElement("EUIDENT", model.GetVesselCFR()),
                     new XElement("CE", ""),
@@ -96,7 +95,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.OverviewOfEvents),
+                    new XElement("Type", CommMsgType.CTA),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -118,7 +117,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.ForceCheckForDataUpdatesNoDownload),
+                    new XElement("Type", CommMsgType.FCQ),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -140,7 +139,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.CheckForDataUpdates),
+                    new XElement("Type", CommMsgType.CVQ),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -162,7 +161,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.CheckForProgramUpdates),
+                    new XElement("Type", CommMsgType.CNQ),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -184,7 +183,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.PingTimeout),
+                    new XElement("Type", CommMsgType.PIN),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -207,7 +206,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                        new XElement("Type", CommMsgType.ValidateVesselInformationWrapper),
+                        new XElement("Type", CommMsgType.FVQ),
                         new XElement("CE", ""),
                         new XElement("ID", ""),
                         new XElement("Data",
@@ -242,7 +241,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                        new XElement("Type", CommMsgType.SendPositionDataToggle),
+                        new XElement("Type", CommMsgType.SSA),
                         new XElement("CE", ""),
                         new XElement("ID", ""),
                         new XElement("Data", xTest),
@@ -264,7 +263,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.CheckForMiscUpdates),
+                    new XElement("Type", CommMsgType.FUQ),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -286,7 +285,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.ResetCommStack),
+                    new XElement("Type", CommMsgType.RAL),
                     new XElement("CE", ""),
                     new XElement("ID", ""),
                     new XElement("Data", ""),
@@ -309,7 +308,7 @@ namespace DummyClient.Services
 
                 XDocument result = new XDocument(
                     new XElement("CEWrapper",
-                    new XElement("Type", CommMsgType.ReRequestReceipt),
+                    new XElement("Type", CommMsgType.MPQ),
                     new XElement("KEND_ID", model.GetVesselID()),
                     new XElement("EUIDENT", model.GetVesselCFR()),
                     new XElement("CE", ""),

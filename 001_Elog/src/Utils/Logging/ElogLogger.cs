@@ -1,7 +1,7 @@
 using NLog;
 using NLog.Config;
 using NLog.Targets;
-using Elog.Classes.VersionHandler;
+using static Elog.Classes.VersionHandler;
 using System.IO;
 using System.Runtime.InteropServices;
 

@@ -34,7 +34,7 @@ namespace Elog.ViewModels.CatchViewModel
 
         private Dictionary<CatchInformationRecordTypes, int> UpdateCurrentLogbook(XElement currentlogbook, CatchRecordDto catchRecordDto, string selectedSequenceNo)
         {
-            var ns = (XNamespace)"http://xml.elogbog.internal.fst.dk";
+            var ns = (XNamespace)"http://xml.elogbog.internal.jaltanix.dk";
             
             var replacesSequenceNos = GetReplacesSequenceNos(selectedSequenceNo, currentlogbook, ns);
             var newSequenceNos = GetNewSequenceNos(
@@ -725,7 +725,7 @@ namespace Elog.ViewModels.CatchViewModel
 
         private static void SumRelevantCatches(XElement item, int seqNo)
         {
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             var logbookDetails = item.Descendants(ns + "Record").Where(i =>
                 int.Parse(i.Descendants(ns + "SequenceNo").First().Value) == seqNo
                 && i.Descendants(ns + "DiscardRecord").Any() &&

@@ -1,7 +1,6 @@
 using System.Xml.Linq;
-using Elog.Model;
 using Elog.ViewModels;
-using Elog.ViewModels.CatchRecordDto;
+using static Elog.ViewModels.CatchRecordDto;
 
 namespace Elog.Utils;
 

@@ -1,5 +1,6 @@
 using Elog.Classes;
 using Elog.Interfaces;
+using Panel = Elog.Classes.Panel;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

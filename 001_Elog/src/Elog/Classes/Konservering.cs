@@ -1,0 +1,9 @@
+using Elog.Interfaces;
+
+namespace Elog.Classes;
+public class Konservering : IKonservering
+{
+    public int Id { get; set; }
+    public string? Kode { get; set; }
+    public string? Tekst { get; set; }
+}
