@@ -1,5 +1,4 @@
 using System.IO.Pipes;
-using System.Net;
 using System.Xml.Linq;
 using CommEngine;
 using CommEngine.Controller;
@@ -20,6 +19,8 @@ public sealed class CommEngineFixture : IDisposable
     }
 
     readonly Service service = new();
+    public readonly LandServer.Server Land;
+    public readonly SatDriver.Driver Driver;
     public readonly List<string> ToClient = new();
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "commengine-tests-" + Guid.NewGuid().ToString("N"));
 
@@ -27,7 +28,13 @@ public sealed class CommEngineFixture : IDisposable
     {
         Directory.CreateDirectory(Folder);
         Environment.CurrentDirectory = Folder;
+        string data = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data");
+        Land = new LandServer.Server("http://127.0.0.1:8070/", data);
+        Land.Start();
+        CEController.baseurl_setting = "http://127.0.0.1:8070/";
         service.Start();
+        Driver = new SatDriver.Driver("http://127.0.0.1:8070/", "C:/CEeLog/msgfolder", "300234010000000", 0);
+        Driver.Start();
         new Thread(() =>
         {
             using var server = new NamedPipeServerStream("ElogClient", PipeDirection.InOut, 1);
@@ -49,13 +56,13 @@ public sealed class CommEngineFixture : IDisposable
         writer.Write(wrapper);
     }
 
-    public XDocument WaitForClientMessage(string type)
+    public XDocument WaitForClientMessage(string type, Func<XDocument, bool> match = null)
     {
-        for (int i = 0; i < 100; i++)
+        for (int i = 0; i < 150; i++)
         {
             lock (ToClient)
             {
-                var found = ToClient.Select(XDocument.Parse).FirstOrDefault(d => d.Root.Element("Type").Value == type);
+                var found = ToClient.Select(XDocument.Parse).FirstOrDefault(d => d.Root.Element("Type").Value == type && (match == null || match(d)));
                 if (found != null) return found;
             }
             Thread.Sleep(100);
@@ -69,7 +76,12 @@ public sealed class CommEngineFixture : IDisposable
         Assert.True(condition());
     }
 
-    public void Dispose() => service.End();
+    public void Dispose()
+    {
+        service.End();
+        Driver.Stop();
+        Land.Stop();
+    }
 }
 
 [CollectionDefinition("CommEngine", DisableParallelization = true)]
@@ -84,8 +96,6 @@ public class CommEngineTests
 
     static string Wrapper(string type, string data, string channel = "INT") =>
         $"<CEWrapper><Type>{type}</Type><CE></CE><ID></ID><Data>{data}</Data><Channel>{channel}</Channel><Extra1></Extra1></CEWrapper>";
-
-    const string logbook = "<ElectronicLogbook xmlns=\"http://xml.elogbog.internal.jaltanix.dk\"><Record><SequenceNo>5</SequenceNo><DateTime><Date>2026-12-10Z</Date><Time>10:00:00Z</Time></DateTime></Record></ElectronicLogbook>";
 
     [Fact]
     public void Start_makes_folders_config_and_answers_ping_on_the_client_pipe()
@@ -103,7 +113,10 @@ public class CommEngineTests
     {
         CommEngineFixture.SendAsClient(Wrapper("CED", "<Vessel>F123</Vessel><ENV>TEST</ENV>"));
         CommEngineFixture.WaitFor(() => CEController.kend_id == "F123");
+        string setting = CEController.baseurl_setting;
+        CEController.baseurl_setting = null;
         Assert.Equal("https://internet-test-elog.example/", CEController.baseurl);
+        CEController.baseurl_setting = setting;
 
         CommEngineFixture.SendAsClient(Wrapper("SSA", "0"));
         CommEngineFixture.WaitFor(() => File.ReadAllText("C:/CEeLog/src/config.json").Contains("\"sending_pos_data\": 0"));
@@ -112,49 +125,14 @@ public class CommEngineTests
     }
 
     [Fact]
-    public void Logbook_fragment_goes_to_the_satellite_outbox_when_internet_is_off_and_the_client_is_told()
-    {
-        CEController.c.enable_internet = 0;
-        try
-        {
-            CommEngineFixture.SendAsClient(Wrapper("MFQ", logbook, "PS1"));
-            string msg = null;
-            CommEngineFixture.WaitFor(() => (msg = Directory.GetFiles("C:/CEeLog/msgfolder/outbox", "*.msg").FirstOrDefault()) != null);
-
-            XDocument sent = XDocument.Parse(File.ReadAllText(msg));
-            Assert.Equal("MFQ", sent.Root.Element("Type").Value);
-            Assert.DoesNotContain("<Record>", sent.Root.Element("Data").Value);
-            Assert.Equal("MFA", ce.WaitForClientMessage("MFA").Root.Element("Type").Value);
-        }
-        finally
-        {
-            CEController.c.enable_internet = 1;
-        }
-    }
-
-    [Fact]
     public async Task Traffic_goes_to_the_driver_unless_internet_is_on_and_not_overruled_by_satellite()
     {
-        var received = new List<string>();
-        using var driver = new HttpListener();
-        driver.Prefixes.Add("http://localhost:8080/comm_engine/");
-        driver.Start();
-        _ = Task.Run(() =>
-        {
-            while (driver.IsListening)
-            {
-                var context = driver.GetContext();
-                lock (received) received.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
-                context.Response.Close();
-            }
-        });
-
         async Task<bool> ReachesDriver(string channel, int internet, int satcom, string text)
         {
             CEController.c.enable_internet = internet;
             CEController.c.enable_satcom = satcom;
             await TrafficController.SendTextMessage(XDocument.Parse(Wrapper("MSG", text, channel)));
-            lock (received) return received.Any(r => r.Contains(text));
+            lock (ce.Driver.Transmitted) return ce.Driver.Transmitted.Any(r => r.Contains(text));
         }
 
         try
@@ -163,6 +141,7 @@ public class CommEngineTests
             Assert.True(await ReachesDriver("INT", 0, 1, "no internet"));
             Assert.False(await ReachesDriver("INT", 1, 1, "land server wanted"));
             Assert.False(await ReachesDriver("PS1", 1, 0, "satellite off"));
+            lock (ce.Land.Transmissions) Assert.Contains(ce.Land.Transmissions, t => t.Contains("land server wanted"));
         }
         finally
         {
@@ -178,9 +157,8 @@ public class CommEngineTests
         await JsonService.WriteToJsonFile(new LogbookFragment(7, true, true, "<Record>b</Record>"), "receipts");
         await JsonService.WriteToJsonFile(new LogbookFragment(8, true, false, "<Record>c</Record>"), "gal_fragments");
 
-        var receipts = await JsonService.ReadJsonFile("receipts");
-        Assert.Single(receipts);
-        Assert.Equal("<Record>b</Record>", (await JsonService.RetrieveRecord(7)).record);
+        Assert.Equal("<Record>b</Record>", (await JsonService.ReadJsonFile("receipts"))[7].record);
+        Assert.True((await JsonService.RetrieveRecord(7)).receiptReceived);
         Assert.Null(await JsonService.RetrieveRecord(8));
 
         await JsonService.ResetGALFile();

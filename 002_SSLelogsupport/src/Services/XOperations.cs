@@ -704,27 +704,27 @@ namespace ElogSupport.Services
 
 				await Task.Run(() =>
 				{
-					for (int i = 0; i < locals_lst.Count(); i++)
+					for (int i = 0; i < globals_lst.Count(); i++)
 					{
-						string name = locals_lst[i].Descendants(ns + "Navn").First().Value;
+						string name = globals_lst[i].Descendants(ns + "Navn").First().Value;
 
-						if (globals_lst.Any(elem => elem.Descendants(ns + "Navn").First().Value == name))
+						if (locals_lst.Any(elem => elem.Descendants(ns + "Navn").First().Value == name))
 						{
-							XElement global = globals_lst.First(elem => elem.Descendants(ns + "Navn").First().Value == name);
+							XElement local = locals_lst.First(elem => elem.Descendants(ns + "Navn").First().Value == name);
 
-							int localVersion = int.Parse(locals_lst[i].Descendants(ns + "Version").First().Value);
-							int globalVersion = int.Parse(global.Descendants(ns + "Version").First().Value);
+							int localVersion = int.Parse(local.Descendants(ns + "Version").First().Value);
+							int globalVersion = int.Parse(globals_lst[i].Descendants(ns + "Version").First().Value);
 
 							//compare version-ish shit
 							if (globalVersion > localVersion)
 							{
-								files.Add(locals_lst[i]);
+								files.Add(globals_lst[i]);
 							}
 
 						}
 						else
 						{
-							files.Add(locals_lst[i]);
+							files.Add(globals_lst[i]);
 						}
 					}
 				});
@@ -823,27 +823,27 @@ namespace ElogSupport.Services
 
 				await Task.Run(() =>
 				{
-					for (int i = 0; i < locals_lst.Count(); i++)
+					for (int i = 0; i < globals_lst.Count(); i++)
 					{
-						string name = locals_lst[i].Descendants(ns + "Filename").First().Value;
+						string name = globals_lst[i].Descendants(ns + "Filename").First().Value;
 
-						if (globals_lst.Any(elem => elem.Descendants(ns + "Filename").First().Value == name))
+						if (locals_lst.Any(elem => elem.Descendants(ns + "Filename").First().Value == name))
 						{
-							XElement global = globals_lst.First(elem => elem.Descendants(ns + "Filename").First().Value == name);
+							XElement local = locals_lst.First(elem => elem.Descendants(ns + "Filename").First().Value == name);
 
-							int localVersion = int.Parse(locals_lst[i].Descendants(ns + "Version").First().Value);
-							int globalVersion = int.Parse(global.Descendants(ns + "Version").First().Value);
+							int localVersion = int.Parse(local.Descendants(ns + "Version").First().Value);
+							int globalVersion = int.Parse(globals_lst[i].Descendants(ns + "Version").First().Value);
 
 							//compare version-ish shit
 							if (globalVersion.CompareTo(localVersion) != 0)
 							{
-								files.Add(locals_lst[i]);
+								files.Add(globals_lst[i]);
 							}
 
 						}
 						else
 						{
-							files.Add(locals_lst[i]);
+							files.Add(globals_lst[i]);
 						}
 					}
 				});

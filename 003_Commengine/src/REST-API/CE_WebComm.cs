@@ -120,8 +120,8 @@ namespace CommEngine.REST_API
                 await Logger.LogLine_Activity("[X][AFSENDELSE FEJLEDE] CommEngine forsøgte at afsende via internet, men server virker til at være nede. ");
                 await Logger.LogLine_Activity("Gen-afsender via satellit i stedet. ");
                 await Logger.LogLine_Activity("========================================================================================================================");
-                XDocument doc_to_log = await Compressor.DeCompress(CEController.compr_dict, _doc);
                 _doc.Descendants("Data").First().Value = _doc.Descendants("Data").First().Value.Substring(4); //remove IMEI from data
+                XDocument doc_to_log = await Compressor.DeCompress(CEController.compr_dict, _doc);
                 string filename = await XOperations.ParseFilename(doc_to_log, CEController.no);
 
                 string seqNo = await XOperations.RetrieveSeqNo(_doc);
@@ -1209,7 +1209,7 @@ namespace CommEngine.REST_API
                 {
                     _httpClient.DefaultRequestHeaders.Add("Start", doc.Descendants("Data").First().Elements().ToList()[0].Value);
                     _httpClient.DefaultRequestHeaders.Add("End", doc.Descendants("Data").First().Elements().ToList()[1].Value);
-                    HttpResponseMessage response = await _httpClient.GetAsync("https://localhost:8081/eLog/RetrievePosDataInterval");
+                    HttpResponseMessage response = await _httpClient.GetAsync((CEController.baseurl_setting ?? "https://localhost:8081/") + "eLog/RetrievePosDataInterval");
                     if (response.IsSuccessStatusCode)
                     {
                         if (response.Content.ReadAsStringAsync().Result != null && JsonConvert.DeserializeObject<FragmentWrapper>(response.Content.ReadAsStringAsync().Result) is not null)

@@ -123,16 +123,6 @@ namespace InstallManager
         {
             try
             {
-                if (ServiceController.GetServices().Any(serviceController => serviceController.ServiceName.Equals("JALTANIX eLog CommEngine")))
-                {
-                    var service = new ServiceController("JALTANIX eLog CommEngine");
-
-                    if (service.Status.Equals(ServiceControllerStatus.Running))
-                    {
-                        service.Stop();
-                        service.Refresh();
-                    }
-                }
                 base.Commit(savedState);
             }
             catch (Exception ex)
@@ -245,25 +235,25 @@ namespace InstallManager
         }
         #endregion
 
-        protected override async void OnAfterInstall(IDictionary savedState)
+        protected override void OnAfterInstall(IDictionary savedState)
         {
-            await Task.Run(() =>
+            Task.Run(() =>
                    {
                        if (!ServiceController.GetServices().Any(serviceController => serviceController.ServiceName.Equals("JALTANIX eLog CommEngine")))
                        {
                            System.Diagnostics.Process.Start("sc.exe", "create \"JALTANIX eLog CommEngine\"" +
                    " binpath=" +
                    " \"" + "C:\\Program Files (x86)\\JALTANIX\\JALTANIX eLog CommEngine\\JALTANIX eLog CommEngine.exe" + "\""
-                   + " start=" + " auto");
-                           System.Diagnostics.Process.Start("sc.exe", "start \"JALTANIX eLog CommEngine\"");
+                   + " start=" + " auto").WaitForExit();
+                           System.Diagnostics.Process.Start("sc.exe", "start \"JALTANIX eLog CommEngine\"").WaitForExit();
                        }
                        else
                        {
-                           System.Diagnostics.Process.Start("sc.exe", "start \"JALTANIX eLog CommEngine\"");
+                           System.Diagnostics.Process.Start("sc.exe", "start \"JALTANIX eLog CommEngine\"").WaitForExit();
                        }
 
-                   });
-            await Task.Run(() =>
+                   }).Wait();
+            Task.Run(() =>
             {
                 var service = new ServiceController("JALTANIX eLog CommEngine");
                 if (!service.Status.Equals(ServiceControllerStatus.Running))
@@ -272,7 +262,7 @@ namespace InstallManager
                     service.Refresh();
                 }
 
-            });
+            }).Wait();
             base.OnAfterInstall(savedState);
         }
 
@@ -280,7 +270,7 @@ namespace InstallManager
         {
             try
             {
-                System.Diagnostics.Process.Start("sc.exe", "delete \"JALTANIX eLog CommEngine\"");
+                System.Diagnostics.Process.Start("sc.exe", "delete \"JALTANIX eLog CommEngine\"").WaitForExit();
                 base.OnAfterUninstall(savedState);
             }
             catch (Exception)

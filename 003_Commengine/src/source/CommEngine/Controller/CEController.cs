@@ -28,10 +28,16 @@ namespace CommEngine.Controller
         public static Config c { set; get; }
         public static GpsData gpsData { get; set; }
 
+        // a land server on this machine (ELOG_BASEURL), in place of the environment's
+        public static string baseurl_setting = Environment.GetEnvironmentVariable("ELOG_BASEURL");
+
         public static string baseurl
         {
             get
             {
+                if (!string.IsNullOrEmpty(baseurl_setting))
+                    return baseurl_setting;
+
                 switch (environment)
                 {
                     case "DEV":
@@ -842,7 +848,7 @@ namespace CommEngine.Controller
                 XDocument receiptDoc = await XOperations.EnsureDataTagFormatted(receipt);
                 var clientMsg = new XDocument(receiptDoc);
 
-                bool clientPipeExists = File.Exists(@"\\.\pipe\ElogClient");
+                bool clientPipeExists = File.Exists(@"\\.\pipe\ElogClient") || File.Exists(Path.Combine(Path.GetTempPath(), "CoreFxPipe_ElogClient")); // Mono: a pipe is a socket
 
                 if (clientPipeExists)
                 {
@@ -898,6 +904,9 @@ namespace CommEngine.Controller
                     Directory.CreateDirectory(@"C:/CEeLog/msgfolder/outbox");
                     Directory.CreateDirectory(@"C:/CEeLog/status");
                     Directory.CreateDirectory(@"C:/CEeLog/inbox");
+                    Directory.CreateDirectory(@"C:/CEeLog/src/client_updates/data_updates");
+                    Directory.CreateDirectory(@"C:/CEeLog/src/client_updates/program_updates");
+                    Directory.CreateDirectory(@"C:/CEeLog/src/client_updates/misc_updates");
                 }
             }
             catch (Exception e)

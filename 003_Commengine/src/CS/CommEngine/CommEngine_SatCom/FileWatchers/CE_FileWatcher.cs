@@ -45,6 +45,7 @@ namespace CommEngine.SatCom.FileWatchers
                     EnableRaisingEvents = true 
                 };
                 snntWatcher.Renamed += SentExtensionRenamedHandler;
+                snntWatcher.Created += (s, e) => SentExtensionRenamedHandler(s, new RenamedEventArgs(e.ChangeType, Path.GetDirectoryName(e.FullPath), e.Name, e.Name)); // Mono reports a rename into the filter as Created
                 watchers.Add(snntWatcher);
 
                 var ackWatcher = new FileSystemWatcher("C:/CEeLog/msgfolder/outbox/")
@@ -53,6 +54,7 @@ namespace CommEngine.SatCom.FileWatchers
                     EnableRaisingEvents = true
                 };
                 ackWatcher.Renamed += AckExtensionRenamedHandler;
+                ackWatcher.Created += (s, e) => AckExtensionRenamedHandler(s, new RenamedEventArgs(e.ChangeType, Path.GetDirectoryName(e.FullPath), e.Name, e.Name)); // Mono reports a rename into the filter as Created
                 watchers.Add(ackWatcher);
 
                 var failWatcher = new FileSystemWatcher("C:/CEeLog/msgfolder/outbox/")
@@ -61,6 +63,7 @@ namespace CommEngine.SatCom.FileWatchers
                     EnableRaisingEvents = true 
                 };
                 failWatcher.Renamed += FailExtensionRenamedHandler;
+                failWatcher.Created += (s, e) => FailExtensionRenamedHandler(s, new RenamedEventArgs(e.ChangeType, Path.GetDirectoryName(e.FullPath), e.Name, e.Name)); // Mono reports a rename into the filter as Created
                 watchers.Add(failWatcher);
 
             }
@@ -70,7 +73,7 @@ namespace CommEngine.SatCom.FileWatchers
             {
                 try
                 {
-                    if (e is not null && e.Name is not null && (e.FullPath.Split(".")[1] == "msg"))
+                    if (e is not null && e.Name is not null && (e.FullPath.Split(".").Last() == "msg"))
                     {
                         await Logger.LogLine_Activity("========================================================================================================================");
                         await Logger.LogLine_Activity("[XI][BESKED MODTAGET FRA FMC/SOLTENIA Aqua] CommEngine har registreret en fil med ekstension .MSG i INBOX mappe!. ");
@@ -109,7 +112,7 @@ namespace CommEngine.SatCom.FileWatchers
             {
                 try
                 {
-                    if (e is not null && e.Name is not null && (e.FullPath.Split(".")[1] == "received"))
+                    if (e is not null && e.Name is not null && (e.FullPath.Split(".").Last() == "received"))
                     {
                         // Wait for the file to become available
                         while (XML_IO.IsFileLocked(new System.IO.FileInfo(e.FullPath)))
@@ -158,7 +161,7 @@ namespace CommEngine.SatCom.FileWatchers
                 try
                 {
 
-                    if ((e is not null) && e.Name is not null && (e.FullPath.Split(".")[1] == "sent"))
+                    if ((e is not null) && e.Name is not null && (e.FullPath.Split(".").Last() == "sent"))
                     {
                         await Logger.LogLine_Activity("========================================================================================================================");
                         await Logger.LogLine_Activity("[3.][SENT registreret] CommEngine har registeret en fil med fil-ekstension .SENT i OUTBOX mappe. ");
@@ -216,7 +219,7 @@ namespace CommEngine.SatCom.FileWatchers
                     {
 
                         filename = e.Name.ToString().Substring(0, e.Name.ToString().IndexOf('.'));
-                        if (e.FullPath.Split(".")[1] == "ack")
+                        if (e.FullPath.Split(".").Last() == "ack")
                         {
                             await Logger.LogLine_Activity("========================================================================================================================");
                             await Logger.LogLine_Activity("[6.][BEKRÆFTELSE OM MODTAGELSE FRA LES] CommEngine har registeret en fil med ekstension .ACK i OUTBOX mappe!. \n");
@@ -270,7 +273,7 @@ namespace CommEngine.SatCom.FileWatchers
                     if ((e is not null) && e.Name is not null)
                     {
                         filename = e.Name.ToString().Substring(0, e.Name.ToString().IndexOf('.'));
-                        if (e.FullPath.Split(".")[1] == "fail")
+                        if (e.FullPath.Split(".").Last() == "fail")
                         {
                             await Logger.LogLine_Activity("========================================================================================================================");
                             await Logger.LogLine_Activity("[X][AFSENDELSE FEJLEDE] CommEngine har registeret en fil med ekstension .FAIL i OUTBOX mappe!. ");
