@@ -1,6 +1,6 @@
 // The client's data layer (001 Model on the OleDb stand-in) and its logbook XML helper. Each test works
 // on a new data file in its own temp folder, named as the client names it (folder + "\\elog.mdb"):
-// FolderInfo roots at $HOME, which Mono reads once, so the tests set Model.connectionString instead.
+// FolderInfo roots at $HOME (test.runsettings gives the test host its own); the data files are set by Model.connectionString.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -41,20 +41,23 @@ namespace Elog.Tests
             var model = NewModel();
             model.CreateSpeciesTable();
             model.CreateMySpeciesTable();
-            // what GetReferenceData hands on after reading Art.xml
-            Assert.True(model.SynchronizeSpecies(new List<Art> {
-                new Art { FAOKode = "COD", DNKKode = "TOR", ArtsNavn = "Torsk" },
-                new Art { FAOKode = "MUS", DNKKode = "BMU", ArtsNavn = "Blåmusling", SkalTaelles = true, ToSkalledeBloeddyr = true } }));
+            // the species table as land sends it (the land server stand-in's sample), in the client's data folder
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "JALTANIX Elog", "data"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "art.xml"),
+                      Path.Combine(FolderInfo.DataFolder, "Art.xml"), true);
+            model.GetReferenceData("Ref_Art");
+            model.GetTableIdAndVersion(Path.Combine(FolderInfo.DataFolder, "Art.xml"), out string table, out int version);
+            Assert.Equal(("Art", 1), (table, version));
 
             List<Art> all = model.GetAllSpecies();
-            Assert.Equal(new[] { "COD", "MUS" }, all.Select(a => a.FAOKode).OrderBy(k => k));
+            Assert.Equal(new[] { "COD", "HER", "MUS", "PLE" }, all.Select(a => a.FAOKode).OrderBy(k => k));
             Assert.True(all.Single(a => a.FAOKode == "MUS").ToSkalledeBloeddyr);
 
             Assert.True(model.AddMySpecies(all.Select(a => new MineArt { Valgt = true, FAOKode = a.FAOKode, ArtsNavn = a.ArtsNavn, DNKKode = a.DNKKode }).ToList()));
-            Assert.Equal(2, model.GetMySpecies().Count);
+            Assert.Equal(4, model.GetMySpecies().Count);
             Assert.Equal("Blåmusling", model.GetMySpecies().Single(a => a.FAOKode == "MUS").ArtsNavn);
             model.DeleteFromMySpecies("COD");
-            Assert.Equal(new[] { "MUS" }, model.GetMySpecies().Select(a => a.FAOKode));
+            Assert.Equal(new[] { "HER", "MUS", "PLE" }, model.GetMySpecies().Select(a => a.FAOKode).OrderBy(k => k));
 
             // ports: my ports are kept per nation
             model.CreateMyHabourTable();

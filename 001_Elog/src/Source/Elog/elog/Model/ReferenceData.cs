@@ -18,7 +18,7 @@ namespace Elog
         public void GetReferenceData(string Kind, bool toBeDeleted = false)
         {
             //Create map for reftables
-            XNamespace ns = "http://xml.referencedata.internal.fst.dk";
+            XNamespace ns = "http://xml.referencedata.internal.jaltanix.dk";
 
             string refTableKind = Kind.Replace("Ref_", "");
 
