@@ -22,6 +22,7 @@ public class Server
     readonly Dictionary<string, XElement> logbooks = new();
     readonly List<(string vessel, string pageNo, HashSet<string> seqNos, string receipt, bool acknowledged)> receipts = new();
     readonly List<(DateTime time, string lat, string lon)> positions = new();
+    readonly Dictionary<string, string> vessels = new();
     public readonly List<string> Transmissions = new();
 
     public Server(string prefix, string folder)
@@ -70,7 +71,14 @@ public class Server
         string body = new StreamReader(request.InputStream, charset != null ? Encoding.GetEncoding(charset) : Encoding.UTF8).ReadToEnd();
         string route = request.Url.AbsolutePath.Substring(request.Url.AbsolutePath.IndexOf("eLog/") + 5);
         string name = Uri.UnescapeDataString(route.Contains("/") ? route.Substring(route.IndexOf('/') + 1) : "");
-        string vessel = request.Headers["KENDID"] ?? "";
+        string vessel = request.Headers["KENDID"] ?? "", imei = request.Headers["IMEI"] ?? "";
+        lock (gate)
+        {
+            if (vessel != "" && imei != "")
+                vessels[imei] = vessel; // the modem's vessel, for what comes by satellite with the IMEI alone
+            else if (vessel == "" && !vessels.TryGetValue(imei, out vessel))
+                vessel = imei;
+        }
         if (request.Headers["LAT"] != null)
             lock (gate) positions.Add((DateTime.UtcNow, request.Headers["LAT"], request.Headers["LON"]));
         try

@@ -98,7 +98,6 @@ public class Driver
                 Content = new StringContent(Security.CustomEncrypt(new XDocument(fragment)).Result.ToString(), Encoding.UTF8, "application/xml")
             };
             request.Headers.Add("IMEI", imei);
-            request.Headers.Add("KENDID", fragment.Root.Element("Vessel")?.Value ?? imei);
             HttpResponseMessage response = http.SendAsync(request).Result;
             if (!response.IsSuccessStatusCode)
             {
@@ -109,7 +108,8 @@ public class Driver
             File.Move(Path.Combine(outboxFolder, name + ".sent"), Path.Combine(outboxFolder, name + ".ack"));
 
             XDocument receipt = Security.CustomDecrypt(XDocument.Parse(response.Content.ReadAsStringAsync().Result)).Result;
-            File.WriteAllText(Path.Combine(msgfolder, "inbox", name + ".received"), receipt.ToString());
+            File.WriteAllText(Path.Combine(msgfolder, "inbox", name + ".part"), receipt.ToString());
+            File.Move(Path.Combine(msgfolder, "inbox", name + ".part"), Path.Combine(msgfolder, "inbox", name + ".received"));
         }
         catch (Exception ex)
         {
