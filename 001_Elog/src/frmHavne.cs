@@ -239,12 +239,14 @@ namespace Elog
                 havn.Navn = (string)rw.Cells["Navn"].Value;
                 havn.ISO3Code = (string)rw.Cells["ISO3Code"].Value;
                 havn.LoCode = (string)rw.Cells["LoCode"].Value;
+                havn.Latitude = rw.Cells["Latitude"].Value != null ? (decimal)rw.Cells["Latitude"].Value : null;
+                havn.Longitude = rw.Cells["Longitude"].Value != null ? (decimal)rw.Cells["Longitude"].Value : null;
 
                 bool thInv = IsThereAlready(havn.LoCode);
 
                 if (!thInv)
                 {
-                    dgvSelected.Rows.Add(havn.Id.ToString(), havn.ISO3Code, havn.Navn, havn.LoCode, havn.No.ToString());
+                    dgvSelected.Rows.Add(havn.Id.ToString(), havn.ISO3Code, havn.Navn, havn.LoCode, havn.No.ToString(), havn.Latitude, havn.Longitude);
                 }
             }
 

@@ -283,7 +283,7 @@ public partial class frmFarvande : Form {
             MessageBox.Show("Farvandslisten er gemt", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         else {
-            Classes.Logger.Log("FEJL i frmEez: Gem data mislykket");
+            Classes.Logger.Log("FEJL i frmFarvande: Gem data mislykket");
         }
 
         Cursor = Cursors.Default;

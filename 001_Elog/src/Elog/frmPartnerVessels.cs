@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Elog.Classes;
 using Elog.Interfaces;
+using Panel = System.Windows.Forms.Panel;
 using Console = System.Console;
 
 namespace Elog;
@@ -80,7 +81,7 @@ public class frmPartnerVessels : Form {
         List<PartnerVessel> part = SQL.GetAllPartnerVessels();
         dataGridView1.Rows.Clear();
         foreach (PartnerVessel partnerVessel in part) {
-            string? cellVal = colCB.Items.OfType<string>().Where(i => i.StartsWith(partnerVessel.Nation)).FirstOrDefault();
+            string? cellVal = nat.Where(i => i.StartsWith(partnerVessel.Nation)).FirstOrDefault();
             dataGridView1.Rows.Add(partnerVessel.Id, cellVal, partnerVessel.FtjID, partnerVessel.Navn, partnerVessel.IRCS, partnerVessel.EUIdent);
         }
     }
@@ -91,7 +92,7 @@ public class frmPartnerVessels : Form {
     
     private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
         //Inspiration: https://stackoverflow.com/a/9194984/6543969
-        if (dataGridView1.CurrentCell.ColumnIndex == 0 && e.Control is ComboBox) {
+        if (dataGridView1.CurrentCell.ColumnIndex == 1 && e.Control is ComboBox) {
             ComboBox currentComboBox = e.Control as ComboBox;
             currentComboBox.SelectedIndexChanged += LastColumnComboSelectionChanged;
             currentComboBox.BackColor = Color.White;

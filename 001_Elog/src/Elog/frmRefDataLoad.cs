@@ -580,7 +580,7 @@ namespace Elog
             foreach (Farvande myFvd in myFarvande)
             {
                 Farvande result = newItems.Where(f => f.Kode == myFvd.Kode && f.Sortering == myFvd.Sortering).FirstOrDefault();
-                newMyItems.Add(result);
+                if (result != null) newMyItems.Add(result);
             }
 
             SQL.AddMyAreas(newMyItems);

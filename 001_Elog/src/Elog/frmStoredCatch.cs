@@ -1,7 +1,4 @@
 using Elog;
-using Elog.Support.Cat;
-using Elog.Support.Dk;
-using Elog.Support.Utillity;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

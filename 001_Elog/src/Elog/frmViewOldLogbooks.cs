@@ -18,7 +18,7 @@ namespace Elog
         private readonly Color RememberTxBackColor;
         private readonly Color RememberCellBackColor;
 
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         XNamespace nsb = "http://xml.buyerreceipt.internal.fst.dk";
 
 
@@ -136,8 +136,7 @@ namespace Elog
 
             LogbookPrintHelper p = new LogbookPrintHelper();
 
-            string fileToChose = WorklingLogbookFile.Replace(FolderInfo.CurrentLogBook, "");
-            fileToChose = fileToChose.Replace("\\", "");
+            string fileToChose = Path.GetFileName(WorklingLogbookFile);
 
             html = p.CreateLogbook("DNK", fileToChose);
 

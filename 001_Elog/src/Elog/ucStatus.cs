@@ -1,4 +1,3 @@
-using eLog_Dummy_Client.Properties;
 using ElogSupport;
 using System;
 using System.Windows.Forms;

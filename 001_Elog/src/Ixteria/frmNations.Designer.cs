@@ -2,7 +2,7 @@ using Elog.Properties;
 
 namespace Elog
 {
-    partial class frmLandingsPlads
+    partial class frmNation
     {
         /// <summary>
         /// Required designer variable.
@@ -31,7 +31,7 @@ namespace Elog
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLandingsPlads));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmNation));
             lblAvailable = new Label();
             lblSelected = new Label();
             btnSelectOne = new Button();
@@ -389,7 +389,7 @@ namespace Elog
             Margin = new Padding(4, 3, 4, 3);
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "frmLandingsPlads";
+            Name = "frmNation";
             SizeGripStyle = SizeGripStyle.Show;
             Text = "Havne";
             Load += frmLandingsPlads_Load;

@@ -4,24 +4,17 @@ using Elog.Properties;
 using System;
 using System.Windows.Forms;
 
-using static Log;
-using static Utils;
-using static Nations;
-using static Ports;
-using static Currency;
-using static FormSupport;
-using static Elog.Enums.RecordNames;
-using static Elog.Enums.Source;
-using Microsoft.Extensions.DependencyInjection;
-using Elog.Model;
+using static Elog.FormSupport;
 
 namespace Elog
 {
-    public partial class frmLandingsPlads : Form
+    public partial class frmNation : Form
     {
 
         #region 1: Constants, fields
         private const string alleConstStr = "ALLE";
+        private const int AvailbleGrid = 1;
+        private const int SelectedGrid = 2;
         private IModel SQL;
         private string connectionString;
 
@@ -43,11 +36,11 @@ namespace Elog
         /// <summary>
         /// Constructor when the form is opened in run Mode
         /// </summary>
-        public frmLandingsPlads()
+        public frmNation()
         {
             InitializeComponent();
             ResizeEnd += frmLandingsPlads_Resize;
-            SQL = new Elog.Model.Model();
+            SQL = new Model();
             connectionString = SQL.connectionString ??= "";
             KeyPreview = true;
 
@@ -55,7 +48,7 @@ namespace Elog
 
         /// <param name="model">Interface to the database</param>
         /// <param name="frm">Form frmCargoStatus</param>.        
-        public frmLandingsPlads(IModel model, Form frm)
+        public frmNation(IModel model, Form frm)
         {
             InitializeComponent();
             _frm = frm;

@@ -278,7 +278,7 @@ namespace Elog
         /// <returns></returns>
         public static string GetAssemblyVersion()
         {
-            return $"{Assembly.GetEntryAssembly().GetName().Version.ToString()}";
+            return $"{Assembly.GetExecutingAssembly().GetName().Version.ToString()}";  // the client's own (Elog), also when another program hosts it
         }
 
         /// <summary>

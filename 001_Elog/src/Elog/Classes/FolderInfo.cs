@@ -109,7 +109,7 @@ public class FolderInfo
         get
         {
             string returnValue = "";
-            returnValue = @"c:\CEeLog\Status";
+            returnValue = "C:/CEeLog/status";  // as CommEngine writes it (its REST_API/Listener.cs)
             return returnValue;
         }
     }

@@ -410,6 +410,7 @@ public ucArea2()
             {
                 if (SelectedWater.Type == "MUSLING")
                 {
+                    cbN2000Area.Items.Clear();
                     cbN2000Area.Items.Add("");
                     var xx = new List<FarvandMuslingN2000>();
                     xx = AllMuslingN2000s.Where(x => x.MFarvand == SelectedWater.Kode).ToList();

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Elog.Classes;
 using Elog.Interfaces;
+using Panel = System.Windows.Forms.Panel;
 
 namespace Elog
 {
@@ -72,6 +73,7 @@ namespace Elog
             cbxAdjustDateTimeFromPosition.Checked = options.AdjustDateTimeFromPosition;
             txRemIP.Text = options.RemUrl;
             txRemPort.Text = options.RemPort;
+            cbxSendLogbookNo.Checked = options.RemSendLogbookNo;
             cbZoomFactor.Tag = "START";
             int currentZoomFactor = regbase.GetZoomFactor();
             cbZoomFactor.Text = currentZoomFactor.ToString();

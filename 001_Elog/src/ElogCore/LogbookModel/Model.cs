@@ -379,7 +379,7 @@ namespace Elog
                     try
                     {
                         conn.Open();
-                        OleDbCommand cmd = new OleDbCommand("SELECT " + top + " PosDateTime, Latitude, Longitude, Signal, Speed, Course FROM Vms WHERE PosDateTime <@FraDatoTid  ORDER BY PosDateTime", conn);
+                        OleDbCommand cmd = new OleDbCommand("SELECT " + top + " PosDateTime, Latitude, Longitude, Signal, Speed, Course FROM Vms WHERE PosDateTime <@FraDatoTid  ORDER BY PosDateTime DESC", conn);
                         cmd.Parameters.Add("@FraDatoTid", OleDbType.Date).Value = FraDatoTid;
                         OleDbDataReader reader = cmd.ExecuteReader();
                         while (reader.Read())
@@ -401,6 +401,7 @@ namespace Elog
                 }
                 if (AllePositionerBag.Count > 0)
                 {
+                    AllePositionerBag.Reverse(); // de nærmeste før FraDatoTid, i tidsorden
                     AllePositionerSamlet = AllePositionerBag;
                     foreach ( GpsData item in AllePositioner)
                     {

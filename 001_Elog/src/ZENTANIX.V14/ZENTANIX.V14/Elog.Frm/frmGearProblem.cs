@@ -174,7 +174,8 @@ namespace Elog
         private void btnSave_Click(object sender, EventArgs e)
         {
             // Loader popuperror
-            poperror = new PopupError(this);
+            poperror ??= new PopupError(this);
+            poperror.ClearClose();
 
             // Sender Data retur
             Problem = cbFejl.Text;
@@ -190,8 +191,8 @@ namespace Elog
             if (cbFejl.Text.Trim() != string.Empty &&
                 txAntalEnheder.Text.Trim() != string.Empty &&
                 DatoTid > DateTime.MinValue &&
-                Latitude > 0 &&
-                Longitude > 0 &&
+                Latitude != 0 &&
+                Longitude != 0 &&
                 Recovery != string.Empty)
             {
                 DialogResult = DialogResult.OK;
@@ -220,12 +221,12 @@ namespace Elog
                 poperror.AddError("Dato/tid mangler udfyldelse!");
                 DialogResult = DialogResult.None;
             }
-            if (Latitude <= 0)
+            if (Latitude == 0)
             {
                 poperror.AddError("Bredde mangler udfyldelse!");
                 DialogResult = DialogResult.None;
             }
-            if (Longitude <= 0)
+            if (Longitude == 0)
             {
                 poperror.AddError("Længde mangler udfyldelse!");
                 DialogResult = DialogResult.None;
@@ -346,7 +347,7 @@ namespace Elog
             Control? controlSender = sender as ucPosition;
 
             // Kontroller at Fomen ikke allerede er åbnet
-            if (WindowIsOpen("PopupPosition").result == true) return; //Form allerede åbnet
+            if (WindowIsOpen("PopupPosition").Item2 == true) return; //Form allerede åbnet
 
             DateTime StartDateTid = ucDateTime1.CombinedDateTime();
             DateTime SlutDateTid = DateTime.MinValue;

@@ -1,4 +1,6 @@
 using Elog.Classes;
+using ElogSupport.Services.Utility;
+using Panel = System.Windows.Forms.Panel;
 using System.ComponentModel;
 using static Elog.GpsSupport;
 
@@ -122,7 +124,7 @@ namespace Elog {
 
         private void btnShow2H_Click(object sender, EventArgs e) {
             Text = _Titel + " - de seneste 2 timer";
-            _HowMany = 1200;
+            _HowMany = 120;
             _FraDatoTid = DateTime.Now;
             _FraDatoTid = _FraDatoTid.AddMinutes(-120);
             LoadAndShowData();

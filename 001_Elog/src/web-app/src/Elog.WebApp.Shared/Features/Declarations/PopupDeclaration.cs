@@ -33,7 +33,7 @@ namespace Elog
         }
         private void PopupDeclaration_Load(object sender, EventArgs e)
         {
-            _frm.Focus(); Left = _Left; Top = _Top; KeyPreview = true; ShowData(headLine, _RecType); ActiveControl = lbHeader;
+            _frm?.Focus(); Left = _Left; Top = _Top; KeyPreview = true; ShowData(headLine, _RecType); ActiveControl = lbHeader;
         }
         private void PopupDeclaration_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -121,8 +121,8 @@ namespace Elog
                         localTimeDOut = localTimeDOut.ToLocalTime();
                         masterStr.AppendLine();
                         masterStr.AppendLine($"Udsat:\t\t\t{localTimeDOut.ToString("dd-MM-yyyy HH:mm")}");
-                        masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                         var farvandet = record.Descendants(ns + "CatchAreaName").First().Value;
                         masterStr.AppendLine($"Farvand:\t\t{SQL.GetAllAreas().Where(fv => fv.Kode == farvandet).Select(k => FormSupport.CodeDescriptionFormatter(k.Kode, k.Navn)).FirstOrDefault()}");
                         var eez = record.Descendants(ns + "NationCode").First().Value;
@@ -168,8 +168,8 @@ namespace Elog
                         localTimeDOut = localTimeDOut.AddMinutes(dminuttes);
                         localTimeDOut = localTimeDOut.ToLocalTime();
                         masterStr.AppendLine($"Indhalet:\t\t{localTimeDOut.ToString("dd-MM-yyyy HH:mm")}");
-                        masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                         var farvandet = "";
                         if (record.Descendants(ns + "DetailCollection").Any())
                         {
@@ -258,8 +258,8 @@ namespace Elog
                         localTimeDOut = localTimeDOut.ToLocalTime();
                         masterStr.AppendLine();
                         masterStr.AppendLine($"Udsat:\t\t\t{localTimeDOut.ToString("dd-MM-yyyy HH:mm")}");
-                        masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "StartPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "StartPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "StartPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "StartPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                         masterStr.AppendLine();
                         var ddateStr2 = record.Descendants(ns + "EndDateTime").Descendants(ns + "Date").First().Value;
                         ddateStr2 = ddateStr2.Replace("Z", "");
@@ -270,8 +270,8 @@ namespace Elog
                         localTimeDOut = localTimeDOut.AddMinutes(dminuttes);
                         localTimeDOut = localTimeDOut.ToLocalTime();
                         masterStr.AppendLine($"Indhalet:\t\t{localTimeDOut.ToString("dd-MM-yyyy HH:mm")}");
-                        masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "EndPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "EndPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "EndPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "EndPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                         masterStr.AppendLine();
                         if (record.Descendants(ns + "DetailCollection").Any())
                         {
@@ -285,8 +285,8 @@ namespace Elog
                             localTimeDOut = localTimeDOut.AddMinutes(dminuttes);
                             localTimeDOut = localTimeDOut.ToLocalTime();
                             masterStr.AppendLine($"Fangst:\t\t\t{localTimeDOut.ToString("dd-MM-yyyy HH:mm")}");
-                            masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "CatchPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                            masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "CatchPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                            masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "CatchPosition").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                            masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "CatchPosition").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                             var farvandet = record.Descendants(ns + "CatchAreaName").First().Value;
                             masterStr.AppendLine($"Farvand:\t\t{SQL.GetAllAreas().Where(fv => fv.Kode == farvandet).Select(k => FormSupport.CodeDescriptionFormatter(k.Kode, k.Navn)).FirstOrDefault()}");
                             var eez = record.Descendants(ns + "NationCode").First().Value;
@@ -346,7 +346,7 @@ namespace Elog
                         rDate = rDate.AddMinutes(Convert.ToInt32(record.Descendants(ns + "GearProblems").Descendants(ns + "Minute").First().Value));
                         string comment = "";
                         if (record.Descendants(ns + "GearProblems").Descendants(ns + "Comment").Any())
-                            comment = record.Descendants(ns + "GearProblems").Descendants(ns + "Comment").First().Value.Trim().CommentFromXML();
+                            comment = FormSupport.CommentFromXML(record.Descendants(ns + "GearProblems").Descendants(ns + "Comment").First().Value.Trim());
                         if (comment.Contains("\r"))
                         {
                             comment = comment.Replace("\r\n", "\r\n\t\t\t\t\t");
@@ -356,8 +356,8 @@ namespace Elog
                         masterStr.AppendLine("Redskabsproblem:");
                         masterStr.AppendLine($"\t\t\tFejl:\t\t{errors}");
                         masterStr.AppendLine($"\t\t\tDato:\t\t{rDate.ToString("dd-MM-yyyy HH:mm")}");
-                        masterStr.AppendLine($"\t\t\tBredde:\t\t{Convert.ToDecimal(position.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"\t\t\tLængde:\t\t{Convert.ToDecimal(position.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"\t\t\tBredde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(position.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"\t\t\tLængde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(position.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                         if (!string.IsNullOrEmpty(recoveries))
                             masterStr.AppendLine($"\t\t\tAfhjælpning:\t{recoveries}");
                         if (!string.IsNullOrEmpty(comment))
@@ -434,8 +434,8 @@ namespace Elog
                     if (record.Descendants(ns + "Inspection").Descendants(ns + "Position").Any())
                     {
                         masterStr.AppendLine("Inspektion til søs");
-                        masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                        masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                        masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                        masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                     }
                     else
                     {
@@ -456,7 +456,7 @@ namespace Elog
                         {
                             masterStr.AppendLine("");
                             masterStr.AppendLine("Kommentar:");
-                            masterStr.AppendLine(record.Descendants(ns + "Comment").First().Value.ToString().CommentFromXML());
+                            masterStr.AppendLine(FormSupport.CommentFromXML(record.Descendants(ns + "Comment").First().Value.ToString()));
                         }
                     }
                     txBody.Text = masterStr.ToString();
@@ -467,14 +467,14 @@ namespace Elog
                     break;
 
                 case RecordTypes.StandardMessage:
-                    masterStr.AppendLine($"Bredde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "StandardMessage").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                    masterStr.AppendLine($"Længde:\t\t\t{Convert.ToDecimal(record.Descendants(ns + "StandardMessage").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                    masterStr.AppendLine($"Bredde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "StandardMessage").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                    masterStr.AppendLine($"Længde:\t\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "StandardMessage").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                     var farvand = record.Descendants(ns + "CatchAreaName").First().Value;
                     masterStr.AppendLine($"Farvand:\t\t{SQL.GetAllAreas().Where(fv => fv.Kode == farvand).Select(k => FormSupport.CodeDescriptionFormatter(k.Kode, k.Navn)).FirstOrDefault()}");
                     var eezCode = record.Descendants(ns + "NationCode").First().Value;
                     masterStr.AppendLine($"Økonomisk zone:\t\t" + $"{SQL.GetAllEEZ().Where(fv => fv.Kode == eezCode).Select(k => FormSupport.CodeDescriptionFormatter(k.Kode, k.Beskrivelse)).FirstOrDefault()}");
                     string comme = record.Descendants(ns + "Comment").Any() ? record.Descendants(ns + "Comment").First().Value : string.Empty;
-                    comme = comme.CommentFromXML();
+                    comme = FormSupport.CommentFromXML(comme);
                     if (!String.IsNullOrEmpty(comme))
                     {
                         masterStr.AppendLine($"Kommentar:\t\t{comme}");
@@ -612,16 +612,16 @@ namespace Elog
 
                             case "Position":
                                 strB.AppendLine("Position:");
-                                strB.AppendLine($"\t\tBredde:\t\t{Convert.ToDecimal(record.Descendants(ns + "Position").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                                strB.AppendLine($"\t\tLængde:\t\t{Convert.ToDecimal(record.Descendants(ns + "Position").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                                strB.AppendLine($"\t\tBredde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Position").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                                strB.AppendLine($"\t\tLængde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Position").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                                 break;
 
                             case "Position2":
                                 if (record.Descendants(ns + "Position2").Any())
                                 {
                                     strB.AppendLine("Position:");
-                                    strB.AppendLine($"\t\tBredde:\t\t{Convert.ToDecimal(record.Descendants(ns + "Position2").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")).GdmFormat("LAT")}");
-                                    strB.AppendLine($"\t\tLængde:\t\t{Convert.ToDecimal(record.Descendants(ns + "Position2").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")).GdmFormat("LONG")}");
+                                    strB.AppendLine($"\t\tBredde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Position2").Descendants(ns + "Latitude").First().Value, new CultureInfo("en-US")), "LAT")}");
+                                    strB.AppendLine($"\t\tLængde:\t\t{GpsSupport.GdmFormat(Convert.ToDecimal(record.Descendants(ns + "Position2").Descendants(ns + "Longitude").First().Value, new CultureInfo("en-US")), "LONG")}");
                                 }
                                 break;
 
