@@ -8,7 +8,7 @@ namespace Elog
     {
         private bool SaveXMLControlNo()
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             XElement xe = null;
 
@@ -25,9 +25,9 @@ namespace Elog
                 }
                 else
                 {
+                    xe = XElement.Parse(Rec.ToString());
                     Rec.Descendants(ns + "ControlNo").First().Value = strcontrolnumber;
                     Rec.Descendants(ns + "Comment").First().Value = FormSupport.CommentToXML(txComment.Text);
-                    xe = XElement.Parse(Rec.ToString());
                 }
                 Globals.PrepareForSentRec(xe, _xml, Rec);
                 LogbookXmlHelper.SaveLogBookXml(_xml);
@@ -63,7 +63,7 @@ namespace Elog
             string KMelding = gbHailList[0].KodeMelding;
             string KFiskeri = gbHailList[0].KodeFiskeri;
 
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement xe = null;
             string newSeqNo = string.Empty;
 
@@ -74,8 +74,8 @@ namespace Elog
             }
             else
             {
-                Rec.Descendants(ns + "FisheryType").First().Value = KFiskeri;
                 xe = XElement.Parse(Rec.ToString());
+                Rec.Descendants(ns + "FisheryType").First().Value = KFiskeri;
             }
 
             handleBoxes();
@@ -128,7 +128,7 @@ namespace Elog
             }
 
             KMelding = gbHailList[0].KodeMelding;
-            ns = "http://xml.elogbog.internal.example";
+            ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             if (loadSaved == false)
             {
@@ -170,7 +170,7 @@ namespace Elog
             }
 
             KMelding = gbHailList[0].KodeMelding;
-            ns = "http://xml.elogbog.internal.example";
+            ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             if (loadSaved == false)
             {
@@ -220,7 +220,7 @@ namespace Elog
         private bool SaveXmlNEAFC()
         {
             int numOfBoxesOk = 0;
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             string KMelding;
             XElement xe = null;
 
@@ -265,7 +265,7 @@ namespace Elog
             // Because we need to handle the fishing days when sending an active message when a valid passive previously was sent/accepted.
             if (Rec.Descendants(ns + "HailMessageType").First().Value == "XCX")
             {
-                DateTime now = DateTime.UtcNow;
+                DateTime now = DateTime.Now;
 
                 if (_xml
                               .Descendants(ns + "Record")
@@ -314,7 +314,7 @@ namespace Elog
             }
 
             KMelding = gbHailList[0].KodeMelding;
-            ns = "http://xml.elogbog.internal.example";
+            ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             if (loadSaved == false)
             {
@@ -341,7 +341,7 @@ namespace Elog
 
         private void saveComment()
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             if (txComment.Text.Length > 0)
             {
@@ -386,7 +386,7 @@ namespace Elog
         private bool hasAPreviousOfPreliminary()
         {
             bool ans = false;
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             XElement xe = LogbookXmlHelper.Connect();
 
@@ -405,7 +405,7 @@ namespace Elog
         /// <returns></returns>
         private static DateTimeRecord GetMostRecentPreliminarytHailmessageTime()
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement xe = LogbookXmlHelper.Connect();
 
             var linedUp =
@@ -427,7 +427,7 @@ namespace Elog
 
         private void AddFishingdays(DateTime indsejlningsTid)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             // If we are saving a new message just add new element   
             Double fishingDays = Math.Ceiling((DateTime.Now - indsejlningsTid ).TotalDays);
 
@@ -443,7 +443,7 @@ namespace Elog
 
         private void workOnDATOTID(string XmlTagname)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             DateTime dat = ucDateTimeDatoTid.CombinedDateTime().ToUniversalTime();
             string itemdate = dat.Date.ToString("yyyy-MM-dd") + "Z";
@@ -477,7 +477,7 @@ namespace Elog
         private void workOnDATOTID2(string XmlTagname)
         {
             if (ucDateTimeDatoTid2.CombinedDateTime() == DateTime.MinValue) return;
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             DateTime dat = ucDateTimeDatoTid2.CombinedDateTime().ToUniversalTime();
             string itemdate = dat.Date.ToString("yyyy-MM-dd") + "Z";
@@ -504,7 +504,7 @@ namespace Elog
                 string itemhor = dato.Hour.ToString();
                 string itemminut = dato.Minute.ToString();
 
-                SetEvent1DateTime(Rec, itemdato, itemhor, itemminut, XmlTagname);
+                SetEvent2DateTime(Rec, itemdato, itemhor, itemminut);
             }
         }
 
@@ -514,7 +514,7 @@ namespace Elog
         /// <param name="XmlTagname"></param>
         private void workOnPOSITION(string XmlTagname)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             decimal itemlat = ucPosition1.LatitudeDecimalDegree;
             decimal itemlon = ucPosition1.LongitudeDecimalDegree;
@@ -544,7 +544,7 @@ namespace Elog
         /// <param name="XmlTagname"></param>
         private void workOnPOSITION2(string XmlTagname)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             decimal itemlat = ucPosition3.LatitudeDecimalDegree;
             decimal itemlon = ucPosition3.LongitudeDecimalDegree;
@@ -573,7 +573,7 @@ namespace Elog
 
         private void workOnHavn(string XmlTagname)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             string itemhavn = FormSupport.GetDescriptionFromCodeDescription2(cbHavn.Text);
             string hCode = FormSupport.GetCodeFromCodeDescription2(cbHavn.Text);
@@ -594,15 +594,15 @@ namespace Elog
             }
             else // Else we go for the Update 
             {
-                Rec.Descendants(ns + "HarbourCode").First().Value = hCode;
-                Rec.Descendants(ns + "HarbourName").First().Value = itemhavn;
-                Rec.Descendants(ns + "NationCode").First().Value = country;
+                Rec.Descendants(ns + XmlTagname).Descendants(ns + "HarbourCode").First().Value = hCode;
+                Rec.Descendants(ns + XmlTagname).Descendants(ns + "HarbourName").First().Value = itemhavn;
+                Rec.Descendants(ns + XmlTagname).Descendants(ns + "NationCode").First().Value = country;
             }
         }
 
         private void workOnMålart2(string XmlTagname)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
             // Tag: Målart2
             string MålArt2 = FormSupport.GetCodeFromCodeDescription(cbMålart2.Text);
@@ -624,7 +624,7 @@ namespace Elog
         private void workOnFARVANDEEZ(string XmlTagname)
         {
 
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
 
             string Farvand = FormSupport.GetCodeFromCodeDescription(cbFarvand.Text);

@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using System.Runtime;
 using Elog.Interfaces;
 using Microsoft.Web.WebView2.WinForms;
-using Microsoft.Web.WebView2.Core;
 using System.ServiceProcess;
 using System;
 using System.Collections.Concurrent;
@@ -17,9 +16,82 @@ namespace Elog;
 
 public partial class frmStart : Form
 {
+    #region fields
+    IModel SQL;
+    RegBaseSupport regbase = new RegBaseSupport();
+    Options options;
+    XElement _currentlogbook;
+    string tripId = "";
+    string LerkPageNo = "";
+    string btnSendTag = "";
+    string[] discardTyper = new string[0];
+    Point mouseclickpos;
+    List<ToastMsg> toastmsg = new List<ToastMsg>();
+    decimal LastLatitude;
+    decimal LastLongitude;
+    DateTime LastDateTime;
+    DateTime actualSentDateTime;
+    Color btnSendHuskBackColor;
+    public static Integrations.Services.DocChangeHelper doc_change_helper = new Integrations.Services.DocChangeHelper();
+    public static Integrations.Services.MessageReceivedHelper messageReceivedHelper = new Integrations.Services.MessageReceivedHelper();
+    eLog_Dummy_Client.Controller.ClientController clientController;
+    #endregion
+
+    #region constructors
+    public frmStart( IModel model )
+    {
+        InitializeComponent();
+        SQL = model;
+        options = SQL.GetOptions();
+        doc_change_helper.OnDocChanged = ProcessElogReceiptMessage;
+        messageReceivedHelper.OnBeskedModtaget = ProcessMessage;
+        btnSendHuskBackColor = btnSend.BackColor;
+    }
+    #endregion
+
+    private void frmStart_Load( object sender, EventArgs e )
+    {
+        ToastInit();
+        SetupCurrentLogbook();
+        UpdateMailStatus();
+        clientController = new eLog_Dummy_Client.Controller.ClientController();
+        StatusTimer.Enabled = true;
+        AreaChangeTimer.Enabled = true;
+        DailyUpdateCheckTimer.Enabled = true;
+    }
+
+    // The current logbook as the printing helper makes it, in the logbook viewer.
+    private void ShowLogbook()
+    {
+        string htmlstring = new LogbookPrintHelper().CreateLogbook("DNK", "currentlogbook.xml");
+        var (viewer, opened) = FormSupport.WindowIsOpen(nameof(frmLogbookWebViewer));
+        if (opened)
+        {
+            ((frmLogbookWebViewer)viewer).htmlstring = htmlstring;
+            ((frmLogbookWebViewer)viewer).LoadLogbook();
+            return;
+        }
+        var frm = new frmLogbookWebViewer();
+        frm.htmlstring = htmlstring;
+        frm.Show();
+    }
+
+    // Every declaration in the grid is sent and acknowledged.
+    private bool AllSent()
+    {
+        return dgvDeclarations.Rows.Cast<DataGridViewRow>().All(r => (SendStatus)r.Cells["Status2"].Value == SendStatus.ReceivedAndAck);
+    }
+
+    // Loads the reference data that has come to the data folder into the database.
+    private void OpdaterReferenceData()
+    {
+        var frm = new frmRefDataLoad(SQL, this);
+        frm.ShowDialog();
+    }
+
     private void makkerFartøjerToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        (int number, bool WasFound)WindowInformation = FormSupport.WindowIsOpen("frmPartnerVessels");
+        (Form number, bool WasFound)WindowInformation = FormSupport.WindowIsOpen("frmPartnerVessels");
         if (WindowInformation.WasFound)
             return;
 
@@ -29,7 +101,7 @@ public partial class frmStart : Form
 
     private void indstillingerToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmOptions");
+        (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmOptions");
         if (WindowInformation.WasFound)
             return;
 
@@ -44,7 +116,7 @@ public partial class frmStart : Form
 
     private void tvingNyLogbogToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmTvingNyLogbog");
+        (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmTvingNyLogbog");
         if (WindowInformation.WasFound)
             return;
 
@@ -61,7 +133,7 @@ public partial class frmStart : Form
 
     private void omJALTANIXElogToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmAbout");
+        (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmAbout");
         if (WindowInformation.WasFound)
             return;
 
@@ -214,9 +286,9 @@ public partial class frmStart : Form
                   || (descriptions.Descendants(ns + "HailMessageType").First().Value == "ACT")
                     )
                 {
-                    var f = new frmCatch(SQL, this);
-                    if (FormSupport.WindowIsOpen("frmCatch").WasFound)
+                    if (FormSupport.WindowIsOpen("frmCatch").opened)
                         return false;
+                    var f = new frmCatch(SQL, this);
                     f.loadSaved = true;
                     f.currentSeqNo = Convert.ToString(seqNo - 1);
                     f.ShowDialog();
@@ -246,7 +318,7 @@ public partial class frmStart : Form
         {
             case RecordTypes.Departure:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmDeparture");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmDeparture");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -261,7 +333,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.Arrival:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmArrival");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmArrival");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -271,7 +343,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.FinalDelivery:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmFinalDelivery");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmFinalDelivery");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -282,7 +354,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.StandardMessage:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmStandardMessage");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmStandardMessage");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -294,7 +366,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.Catch:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("Catch");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("Catch");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -306,7 +378,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.Inspection:
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmInspection");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmInspection");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -320,7 +392,7 @@ public partial class frmStart : Form
                 if (openIfExternalCatch())
                     return;
                 {
-                    (int number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmHail");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmHail");
                     if (WindowInformation.WasFound)
                         return;
 

@@ -1137,8 +1137,8 @@ namespace Elog.Classes
                 Regex rgx = new Regex("[^0-9,-]");
                 DateString = rgx.Replace(DateString, "");
 
-                string HourString = record.Descendants(ns + "DateTime").Descendants(ns + "Hour").First().Value;
-                string MinString = record.Descendants(ns + "DateTime").Descendants(ns + "Minute").First().Value;
+                string HourString = DateTimeElement.Descendants(ns + "Hour").First().Value;
+                string MinString = DateTimeElement.Descendants(ns + "Minute").First().Value;
 
                 DateString = DateString + " " + HourString + ":" + MinString;
 

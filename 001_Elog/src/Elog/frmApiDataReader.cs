@@ -9,10 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
-using static Support.BW.BWUtils;
 using static Elog.Integrations.CRUD.frmApiDataReader;
-using Elog.Integrations.CRUD.model.Catch;
-using Elog.Integrations.CRUD.CoreServices;
 using System.Linq.Expressions;
 
 namespace Elog

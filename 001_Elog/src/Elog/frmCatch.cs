@@ -1,7 +1,5 @@
 using Elog.Classes;
-using Elog.Database;
 using Elog.Interfaces;
-using Elog.LoggerService;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Xml.Linq;
@@ -13,7 +11,7 @@ namespace Elog
     {
         private void handleGetOperation(XElement _xml, XElement _rec)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             List<XElement> gear = (from x in _xml.Descendants(ns + "FishingGear") select x).ToList();
             dgvGear.Rows.Clear();
             ShowGetPanel();
@@ -30,6 +28,12 @@ namespace Elog
             lbSidstUdsatGet.Text = "(Udsat: " + setGetGears.DatoTid.ToString() + ")";
             mySatteRedskaber.DatoTid = setGetGears.DatoTid;
             mySatteRedskaber.Antal = setGetGears.Antal;
+            mySatteRedskaber.Id = setGetGears.Id;
+            mySatteRedskaber.SequenceNo = setGetGears.SequenceNo;
+            mySatteRedskaber.Breddegrad = setGetGears.Breddegrad;
+            mySatteRedskaber.Laengdegrad = setGetGears.Laengdegrad;
+            mySatteRedskaber.LogbldNr = setGetGears.LogbldNr;
+            mySatteRedskaber.Brugt = setGetGears.Brugt;
             lbGearGet.Text = getGearSet(mySatteRedskaber);
             // NumberOfPassiveFishingGear
             txGearCountGet.Text = (from x in _rec.Descendants(ns + "NumberOfPassiveFishingGear") select x).First().Value;
@@ -86,7 +90,7 @@ namespace Elog
 
         private void handleBothOperation(XElement _xml)
         {
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             List<XElement> gear = (from x in _xml.Descendants(ns + "FishingGear") select x).ToList();
             dgvGear.Rows.Clear();
             ShowSetGetPanel();
@@ -290,7 +294,7 @@ namespace Elog
 
             decimal result = 0.0m;
 
-            var areCatchValidPotentially = (from DataGridViewRow c in dgvCatch.Rows where c.Cells["CatchKg"].Value != null && decimal.TryParse("", NumberStyles.Any, new CultureInfo("en-US"), out result) select c).Any();
+            var areCatchValidPotentially = (from DataGridViewRow c in dgvCatch.Rows where c.Cells["CatchKg"].Value != null && decimal.TryParse(c.Cells["CatchKg"].Value.ToString(), NumberStyles.Any, new CultureInfo("da-DK"), out result) select c).Any();
 
             if (!checkCatchSetup() && !cbxNoCatch.Checked)
             {

@@ -146,7 +146,7 @@ public partial class frmCatch : Form
         setupGetPassiveGear();
         setupSetGetActiveGear();
         setupCatchAndDiscard();
-        XNamespace ns = "http://xml.logbook.example";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         _xml = LogbookXmlHelper.Connect(null);
         _rec = currentSeqNo == null
             ? _xml.Descendants(ns + "Record").Where(j => j.Descendants(ns + "Catch").Any())
@@ -202,9 +202,9 @@ public partial class frmCatch : Form
 
     private void handleCatchTotal(DataGridView dgv)
     {
-        if (_frm is frmStart)
+        // frmStart (the main window) is not in the build yet: its catch grid is found by name.
+        if (_frm?.GetType().GetField("dgvCatch", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.GetValue(_frm) is DataGridView dgvCatchStart)
         {
-            DataGridView dgvCatchStart = (_frm as frmStart)!.dgvCatch;
             var species = dgvCatchStart.Rows.OfType<DataGridViewRow>()
                 .DistinctBy(i => i.Cells["Species"].Value).Select(i => i.Cells["Species"].Value.ToString()!).ToArray();
             decimal[] vt = new decimal[species.Length];
@@ -215,7 +215,7 @@ public partial class frmCatch : Form
                 dgv.Rows.Add(s, "", w);
             }
 
-            XNamespace ns = "http://xml.logbook.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             // Check de hidtidige hejser også
             var _xml = LogbookXmlHelper.Connect(null);
             string dt = DateTime.Now.ToString("yyyy-MM-dd") + "Z";
@@ -301,7 +301,7 @@ public partial class frmCatch : Form
     private SatteRedskaber fetchGearProperties(XElement xml, int seqNo)
     {
         SatteRedskaber sr = new SatteRedskaber();
-        XNamespace ns = "http://xml.logbook.example";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         var r = xml.Descendants(ns + "Record")
             .Where(r => Int32.Parse(r.Descendants(ns + "SequenceNo").First().Value) == seqNo).First();
         var gearCode = r.Descendants(ns + "GearCode").First().Value;
@@ -338,7 +338,7 @@ public partial class frmCatch : Form
 
     private void handleSetOperation(XElement _xml)
     {
-        XNamespace ns = "http://xml.logbook.example";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         var fishingGears = _xml.Descendants(ns + "FishingGear").ToList();
         ShowSetPanel();
         int seqNo = Convert.ToInt32(_rec.Descendants(ns + "SequenceNo").First().Value);
@@ -347,6 +347,10 @@ public partial class frmCatch : Form
             : "";
         // Get the gear
         mySatteRedskaber = fetchGearProperties(_xml, seqNo);
+        var satte = SQL.SetGetGearsBySequenceNo(seqNo);      // the row to update, not a new one
+        mySatteRedskaber.Id = satte.Id;
+        mySatteRedskaber.LogbldNr = satte.LogbldNr;
+        mySatteRedskaber.Brugt = satte.Brugt;
         lbGearSet.Text = getGearSet(mySatteRedskaber);
         txGearCount.Text = _rec.Descendants(ns + "NumberOfPassiveFishingGear").First().Value;
         LogbookXmlHelper.HandleStartDateTimeFromXml(ucDateTimeSet2, _rec);
@@ -368,7 +372,6 @@ public partial class frmCatch : Form
 
         if (_rec.Descendants(ns + "Catch").Descendants(ns + "Natura2000").FirstOrDefault() != null)
             n2k = _rec.Descendants(ns + "Catch").Descendants(ns + "Natura2000").First().Value;
-        ucAreaGet2.SetData(ucPositionSet2.GetIces, catchAreaName, nationCode, fb, bdb, n2k);
         n2k = _rec.Descendants(ns + "Catch").Descendants(ns + "Natura2000").Any()
             ? _rec.Descendants(ns + "Catch").Descendants(ns + "Natura2000").First().Value
             : "";

@@ -45,16 +45,14 @@ namespace Elog
             btnSave = new Button();
             dgvAvailable = new DataGridView();
             Id = new DataGridViewTextBoxColumn();
-            No = new DataGridViewTextBoxColumn();
-            Navn = new DataGridViewTextBoxColumn();
-            LoCode = new DataGridViewTextBoxColumn();
             ISO3Code = new DataGridViewTextBoxColumn();
+            Navn = new DataGridViewTextBoxColumn();
+            ISO2Code = new DataGridViewTextBoxColumn();
             dgvSelected = new DataGridView();
             Id1 = new DataGridViewTextBoxColumn();
             ISO3Code1 = new DataGridViewTextBoxColumn();
             Navn1 = new DataGridViewTextBoxColumn();
-            LoCode1 = new DataGridViewTextBoxColumn();
-            No1 = new DataGridViewTextBoxColumn();
+            ISO2Code1 = new DataGridViewTextBoxColumn();
             lblValg = new Label();
             lstNationsvalg = new ListBox();
             pbPil = new PictureBox();
@@ -96,6 +94,7 @@ namespace Elog
             btnSelectOne.Size = new Size(46, 46);
             btnSelectOne.TabIndex = 6;
             btnSelectOne.UseVisualStyleBackColor = true;
+            btnSelectOne.Click += btnSelectOne_Click;
             // 
             // btnSelectAll
             // 
@@ -106,6 +105,7 @@ namespace Elog
             btnSelectAll.Size = new Size(46, 46);
             btnSelectAll.TabIndex = 7;
             btnSelectAll.UseVisualStyleBackColor = true;
+            btnSelectAll.Click += btnSelectAll_Click;
             // 
             // btnDeselectAll
             // 
@@ -116,6 +116,7 @@ namespace Elog
             btnDeselectAll.Size = new Size(46, 46);
             btnDeselectAll.TabIndex = 8;
             btnDeselectAll.UseVisualStyleBackColor = true;
+            btnDeselectAll.Click += btnDeselectAll_Click;
             // 
             // btnDeselectOne
             // 
@@ -126,6 +127,7 @@ namespace Elog
             btnDeselectOne.Size = new Size(46, 46);
             btnDeselectOne.TabIndex = 9;
             btnDeselectOne.UseVisualStyleBackColor = true;
+            btnDeselectOne.Click += btnDeselectOne_Click;
             // 
             // btnSortUp
             // 
@@ -137,6 +139,7 @@ namespace Elog
             btnSortUp.TabIndex = 13;
             toolTip1.SetToolTip(btnSortUp, "Flyt aktiv linje op.\r\nDet er den orden valgte elementer vil blive vist i ved brug\r\n");
             btnSortUp.UseVisualStyleBackColor = true;
+            btnSortUp.Click += btnSortUp_Click;
             // 
             // btnSortDown
             // 
@@ -148,6 +151,7 @@ namespace Elog
             btnSortDown.TabIndex = 14;
             toolTip1.SetToolTip(btnSortDown, "Flyt aktiv linje ned.\r\nDet er den orden valgte elementer vil blive vist i ved brug\r\n");
             btnSortDown.UseVisualStyleBackColor = true;
+            btnSortDown.Click += btnSortDown_Click;
             // 
             // pnlButtons
             // 
@@ -188,6 +192,7 @@ namespace Elog
             btnSave.Text = "&Gem";
             btnSave.TextAlign = ContentAlignment.MiddleLeft;
             btnSave.UseVisualStyleBackColor = true;
+            btnSave.Click += btnSave_Click;
             // 
             // dgvAvailable
             // 
@@ -195,7 +200,7 @@ namespace Elog
             dgvAvailable.AllowUserToDeleteRows = false;
             dgvAvailable.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             dgvAvailable.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dgvAvailable.Columns.AddRange(new DataGridViewColumn[] { Id, No, Navn, LoCode, ISO3Code });
+            dgvAvailable.Columns.AddRange(new DataGridViewColumn[] { Id, Navn, ISO3Code, ISO2Code });
             dgvAvailable.Location = new Point(227, 29);
             dgvAvailable.Margin = new Padding(4, 3, 4, 3);
             dgvAvailable.Name = "dgvAvailable";
@@ -205,6 +210,7 @@ namespace Elog
             dgvAvailable.ShowCellToolTips = false;
             dgvAvailable.Size = new Size(321, 575);
             dgvAvailable.TabIndex = 5;
+            dgvAvailable.CellMouseDoubleClick += dgvAvailable_CellMouseDoubleClick;
             // 
             // Id
             // 
@@ -215,14 +221,13 @@ namespace Elog
             Id.Visible = false;
             Id.Width = 125;
             // 
-            // No
+            // ISO3Code
             // 
-            No.HeaderText = "No";
-            No.MinimumWidth = 6;
-            No.Name = "No";
-            No.ReadOnly = true;
-            No.Visible = false;
-            No.Width = 125;
+            ISO3Code.HeaderText = "Kode";
+            ISO3Code.MinimumWidth = 6;
+            ISO3Code.Name = "ISO3Code";
+            ISO3Code.ReadOnly = true;
+            ISO3Code.Width = 60;
             // 
             // Navn
             // 
@@ -232,22 +237,14 @@ namespace Elog
             Navn.ReadOnly = true;
             Navn.Width = 200;
             // 
-            // LoCode
+            // ISO2Code
             // 
-            LoCode.HeaderText = "LoCode";
-            LoCode.MinimumWidth = 6;
-            LoCode.Name = "LoCode";
-            LoCode.ReadOnly = true;
-            LoCode.Width = 125;
-            // 
-            // ISO3Code
-            // 
-            ISO3Code.HeaderText = "ISO3Code";
-            ISO3Code.MinimumWidth = 6;
-            ISO3Code.Name = "ISO3Code";
-            ISO3Code.ReadOnly = true;
-            ISO3Code.Visible = false;
-            ISO3Code.Width = 125;
+            ISO2Code.HeaderText = "ISO2Code";
+            ISO2Code.MinimumWidth = 6;
+            ISO2Code.Name = "ISO2Code";
+            ISO2Code.ReadOnly = true;
+            ISO2Code.Visible = false;
+            ISO2Code.Width = 125;
             // 
             // dgvSelected
             // 
@@ -255,7 +252,7 @@ namespace Elog
             dgvSelected.AllowUserToDeleteRows = false;
             dgvSelected.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             dgvSelected.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dgvSelected.Columns.AddRange(new DataGridViewColumn[] { Id1, ISO3Code1, Navn1, LoCode1, No1 });
+            dgvSelected.Columns.AddRange(new DataGridViewColumn[] { Id1, ISO3Code1, Navn1, ISO2Code1 });
             dgvSelected.Location = new Point(609, 29);
             dgvSelected.Margin = new Padding(4, 3, 4, 3);
             dgvSelected.Name = "dgvSelected";
@@ -265,6 +262,7 @@ namespace Elog
             dgvSelected.ShowCellToolTips = false;
             dgvSelected.Size = new Size(321, 575);
             dgvSelected.TabIndex = 11;
+            dgvSelected.CellMouseDoubleClick += dgvSelected_CellMouseDoubleClick;
             // 
             // Id1
             // 
@@ -277,11 +275,11 @@ namespace Elog
             // 
             // ISO3Code1
             // 
-            ISO3Code1.HeaderText = "Nation";
+            ISO3Code1.HeaderText = "Kode";
             ISO3Code1.MinimumWidth = 6;
             ISO3Code1.Name = "ISO3Code1";
             ISO3Code1.ReadOnly = true;
-            ISO3Code1.Width = 125;
+            ISO3Code1.Width = 60;
             // 
             // Navn1
             // 
@@ -289,24 +287,16 @@ namespace Elog
             Navn1.MinimumWidth = 6;
             Navn1.Name = "Navn1";
             Navn1.ReadOnly = true;
-            Navn1.Width = 125;
+            Navn1.Width = 200;
             // 
-            // LoCode1
+            // ISO2Code1
             // 
-            LoCode1.HeaderText = "LoCode";
-            LoCode1.MinimumWidth = 6;
-            LoCode1.Name = "LoCode1";
-            LoCode1.ReadOnly = true;
-            LoCode1.Width = 125;
-            // 
-            // No1
-            // 
-            No1.HeaderText = "No1";
-            No1.MinimumWidth = 6;
-            No1.Name = "No1";
-            No1.ReadOnly = true;
-            No1.Visible = false;
-            No1.Width = 125;
+            ISO2Code1.HeaderText = "ISO2Code";
+            ISO2Code1.MinimumWidth = 6;
+            ISO2Code1.Name = "ISO2Code1";
+            ISO2Code1.ReadOnly = true;
+            ISO2Code1.Visible = false;
+            ISO2Code1.Width = 125;
             // 
             // lblValg
             // 
@@ -316,7 +306,7 @@ namespace Elog
             lblValg.Name = "lblValg";
             lblValg.Size = new Size(70, 15);
             lblValg.TabIndex = 0;
-            lblValg.Text = "Vælg &nation";
+            lblValg.Text = "&Vis";
             // 
             // lstNationsvalg
             // 
@@ -349,6 +339,7 @@ namespace Elog
             btnAllNations.TabIndex = 2;
             toolTip1.SetToolTip(btnAllNations, "Vis alle nationer");
             btnAllNations.UseVisualStyleBackColor = true;
+            btnAllNations.Click += btnAllNations_Click;
             // 
             // btnSelectedNations
             // 
@@ -360,12 +351,13 @@ namespace Elog
             btnSelectedNations.TabIndex = 3;
             toolTip1.SetToolTip(btnSelectedNations, "Vis valgte nationer");
             btnSelectedNations.UseVisualStyleBackColor = true;
+            btnSelectedNations.Click += btnSelectedNations_Click;
             // 
             // toolTip1
             // 
             toolTip1.IsBalloon = true;
             // 
-            // frmLandingsPlads
+            // frmNation
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -391,8 +383,10 @@ namespace Elog
             MinimizeBox = false;
             Name = "frmNation";
             SizeGripStyle = SizeGripStyle.Show;
-            Text = "Havne";
+            Text = "Nationer";
+            FormClosing += frmNation_FormClosing;
             Load += frmLandingsPlads_Load;
+            KeyUp += frmNation_KeyUp;
             pnlButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)dgvAvailable).EndInit();
             ((System.ComponentModel.ISupportInitialize)dgvSelected).EndInit();
@@ -423,14 +417,12 @@ namespace Elog
         private Button btnSelectedNations;
         private ToolTip toolTip1;
         private DataGridViewTextBoxColumn Id;
-        private DataGridViewTextBoxColumn No;
-        private DataGridViewTextBoxColumn Navn;
-        private DataGridViewTextBoxColumn LoCode;
         private DataGridViewTextBoxColumn ISO3Code;
+        private DataGridViewTextBoxColumn Navn;
+        private DataGridViewTextBoxColumn ISO2Code;
         private DataGridViewTextBoxColumn Id1;
         private DataGridViewTextBoxColumn ISO3Code1;
         private DataGridViewTextBoxColumn Navn1;
-        private DataGridViewTextBoxColumn LoCode1;
-        private DataGridViewTextBoxColumn No1;
+        private DataGridViewTextBoxColumn ISO2Code1;
     }
 }

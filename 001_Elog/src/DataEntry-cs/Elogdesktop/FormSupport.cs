@@ -24,7 +24,7 @@ namespace Elog
         /// </summary>
         /// <param name="FormName"></param>
         /// <returns></returns>
-        public static (Form, bool) WindowIsOpen(string FormName)
+        public static (Form, bool opened) WindowIsOpen(string FormName)
         {
             foreach (Form openform in Application.OpenForms)
             {

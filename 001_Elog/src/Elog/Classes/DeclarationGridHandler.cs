@@ -16,7 +16,7 @@ public class DeclarationGridHandler
 {
     public static List<XElement> getEssentialElements(List<XElement> recordList)
     {
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         List<XElement> essentialRecordList = new List<XElement>();
         string OriginalSeqNo = "";
         List<string> searchedSeqNos = new List<string>();
@@ -64,7 +64,7 @@ public class DeclarationGridHandler
     }
     public static List<XElement> getCorrectElementOrder(List<XElement> recordList)
     {
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         List<XElement> correctorderRecordList = new List<XElement>();
         for (int i = 0; i < recordList.Count; i++)
         {
@@ -109,7 +109,7 @@ public class DeclarationGridHandler
         if (declGrid != null)
             declGrid.Rows.Clear();
         xml = LogbookXmlHelper.Connect(null);
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
 
         if (xml == null) return;
         if (xml.Descendants(ns + "UncefactTripId").Any())
@@ -480,7 +480,7 @@ public class DeclarationGridHandler
     private static string displayStandardMessagePart(Elog.Interfaces.IModel SQL, XElement record)
     {
         List<StandardBesked> StandardBeskedTypes = SQL.GetAllStandardMessages();
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         string dateTimeString = LogbookXmlHelper.LoadXmlTag("Date", record);
         Regex regex = new Regex("[^0-9,-]");
         dateTimeString = regex.Replace(dateTimeString, "");
@@ -514,7 +514,7 @@ public class DeclarationGridHandler
     }
     private static string displayCatchPart(Elog.Interfaces.IModel SQL, XElement record)
     {
-        XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+        XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
         DateTimeRecord Date = LogbookXmlHelper.GetCatchDateTimeRecord(record);
         string dateTimeString = Date.Date;
         Regex regex = new Regex("[^0-9,-]");

@@ -18,7 +18,9 @@ public class VersionHandler
     {
         Drift,          // true production version
         Test,           // Dry test for the current version
-        NotSet
+        NotSet,
+        Normal,
+        Simple
     };
 
     public static RuntimeVersions RuntimeVersion;

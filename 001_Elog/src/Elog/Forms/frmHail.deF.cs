@@ -1,13 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Elog.Common;
 using Elog.Classes;
-using Elog.Forms;
-using MsgChannel.Messages;
 using System.Xml.Linq;
 using static Elog.Classes.LogbookXmlHelper;
-using static Elog.Definitions;
 
 namespace Elog
 {
@@ -55,7 +51,7 @@ namespace Elog
 
         private void setCbxLosning()
         {
-            XNamespace bea = "http://xml.elogbog.internal.fst.dk";
+            XNamespace bea = "http://xml.elogbog.internal.jaltanix.dk";
             var xd = LogbookXmlHelper.Connect(null);
             var od = LogbookXmlHelper.OnBoardCatches(xd, bea);
 

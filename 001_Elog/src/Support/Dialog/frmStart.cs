@@ -1,7 +1,3 @@
-using Elog.Support.Broadcast;
-using Elog.Support.DynamicMenu;
-using Elog.Support.Ftp;
-using Elog.Support.Utillity;
 using System.Drawing.Printing;
 using System.IO.Pipes;
 using System.Windows.Forms;

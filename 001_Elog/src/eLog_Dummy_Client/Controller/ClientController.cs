@@ -9,6 +9,7 @@ using System.Text.Json;
 using Newtonsoft.Json.Schema;
 using Newtonsoft.Json;
 using Elog;
+using ElogSupport.Services.Utility;
 
 namespace eLog_Dummy_Client.Controller
 {
@@ -35,14 +36,14 @@ namespace eLog_Dummy_Client.Controller
 
             switch (type)
             {
-                case CommMsgType.ErrorMessage:
+                case CommMsgType.NOC:
                     break;
-                case CommMsgType.StartupData:
+                case CommMsgType.INI:
                     Piping.SendStartupData(10000);
                     break;
                 case CommMsgType.HashCode:
                     break;
-                case CommMsgType.ReferenceDataUpdate:
+                case CommMsgType.DATA_UPDATE:
                     string[] ReferenceListIndex = doc.Descendants("ID").First().Value.Split(";");
                     Elog.frmStart.doc_change_helper.doc = doc;
                     break;
@@ -69,7 +70,7 @@ namespace eLog_Dummy_Client.Controller
                     break;
                 case CommMsgType.MessageSend:
                     break;
-                case CommMsgType.MessageReceive:
+                case CommMsgType.FUA:
                     Console.Write("[11. - XI - MSS][BESKED MODTAGET FRA LAND]: ");
                     Elog.Classes.Besked b = new();
 
@@ -83,12 +84,12 @@ namespace eLog_Dummy_Client.Controller
 
                     Elog.frmStart.messageReceivedHelper.besked = b;
                     break;
-                case CommMsgType.Log:
+                case CommMsgType.LOG:
                     Console.Write("[XI - LOG][BESKED MODTAGET FRA LAND]: ");
                     break;
                 case CommMsgType.DataTag:
                     break;
-                case CommMsgType.DataUpdate: 
+                case CommMsgType.DATA_UPDATES_DOWNLOADED: 
                     if (!doc.Descendants("ID").First().Value.Equals("")){
                         Debug.WriteLine("[11. - XI][REFERENCE DATA OPDATERING MODTAGET FRA LAND]: ");
 
@@ -120,21 +121,21 @@ namespace eLog_Dummy_Client.Controller
                     }
 
                     break;
-                case CommMsgType.DatabaseVersionUpdate:
+                case CommMsgType.CNQ:
                     if (Elog.ucStatus.programStatusChangeHelper != null){
                         Elog.ucStatus.programStatusChangeHelper.status = doc.Descendants("ID").First().Value;
                     }else{
                         Debug.WriteLine("ucStatus.programStatusChangeHelper er stadig null for some reason");
                     }
                     break;
-                case CommMsgType.ReferenceListDataStatus:
+                case CommMsgType.CVQ:
                     if (Elog.ucStatus.refListDataStatusChangeHelper != null){
                         Elog.ucStatus.refListDataStatusChangeHelper.status = doc.Descendants("ID").First().Value;
                     }else{
                         Debug.WriteLine("ucStatus.refListDataStatusChangeHelper er stadig null for some reason");
                     }
                     break;
-                case CommMsgType.AidUpdate:
+                case CommMsgType.DATA_UPDATE_AVAILABLE:
 
                     if (!doc.Descendants("ID").First().Value.Equals("")){
                         Console.Write("[11. - XI][DIVERSE HJÆLPE DATA OPDATERING MODTAGET FRA LAND]: ");
@@ -145,7 +146,7 @@ namespace eLog_Dummy_Client.Controller
                     }
 
                     break;
-                case CommMsgType.UpdaterActivate:
+                case CommMsgType.PUP:
                     // starts updater.
                     try{
                         if (!doc.Descendants("ID").First().Value.Equals("")){
@@ -163,16 +164,16 @@ namespace eLog_Dummy_Client.Controller
 
 
                     break;
-                case CommMsgType.Receipt:
+                case CommMsgType.RCP:
                     Console.Write("[11. - XI][BESKED MODTAGET FRA LAND]: ");
-                    doc.Save("C:/elog/test/runtime_out/decompressed_receipt.xml");
+                    Elog.frmStart.doc_change_helper.doc = doc;
                     break;
 
                 case CommMsgType.Command:
                     break;
                 case CommMsgType.MailMModtagerCommand:
                     break;
-                case CommMsgType.GPSData:
+                case CommMsgType.MinuteStatus:
                     Debug.WriteLine(doc.Descendants("Data").First().Value.ToString());
                     GpsData gpsdata = JsonConvert.DeserializeObject<GpsData>(doc.Descendants("Data").First().Value.ToString());
                     Debug.WriteLine("Timestamp: " + gpsdata.ts.ToString());
@@ -181,7 +182,7 @@ namespace eLog_Dummy_Client.Controller
                 case CommMsgType.WeatherData:
                     break;
 
-                case CommMsgType.CommStatus:
+                case CommMsgType.MFA:
                     break;
                 case CommMsgType.Time:
 
@@ -193,12 +194,13 @@ namespace eLog_Dummy_Client.Controller
                     }
 
                     break;
-                case CommMsgType.PingTimeout:
+                case CommMsgType.PIN:
                     Debug.WriteLine("PingTimeout: " + doc.Descendants("ID").First().Value);
                     Elog.frmStart.doc_change_helper.doc = doc;
                     break;
 
-                case CommMsgType.Update:
+                case CommMsgType.UPDATE:
+                case CommMsgType.PROGRAM_UPDATE_AVAILABLE:
                     Debug.WriteLine("Opdateringer: " + doc.Descendants("ID").First().Value);
                     string[] updateType = doc.Descendants("ID").First().Value.Split(";");
                     Debug.WriteLine("Antal opdateringer tilgængelige: " + updateType.Length);

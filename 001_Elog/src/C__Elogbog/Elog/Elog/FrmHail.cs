@@ -2,22 +2,10 @@
 // tilføj comboboks elementer til visning af farvande i stedet for farvandskode.
 using System.Xml.Linq;
 
-using static Elog.NedrMessageMethods;
-using static Elog.DetRcfun;
 using static Elog.FormSupport;
-using static Elog.ApplicationStateEngine;
-using static Elog.GlobalStateAccess;
-using static Elog.MessageOutSupport;
-using static Elog.HavnSupport;
 using static Elog.HelpSupport;
-using static Elog.FiskeDagbogSupport.RegexMethods;
-using static Elog.PostProcesSupport.PostProcesSupport;
-using static Elog.HailMethods;
-using static Elog.HailSharedMethods;
 
 using Elog.Classes;
-using static Elog.Classes.MessageHelper;
-using Elog.FiskeDagbogSupport;
 #endregion
 namespace Elog
 {
@@ -73,7 +61,8 @@ namespace Elog
                 var _HailMessageType = Rec.Descendants(ns + "HailMessageType").First().Value;
                 var meldingsTypeCode = _HailMessageType;
                 var selmtmsg = NatRfmoMeldingList.Where(n => n.KodeMelding == meldingsTypeCode).Select(i => i.MeldingsType).FirstOrDefault();
-                lbRfmoMelding.Text = selmtmsg.ToString();
+                if (selmtmsg != null)
+                    lbRfmoMelding.Text = selmtmsg.ToString();
             }
         }
 
@@ -107,7 +96,7 @@ namespace Elog
 
         private void GoForEuHail()
         {
-            AktivMeldingsType = "XEU";
+            AktivMeldingsType = "EU";
             HidePanels();
             LoadPort("");
             lbRfmoHeader.Text = btnEuFarvandsskifte.Text;

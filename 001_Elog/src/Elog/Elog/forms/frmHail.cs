@@ -81,9 +81,9 @@ namespace Elog
             string? nation = null;
             if (Rec != null)
             {
-                if (Rec.Descendants(ns + "HailMessage").Any() && Rec.Descendants(ns + "NationCode").Any())
+                if (Rec.Descendants(ns + "HailMessage").Any() && Rec.Descendants(ns + "CatchArea2").Descendants(ns + "NationCode").Any())
                 {
-                    nation = Rec.Descendants(ns + "NationCode").First().Value;
+                    nation = Rec.Descendants(ns + "CatchArea2").Descendants(ns + "NationCode").First().Value;
                 }
             }
 
@@ -377,7 +377,7 @@ namespace Elog
         private void PopulateReasonEntry(XElement rec)
         {
             XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
-            string code = Rec.Descendants(ns + "HailMessage").Descendants(ns + "ReasonEntry").First().Value;
+            string code = rec.Descendants(ns + "HailMessage").Descendants(ns + "ReasonEntry").First().Value;
             string beskrivelse = reasonEntries.Where(i => i.Kode == code).First().Beskrivelse;
             cbReasonEntry.Text = beskrivelse;
         }

@@ -24,13 +24,13 @@ namespace Elog
         public async void SendDeclaration()
         {
             string SentDecl = "";
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement currentLogbook = LogbookXmlHelper.Connect(null);
             XElement record = currentLogbook.Descendants(ns + "Record").Where(r => r.Descendants(ns + "SequenceNo").First().Value == "0").FirstOrDefault();
 
             if (Piping.IsCEServiceRunning())
             {
-                actualSentDateTime = DateTime.Now;
+                actualSentDateTime = System.DateTime.Now;
                 XElement SentDateTimeElement = LogbookXmlHelper.createSentDateTime(actualSentDateTime);
                 btnSendTag = "";
                 if (record.Descendants(ns + "Status").First().Value == "Inserted")
@@ -107,9 +107,9 @@ namespace Elog
             }
         }
 
-        private XElement createSentDateTime(DateTime date)
+        private XElement createSentDateTime(System.DateTime date)
         {
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             DateTime utc = date.ToUniversalTime();
             String Date = utc.ToString("yyyy-MM-dd");
             string Hour = utc.Hour.ToString();
@@ -136,7 +136,7 @@ namespace Elog
             }
             ToastMsg toast = new ToastMsg();
             toast.Text = msg;
-            toast.Expires = DateTime.Now.AddSeconds(ShowTime);
+            toast.Expires = System.DateTime.Now.AddSeconds(ShowTime);
             toast.BgColor = BackColor;
             toast.Expired = false;
 
@@ -160,7 +160,7 @@ namespace Elog
                 for (int i = 0; i < toastmsg.Count; i++)
                 {
                     ToastMsg m = toastmsg[i];
-                    if (DateTime.Now <= m.Expires)
+                    if (System.DateTime.Now <= m.Expires)
                     {
                         if (txt != "") txt += "  •  ";
                         txt += m.Text;
@@ -216,9 +216,9 @@ namespace Elog
 
         private void SaveReceiptIfNotPROD(XDocument xml)
         {
-            if (VersionHandler.RuntimeEnvironment != RuntimeEnvironments.Production)
+            if (VersionHandler.RuntimeEnvironment != VersionHandler.RuntimeEnvironments.PROD)
             {
-                string FileName = "Receipt_" + DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss.ffffff") + ".xml";
+                string FileName = "Receipt_" + System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss.ffffff") + ".xml";
                 xml.Save(Path.Combine(FolderInfo.CurrentLogBook, FileName));
             }
         }
@@ -235,7 +235,7 @@ namespace Elog
 
         private async void DailyUpdateCheckTimer_Tick(object sender, EventArgs e)
         {
-            DateTime now = DateTime.Now;
+            DateTime now = System.DateTime.Now;
             DateTime start = now.Date.AddHours(18.5);
             DateTime end = now.Date.AddHours(19.5);
 

@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using Elog.Classes;
 using Elog.Utils;
 using ElogSupport;
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using static Elog.FormSupport;
 using System.Text;
@@ -65,7 +63,7 @@ namespace Elog
         private bool ErMålartsGruppeOK()
         {
             var OK = false;
-            if (cbMålartsGruppe.Tag.ToString() == "N") { OK = true; }
+            if (gbMålartsGruppe.Tag.ToString() == "N") { OK = true; }
             else
             {
                 OK = (cbMålartsGruppe.SelectedIndex > -1);
@@ -87,7 +85,7 @@ namespace Elog
         private bool ErFarvandOK2()
         {
             bool OK = false;
-            if (_gbFarvand2.Tag.ToString() == "N") { OK = true; }
+            if (c.Tag.ToString() == "N") { OK = true; }
             else
             {
 
@@ -350,7 +348,7 @@ namespace Elog
 
         private void handleBoxes()
         {
-            XNamespace ln = "http://xml.logbook.example";
+            XNamespace ln = "http://xml.elogbog.internal.jaltanix.dk";
             foreach (var _i in gbHailList)
             {
                 switch (_i.Box)
@@ -619,7 +617,8 @@ namespace Elog
             if (SaveXml())
             {
                 btnSaveTransmit.Enabled = false;
-                (_frm as frmStart).DelegateClickbtnSend();
+                // frmStart (hovedvinduet) er ikke i build endnu: dets offentlige metode kaldes ved navn
+                _frm?.GetType().GetMethod("DelegateClickbtnSend", Type.EmptyTypes)?.Invoke(_frm, null);
                 FormClose();
             }
         }

@@ -9,12 +9,10 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Xml.Linq;
-using Src;
 using Microsoft.VisualBasic;
 using Elog.Classes;
 using ElogSupport.Services;
 using ElogSupport.Services.Utility.Src;
-using ElogDomain.Services;
 using Elog.Interfaces;
 
 namespace Elog
@@ -29,10 +27,10 @@ namespace Elog
 
             string t = "";
             bool finalDelivery = false;
-            XNamespace ns = "http://xml.elogbog.internal.example";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             switch (msgType)
                 {
-                    case CommMsgType.MsgTypeNew:
+                    case CommMsgType.RCP:
 
                         DisableSendButton();
 
@@ -165,7 +163,7 @@ namespace Elog
                         }
                         #endregion
                         // All updates above pushes this out of order, so we force order here after all is added and updated..
-                        Classes.LogbookXmlHelper.ArrangeInOrder(_currentlogbook, "ElectronicLogbook", "PageNo", "UncefactTripId");
+                        Classes.LogbookXmlHelper.ArrangeInOrder(_currentlogbook, "ElectronicLogbook", new[] { "PageNo", "UncefactTripId" });
                         Classes.LogbookXmlHelper.SaveLogBookXml(_currentlogbook);
 
                         // Final delivery?
@@ -207,7 +205,7 @@ namespace Elog
 
                         btnSendTag = "";
                         break;
-                    case CommMsgType.MsgTypeError:
+                    case CommMsgType.ERR:
 
                         DisableSendButton();
 
@@ -249,30 +247,30 @@ namespace Elog
                                 break;
                         }
                         break;
-                    case CommMsgType.MsgTypeReferenceDataUpdate:
+                    case CommMsgType.DATA_UPDATES_DOWNLOADED:
                         OpdaterReferenceData();
                         break;
                     case CommMsgType.MsgTypeCheckDataImportComplete:
                         regbase.SetDatabaseTjek();
                         break;
 
-                case CommMsgType.MsgTypeTest:                   
+                case CommMsgType.TST:                   
                     MessageBox.Show("Testbesked modtaget fra FMC", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
-                case CommMsgType.MsgTypeGps:
-                        Classes.GpsData obj = Newtonsoft.Json.JsonConvert.DeserializeObject<Classes.GpsData>(receipt_xml.Descendants("Data").First().Value);
+                case CommMsgType.MinuteStatus:
+                        ElogSupport.Services.Utility.GpsData obj = Newtonsoft.Json.JsonConvert.DeserializeObject<ElogSupport.Services.Utility.GpsData>(receipt_xml.Descendants("Data").First().Value);
                         if (obj.ts != DateTime.MinValue)
                             SQL.SynchronizePosition(obj);
                     break;
-                case CommMsgType.MsgTypeGpsExtended:
-                        List<Classes.GpsData> multi_obj = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Classes.GpsData>>(receipt_xml.Descendants("Data").First().Value);
-                        foreach (GpsData item in multi_obj)
+                case CommMsgType.PositionData:
+                        List<ElogSupport.Services.Utility.GpsData> multi_obj = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ElogSupport.Services.Utility.GpsData>>(receipt_xml.Descendants("Data").First().Value);
+                        foreach (ElogSupport.Services.Utility.GpsData item in multi_obj)
                         {
                             Debug.WriteLine(item.ToString());
                             Debug.WriteLine(item.gps.lat.ToString());
                         }
                     break;
-                case CommMsgType.MsgTypeConnection:
+                case CommMsgType.PIN:
                         try
                         {
                             PingTimeout = Convert.ToInt16(receipt_xml.Descendants("ID").First().Value);
@@ -282,7 +280,7 @@ namespace Elog
                         }
                         StatusTimer.Enabled = true;
                     break;
-                case CommMsgType.MsgTypeRetrieveModified:
+                case CommMsgType.DATA_UPDATE:
                         int datacount = 0;
                         string data = receipt_xml.Descendants("ID").First().Value.ToString().Trim();
                         if(data != "")
@@ -334,8 +332,8 @@ namespace Elog
             if (!finalDelivery)
                 switch (msgType)
                 {
-                    case CommMsgType.MsgTypeNew:
-                    case CommMsgType.MsgTypeError:
+                    case CommMsgType.RCP:
+                    case CommMsgType.ERR:
                     #region Gridupdates and button enabling
 
                         Thread.Sleep(1000);
@@ -393,7 +391,7 @@ namespace Elog
                 if (receiptLogbookPageNo != currentPageNo)
                 {
                     // Get all files
-                    string[] filePaths = Directory.GetFiles(FolderInfo.CurrentLogBook, "LogbookAndLandingDraft*.xml");
+                    string[] filePaths = Directory.GetFiles(FolderInfo.CurrentLogBook, "logbookandlandingdraft*.xml");
                     foreach (var path in filePaths)
                     {
                         XElement draft = null;

@@ -14,5 +14,11 @@ namespace ElogSupport.Services.Utility.Src
         PLAIN_TEXT, PROGRAM_UPDATE_AVAILABLE, RECEIPT_NOT_YET_KNOWN, SHAPEFILE, SIGNED_MSG, UPDATE, XML_TEXT,
         //Polaris driver
         FileAcknowledgement, FileSent, MinuteStatus, PositionData, ReceiptAcknowledgement, TransferNotification,
+        //eLog client, no CommEngine counterpart
+        HashCode, ReferenceListChunk, ReferenceListUpdate, procedureReceive, LookupData, ProtocolObjectRequest, MessageSend, DataTag,
+        Command, MailMModtagerCommand, WeatherData, Time, MsgTypeCheckDataImportComplete, MsgTypeReferenceDataUpdateExtra,
+        MsgTypeInitJoarningSpulning, MsgTypeInitOnboardDetails, MsgTypeFinalOnboardDetails, MsgTypeOnboardCatchDetails,
+        MsgTypeFinalCatchDeclaration, MsgTypeEmpty, MsgMessageReadReceipt, MsgTypeUnitEdit, MsgTypeGetBgDate, MsgTypeGetVersion,
+        MsgTypeGetClassVersion, MsgTypeResendOne, MsgTypeResendAll, MsgTypeWait,
     }
 }

@@ -17,7 +17,7 @@ namespace Elog
 
         private void PopulateNoLandingControl(XElement Rec)
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             var LandingDetails = Rec.Descendants(ns + "HailMessage").Descendants(ns + "Landing").Descendants(ns + "Detail").ToList();
 
             if (LandingDetails.Count == 0)
@@ -29,7 +29,7 @@ namespace Elog
 
         private void PopulateLandingsControl(XElement Rec)
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             var LandingDetails = Rec.Descendants(ns + "HailMessage").Descendants(ns + "Landing").Descendants(ns + "Detail").ToList();
 
             foreach (var item in LandingDetails)
@@ -71,21 +71,21 @@ namespace Elog
 
         private void PopulateLandingSiteControl(XElement Rec)
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             if (Rec.Descendants(ns + "LandingSite").Any())
                 txLandingsPlads.Text = Rec.Descendants(ns + "LandingSite").First().Value;
         }
 
         private void PopulateControlPoint(XElement Rec)
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             if (Rec.Descendants(ns + "ControlPointName").Any())
                 cbKontrolPunkt.Text = Rec.Descendants(ns + "ControlPointName").First().Value;
         }
 
         private void PopulateTargetSpeciesGroup(XElement Rec)
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             if (Rec.Descendants(ns + "HailMessage").Descendants(ns + "TargetSpecies").Any())
             {
                 string targetSpeciesCode = Rec.Descendants(ns + "HailMessage").Descendants(ns + "TargetSpecies").First().Value;
@@ -98,7 +98,7 @@ namespace Elog
         {
             if (loadSaved == true)
             {
-                XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+                XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
                 if (Rec.Descendants(ns + "Comment").Any())
                     txComment.Text = FormSupport.CommentFromXML(Rec.Descendants(ns + "Comment").First().Value);
             }
@@ -114,7 +114,7 @@ namespace Elog
                 SetupForudfyldtInformation(item);
             }
 
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             ucPositionLostFocus(new object(), new EventArgs());
             if (cbFarvand.Items.Count > 0)
             {
@@ -178,7 +178,7 @@ namespace Elog
                     }
                     else
                     {
-                        XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+                        XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
                         if (Rec.Descendants(ns + "Event2DateTime").Any())
                         {
                             PopulateLosseDate(Rec);
@@ -292,7 +292,7 @@ namespace Elog
         #region Set controls and elements		
         private void preFillLandedeArter()
         {
-            XNamespace ns = @"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = @"http://xml.elogbog.internal.jaltanix.dk";
             //Get fishing trip number
             string depSeqNo = LogbookXmlHelper.GetDepartureSequenceNo();
             //Get last departure record
@@ -318,9 +318,9 @@ namespace Elog
                         stk = Convert.ToInt32(d.Descendants(ns + "Count").First().Value, new CultureInfo("en-US"));
                     else stk = 0;
                     bms = d.Descendants(ns + "Detail").Descendants(ns + "CatchProperty").First().Value.ToString() == "BMS" ? true : false;
-                    if (detailList.Where(art => art.species == species).Where(prop => prop.bms == true).Any())
+                    if (detailList.Where(art => art.species == species).Where(prop => prop.bms == bms).Any())
                     {
-                        _catch item = detailList.Where(art => art.species == species).First();
+                        _catch item = detailList.Where(art => art.species == species && art.bms == bms).First();
                         item.kg += kg;
                         item.cnt += stk;
                     }
@@ -352,9 +352,9 @@ namespace Elog
                             stk = Convert.ToInt32(e.Descendants(ns + "Count").First().Value, new CultureInfo("en-US"));
                         else stk = 0;
                         bms = e.Descendants(ns + "CatchProperty").First().Value.ToString() == "BMS" ? true : false;
-                        if (detailList.Where(art => art.species == species).Where(prop => prop.bms == true).Any())
+                        if (detailList.Where(art => art.species == species).Where(prop => prop.bms == bms).Any())
                         {
-                            _catch item = detailList.Where(art => art.species == species).First();
+                            _catch item = detailList.Where(art => art.species == species && art.bms == bms).First();
                             item.kg += kg;
                             item.cnt += stk;
                         }
@@ -493,6 +493,7 @@ namespace Elog
                         }
 
                     }
+                return true;
 
             }
             else
@@ -551,7 +552,7 @@ namespace Elog
                 svar = true;
             else
             {
-                svar = cbxLosning.Checked;
+                svar = true; // "Ingen landing" til eller fra er begge et svar
             }
             return svar;
         }
