@@ -347,8 +347,7 @@ namespace Elog
             poperror?.Close();
             if (_frm != null)
             {
-                // frmStart (hovedvinduet) er ikke i build endnu: dets offentlige metode kaldes ved navn
-                _frm.GetType().GetMethod("SetupCurrentLogbook", Type.EmptyTypes)?.Invoke(_frm, null);
+                if (_frm is frmStart) (_frm as frmStart).SetupCurrentLogbook();
                 _frm.Focus();
             }
         }

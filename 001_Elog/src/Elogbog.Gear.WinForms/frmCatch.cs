@@ -202,9 +202,9 @@ public partial class frmCatch : Form
 
     private void handleCatchTotal(DataGridView dgv)
     {
-        // frmStart (the main window) is not in the build yet: its catch grid is found by name.
-        if (_frm?.GetType().GetField("dgvCatch", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.GetValue(_frm) is DataGridView dgvCatchStart)
+        if (_frm is frmStart)
         {
+            DataGridView dgvCatchStart = (_frm as frmStart)!.dgvCatch;
             var species = dgvCatchStart.Rows.OfType<DataGridViewRow>()
                 .DistinctBy(i => i.Cells["Species"].Value).Select(i => i.Cells["Species"].Value.ToString()!).ToArray();
             decimal[] vt = new decimal[species.Length];

@@ -78,7 +78,7 @@ namespace Elog
                 }
 
                 btnSaveTransmit.Enabled = false;
-                StartWindow("DelegateClickbtnSend");
+                (_frm as frmStart).DelegateClickbtnSend();
                 FormClose();
             }
         }
@@ -498,7 +498,7 @@ namespace Elog
         {
             if (_frm != null)
             {
-                StartWindow("SetupCurrentLogbook");
+                if (_frm is frmStart) (_frm as frmStart).SetupCurrentLogbook();
                 _frm.Focus();
             }
         }
@@ -560,14 +560,9 @@ namespace Elog
                     (Form, bool) openState = FormSupport.WindowIsOpen("frmApiDataReader");
                     if (openState.Item2) return;
 
-                    // The import window (Elog/frmApiDataReader.cs) is not in the build yet: it is made by name when it is.
-                    Type reader = typeof(frmCatch).Assembly.GetType("Elog.frmApiDataReader");
-                    if (reader != null)
-                    {
-                        Form frm = (Form)Activator.CreateInstance(reader, "catch", dgvGear.Rows[row].Cells["Action"].Value.ToString());
-                        reader.GetField("catchForm").SetValue(frm, this);
-                        frm.ShowDialog();
-                    }
+                    frmApiDataReader frm = new frmApiDataReader("catch", dgvGear.Rows[row].Cells["Action"].Value.ToString());
+                    frm.catchForm = this;
+                    frm.ShowDialog();
                 }
             }
 
@@ -642,12 +637,6 @@ namespace Elog
                     handleBOTHRemote(rScalar);
                     break;
             }
-        }
-
-        // frmStart (the main window) is not in the build yet: its public methods are called by name.
-        private void StartWindow(string method)
-        {
-            _frm?.GetType().GetMethod(method, Type.EmptyTypes)?.Invoke(_frm, null);
         }
 
         #region Paneler

@@ -617,8 +617,7 @@ namespace Elog
             if (SaveXml())
             {
                 btnSaveTransmit.Enabled = false;
-                // frmStart (hovedvinduet) er ikke i build endnu: dets offentlige metode kaldes ved navn
-                _frm?.GetType().GetMethod("DelegateClickbtnSend", Type.EmptyTypes)?.Invoke(_frm, null);
+                (_frm as frmStart).DelegateClickbtnSend();
                 FormClose();
             }
         }
