@@ -31,6 +31,7 @@ static class Program
         }
 
         Application.Run(new frmStart(SQL));
+        Environment.Exit(0); // ClientController's pipe and REST listener threads would keep the process alive
     }
 
     // The tables that are missing are made, and the reference data in the data folder is loaded.

@@ -489,7 +489,7 @@ namespace Elog
             this.ToastWaitTimer.Tick += new System.EventHandler(this.ToastWaitTimer_Tick);
             this.AreaChangeTimer.Interval = 60000;
             this.AreaChangeTimer.Tick += new System.EventHandler(this.AreaChangeTimer_Tick);
-            this.DailyUpdateCheckTimer.Interval = 86400000;
+            this.DailyUpdateCheckTimer.Interval = 3600000;
             this.DailyUpdateCheckTimer.Tick += new System.EventHandler(this.DailyUpdateCheckTimer_Tick);
             // frmStart
             this.ClientSize = new System.Drawing.Size(1260, 740);

@@ -43,8 +43,9 @@ public partial class frmStart : Form
         InitializeComponent();
         SQL = model;
         options = SQL.GetOptions();
-        doc_change_helper.OnDocChanged = ProcessElogReceiptMessage;
-        messageReceivedHelper.OnBeskedModtaget = ProcessMessage;
+        // CommEngine's messages arrive on the pipe thread; they are handled on the window's thread
+        doc_change_helper.OnDocChanged = doc => { if (IsHandleCreated) BeginInvoke(new Action<XDocument>(ProcessElogReceiptMessage), doc); };
+        messageReceivedHelper.OnBeskedModtaget = besked => { if (IsHandleCreated) BeginInvoke(new Action<Besked>(ProcessMessage), besked); };
         btnSendHuskBackColor = btnSend.BackColor;
     }
     #endregion
@@ -366,7 +367,7 @@ public partial class frmStart : Form
                 break;
             case RecordTypes.Catch:
                 {
-                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("Catch");
+                    (Form number, bool WasFound) WindowInformation = FormSupport.WindowIsOpen("frmCatch");
                     if (WindowInformation.WasFound)
                         return;
 
@@ -489,8 +490,8 @@ public partial class frmStart : Form
                 if (recordType == RecordTypes.Notification && ss != SendStatus.NotSent)
                 {
                     int seqnohaulback = dgvDeclarations.CurrentRow.Index - 1;
-                    var dv = dgvDeclarations.Rows[seqnohaulback].Cells["RecordType"].Value;
-                    if (dv.ToString() == "Catch")
+                    var dv = seqnohaulback < 0 ? null : dgvDeclarations.Rows[seqnohaulback].Cells["RecordType"].Value;
+                    if (dv?.ToString() == "Catch")
                     {
                         bool resultEC = isExternalCatch(seqNo.ToString());
                         if (resultEC)
@@ -579,7 +580,7 @@ public partial class frmStart : Form
 
                 for (int i = startAtIndex; i < descriptionCollection.Count; i++)
                 {
-                    XElement nextMessage = descriptionCollection[i - 1];
+                    XElement nextMessage = descriptionCollection[i];
                     string nextForwardnation = "";
                     string nextHailType = "";
 

@@ -33,14 +33,14 @@ namespace Elog.Tests
 
             // The gear as land sends it, its parameter, one of my gears, and the discard reasons.
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "redskab.xml"),
-                      Path.Combine(FolderInfo.DataFolder, "Redskab.xml"), true);
+                      Path.Combine(FolderInfo.DataFolder, "redskab.xml"), true);
             model.CreateGearsTable();
             model.GetReferenceData("Ref_Redskab");
             model.CreateGearParameterTable();
             model.SynchronizeGearsParm(new List<RedskabParameter> { new RedskabParameter { FAOKode = "OTB", Parameter = "Maskestørrelse (mm)", Enhed = "MM", MinValue = 10, MaxValue = 200 } });
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            new XElement(rns + "RefData", new XElement(rns + "TableID", "DiscardTyper"), new XElement(rns + "DiscardTyper",
-                new XElement(rns + "Discard", new XElement(rns + "Kode", "DIS"), new XElement(rns + "Beskrivelse", "Under mindstemål")))).Save(Path.Combine(FolderInfo.DataFolder, "DiscardTyper.xml"));
+            new XElement(rns + "RefData", new XElement(rns + "TableID", "Discard"), new XElement(rns + "DiscardTyper",
+                new XElement(rns + "Discard", new XElement(rns + "Kode", "DIS"), new XElement(rns + "Beskrivelse", "Under mindstemål")))).Save(Path.Combine(FolderInfo.DataFolder, "Discard.xml"));
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
 

@@ -425,7 +425,7 @@ namespace Elog.Classes
                 Model model = new Model();
                 List<FiskeriAktivitet> aktiviteter = model.GetAllFishingActivities();
                 FiskeriAktivitet currentActivity = aktiviteter.Find(x => x.Kode == act);
-                return currentActivity.Fiskeri == "J";
+                return currentActivity?.Fiskeri == "J"; // an activity the reference data lacks allows no fishing
             }
         }
 

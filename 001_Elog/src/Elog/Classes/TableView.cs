@@ -22,12 +22,12 @@ public class TableViewList
     public static List<TableView> GetTableList = new List<TableView>()
         {
             new TableView() {TableName = "Ref_ReasonEntry", RequireReferenceData=true, CreateMethod="CreateReasonEntry", SortUnit="Id"},
-            new TableView() {TableName = "Ref_NEAFCFarvandICES", RequireReferenceData=true, CreateMethod="CreateNEAFCFVDICES", SortUnit="Id"},
-            new TableView() {TableName = "Ref_NAFOFarvand", RequireReferenceData=true, CreateMethod="CreateNAFOFVD", SortUnit="Id"},
+            new TableView() {TableName = "Ref_NEAFCFVDICES", RequireReferenceData=true, CreateMethod="CreateNEAFCFVDICES", SortUnit="Id"},
+            new TableView() {TableName = "Ref_NAFOFVD", RequireReferenceData=true, CreateMethod="CreateNAFOFVD", SortUnit="Id"},
             new TableView() {TableName = "Ref_Kvalitet", RequireReferenceData=true, CreateMethod="CreateKvalitet", SortUnit="Id"},
             new TableView() {TableName = "Besked", RequireReferenceData=false, CreateMethod="CreateMessage", SortUnit="Id"},
             new TableView() {TableName = "Ref_Art", RequireReferenceData=true, CreateMethod="CreateSpeciesTable", SortUnit="FAOKode"},
-            new TableView() {TableName = "Ref_MineArt", RequireReferenceData=false, CreateMethod="CreateMineArtTable", SortUnit="FAOKode"},
+            new TableView() {TableName = "Ref_MineArt", RequireReferenceData=false, CreateMethod="CreateMySpeciesTable", SortUnit="FAOKode"},
             new TableView() {TableName = "Ref_HailNationPNO", RequireReferenceData=true, CreateMethod="CreateHailNationPNO", SortUnit="Id"},
             new TableView() {TableName = "Ref_MålartsGrupper", RequireReferenceData=true, CreateMethod="CreateTargetSpeciesGroup", SortUnit="Id"},
             new TableView() {TableName = "Ref_Nation", RequireReferenceData=true, CreateMethod="CreateNationTable", SortUnit="ISO3Code"},
@@ -40,8 +40,8 @@ public class TableViewList
             new TableView() {TableName = "Ref_FarvandSkifteLinier", RequireReferenceData=true, CreateMethod="CreateAreashiftLinesTable"},
             new TableView() {TableName = "Ref_EEZ", RequireReferenceData=true, CreateMethod="CreateEEZTable", SortUnit="Kode"},
             new TableView() {TableName = "Ref_MineEEZ", RequireReferenceData=false, CreateMethod="CreateMyEEZTable", SortUnit="Kode"},
-            new TableView() {TableName = "Ref_LandingsTilstand", RequireReferenceData=true, CreateMethod="CreateLandingModeTable", SortUnit="Kode"},
-            new TableView() {TableName = "Ref_MineLandingsTilstand", RequireReferenceData=false, CreateMethod="CreateMyLandingModeTable", SortUnit="Kode"},
+            new TableView() {TableName = "Ref_LandingsTilstand", RequireReferenceData=true, CreateMethod="CreatePresentationTable", SortUnit="Kode"},
+            new TableView() {TableName = "Ref_MineLandingsTilstand", RequireReferenceData=false, CreateMethod="CreateMyPresentationTable", SortUnit="Kode"},
             new TableView() {TableName = "Ref_Redskab", RequireReferenceData=true, CreateMethod="CreateGearsTable", SortUnit="FAOKode"},
             new TableView() {TableName = "Ref_RedskabParameter", RequireReferenceData=true, CreateMethod="CreateGearParameterTable", SortUnit="Parameter"},
             new TableView() {TableName = "Ref_Panel", RequireReferenceData=true, CreateMethod="CreatePanelTable", SortUnit="Nr"},
@@ -52,7 +52,7 @@ public class TableViewList
 
             new TableView() {TableName = "Ref_MineHavn", RequireReferenceData=false, CreateMethod="CreateMyHabourTable"},
             new TableView() {TableName = "Ref_Opkøber", RequireReferenceData=true, CreateMethod="CreateBuyerTable"},
-            new TableView() {TableName = "Ref_MineOpkøber", RequireReferenceData=false, CreateMethod="CreateMineOpkoeberTable"},
+            new TableView() {TableName = "Ref_MineOpkøber", RequireReferenceData=false, CreateMethod="CreateMyBuyerTable"},
             new TableView() {TableName = "Ref_Konservering", RequireReferenceData=true, CreateMethod="CreatePreservationTable"},
             new TableView() {TableName = "Ref_RedskabRecovery", RequireReferenceData=true, CreateMethod="CreateGearsRecoveryTable"},
             new TableView() {TableName = "Ref_DanskMelding", RequireReferenceData=true, CreateMethod="CreateDanishMessageTable"},
@@ -63,7 +63,7 @@ public class TableViewList
             new TableView() {TableName = "Ref_StandardBesked", RequireReferenceData=true, CreateMethod="CreateStandardMessageTable"},
             new TableView() {TableName = "Ref_RedskabProblemer", RequireReferenceData=true, CreateMethod="CreateGearProblems"},
             new TableView() {TableName = "Ref_MuslingeProdOmråder", RequireReferenceData=true, CreateMethod="CreateProductionAreas"},
-            new TableView() {TableName = "Position", RequireReferenceData=true, CreateMethod="CreatePositionTable"},
+            new TableView() {TableName = "Vms", RequireReferenceData=true, CreateMethod="CreatePositionTable"},
         };
      
 }

@@ -277,7 +277,7 @@ namespace Elog
         private void AreaChangeTimer_Tick(object sender, EventArgs e)
         {
             FormSupport.Dp("Opdaterer areachange");
-            ucAreaChange1.CheckAreaChange(LastLongitude, LastLatitude);
+            ucAreaChange1.CheckAreaChange(LastLatitude, LastLongitude);
         }
 
         /// <summary>
@@ -323,9 +323,10 @@ namespace Elog
             // Look for the satcom driver among the running processes
             foreach (Process NextProcess in AllProcesses)
             {
-                if (NextProcess.ProcessName.ToLower() == Globals.SatComDriverName)
+                try { SatComRunning = NextProcess.ProcessName.ToLower() == Globals.SatComDriverName; }
+                catch (InvalidOperationException) { } // the process ended meanwhile
+                if (SatComRunning)
                 {
-                    SatComRunning = true;
                     break;
                 }
             }

@@ -173,12 +173,14 @@ namespace Elog
                 }
 
                 ToastLabel.Text = txt;
+                ToastLabel.Visible = txt != "";
                 ToastWaitTimer.Enabled = true;
             }
             else
             {
                 ToastWaitTimer.Enabled = false;
                 ToastLabel.Text = "";
+                ToastLabel.Visible = false;
             }
 
 
@@ -265,25 +267,23 @@ namespace Elog
 
             Piping.StartCEService();
 
-            foreach (var process in Process.GetProcesses())
+            foreach (var process in Process.GetProcessesByName(SatComDriverName ?? ""))
             {
-                if (process.ProcessName.ToLower() == SatComDriverName)
-                {
-                    process.Kill();
-                }
+                process.Kill();
             }
 
             if (File.Exists("C:/usc/" + SatComDriverName + ".exe"))
             {
-                ProcessStartInfo myproc = new ProcessStartInfo("C:/usc/" + SatComDriverName);
+                ProcessStartInfo myproc = new ProcessStartInfo("C:/usc/" + SatComDriverName + ".exe");
                 Process.Start(myproc);
             }
-            else
+            else if (Directory.Exists("C:/usc/") && Directory.GetFiles("C:/usc/", "*.exe").Any())
             {
                 string lastFile = Directory.GetFiles("C:/usc/", "*.exe").OrderByDescending(f => f).ToList<string>().FirstOrDefault();
                 FileInfo info = new FileInfo(lastFile);
                 string AbsoluteNameLastfile = "C:/usc/" + Path.GetFileNameWithoutExtension(info.Name);
-                ProcessStartInfo myproc = new ProcessStartInfo(AbsoluteNameLastfile);
+                SatComDriverName = Path.GetFileNameWithoutExtension(info.Name).ToLower();
+                ProcessStartInfo myproc = new ProcessStartInfo(AbsoluteNameLastfile + ".exe");
                 Process.Start(myproc);
             }
         }

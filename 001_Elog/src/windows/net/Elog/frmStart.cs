@@ -272,7 +272,7 @@ namespace Elog
                     }
                     break;
                 case VersionHandler.RuntimeVersions.Test:
-                    DeclarationGridHandler.DisplayLogbook(dgvDeclarations, SQL);
+                    DeclarationGridHandler.DisplayLogbook(dgvDeclarations, SQL, this);
                     if (dgvDeclarations.Rows.Count > 0)
                     {
                         btnSend.Enabled = true;
@@ -295,7 +295,7 @@ namespace Elog
             int w4 = dgvCatch.Columns[3].Width;
             int w5 = dgvCatch.Columns[4].Width;
             int w6 = dgvCatch.Columns[5].Width;
-            lbTotalKg.Left = w1 + w3 + w4;
+            lbTotalKg.Left = dgvCatch.Left + w1 + w3 + w4;
             lbTotalKg.Width = w4;
             lbTotalStk.Left = lbTotalKg.Left + w6;
             lbTotalStk.Width = w6;
@@ -404,7 +404,7 @@ namespace Elog
         }
         private void btnSend_Click(object sender, EventArgs e)
         {
-            if (btnSend.Tag.ToString() != "OK") return;
+            if (btnSend.Tag?.ToString() != "OK") return;
             btnSendClick();
         }
         private void btnSendClick()
@@ -567,7 +567,7 @@ namespace Elog
 
         private void landingspladserToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (FormSupport.WindowIsOpen("frmLandingsPlads").opened) return;
+            if (FormSupport.WindowIsOpen(nameof(frmHavne)).opened) return;
             frmHavne frm = new frmHavne(SQL, this);
             frm.Show();
         }
