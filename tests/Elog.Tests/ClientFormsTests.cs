@@ -16,7 +16,18 @@ using Xunit;
 namespace Elog.Tests
 {
     [CollectionDefinition("ClientForms", DisableParallelization = true)]
-    public class ClientFormsCollection { }
+    public class ClientFormsCollection : ICollectionFixture<ClientHome> { }
+
+    // Each run starts from a new, empty client folder under the test HOME (FolderInfo roots there when it exists).
+    public class ClientHome
+    {
+        public ClientHome()
+        {
+            string root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "JALTANIX Elog");
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            Directory.CreateDirectory(root);
+        }
+    }
 
     [Collection("ClientForms")]
     public class ClientFormsTests : IDisposable

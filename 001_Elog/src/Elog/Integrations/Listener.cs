@@ -72,7 +72,10 @@ namespace Elog.Integrations
                                 await ReturnClientVersion(context);
                                 break;
                             case var s when s.Contains("elog/v1/logbook"):
-                                await ReturnFile(context, Elog.Classes.FolderInfo.CurrentLogBook + "/" + "currentlogbook.xml");
+                                if (File.Exists(Elog.Classes.FolderInfo.CurrentLogBook + "/" + "currentlogbook.xml"))
+                                    await ReturnFile(context, Elog.Classes.FolderInfo.CurrentLogBook + "/" + "currentlogbook.xml");
+                                else
+                                    await ReturnBadInput(context);
                                 break;
                             case var s when s.Contains("elog/v1/position"):
                                 await ReturnLatestPosition(context);
@@ -88,7 +91,6 @@ namespace Elog.Integrations
                                         if (Enum.TryParse(filename, out MasterDataFilenames res))
                                         {
                                             await ReturnFullList(res, context);
-                                            await Respond("N/A", context.Response.OutputStream);
                                         }
                                         else
                                         {
@@ -349,6 +351,7 @@ namespace Elog.Integrations
                 case MasterDataFilenames.VTR_TYPES:
                 case MasterDataFilenames.WEATHER:
                 default:
+                    await Respond("N/A", context.Response.OutputStream);
                     break;
             }
         }
@@ -369,8 +372,8 @@ namespace Elog.Integrations
                     break;
                 //CATCH_AREAS_NationCodes
                 case PersonalListFilenames.CATCH_AREAS_NationCodes:
-                    var regions_codes = model.GetMyNations();
-                    await Respond(await StringFormatHelper.BuildPersonalListBuyersString(regions_codes), context.Response.OutputStream);
+                    var regions_codes = model.GetMyEEZ();
+                    await Respond(await StringFormatHelper.BuildString(regions_codes), context.Response.OutputStream);
                     break;
                 //GEARS
                 case PersonalListFilenames.GEARS:
@@ -405,10 +408,11 @@ namespace Elog.Integrations
                     break;
                 //STATES
                 case PersonalListFilenames.STATES:
-                    var species = model.GetMySpecies();
-                    await Respond(await StringFormatHelper.BuildString(species), context.Response.OutputStream);
+                    var states = model.GetMyPresentation();
+                    await Respond(await StringFormatHelper.BuildString(states), context.Response.OutputStream);
                     break;
                 default:
+                    await Respond("N/A", context.Response.OutputStream);
                     break;
             }
         }
@@ -508,6 +512,7 @@ namespace Elog.Integrations
             var arr = context.Request.RawUrl.Split("/");
             var filename = arr[^1];
             String input = "";
+            Directory.CreateDirectory(Elog.Classes.FolderInfo.ApiDataFolder);
             await Task.Run(async () =>
             {
                 using (Stream body = context.Request.InputStream)

@@ -20,6 +20,7 @@ namespace eLog_Dummy_Client.Controller
 
         public ClientController(){
             Piping.flag = true;
+            Globals.SatComDriverName = Elog.Utils.SatDriverUtilities.GetLatestRunningSatDriver(); // satellit driveren der kører (C:/usc/usc*.exe)
 
             Thread Listening = new(async() => { await Listener.StartListening(); });
             Listening.Start();
@@ -121,25 +122,19 @@ namespace eLog_Dummy_Client.Controller
                     }
 
                     break;
-                case CommMsgType.CNQ:
-                    if (Elog.ucStatus.programStatusChangeHelper != null){
-                        Elog.ucStatus.programStatusChangeHelper.status = doc.Descendants("ID").First().Value;
-                    }else{
-                        Debug.WriteLine("ucStatus.programStatusChangeHelper er stadig null for some reason");
-                    }
-                    break;
-                case CommMsgType.CVQ:
-                    if (Elog.ucStatus.refListDataStatusChangeHelper != null){
-                        Elog.ucStatus.refListDataStatusChangeHelper.status = doc.Descendants("ID").First().Value;
-                    }else{
-                        Debug.WriteLine("ucStatus.refListDataStatusChangeHelper er stadig null for some reason");
-                    }
+                case CommMsgType.CNQ: // programmet er opdateret
+                case CommMsgType.CVQ: // reference data er opdateret
                     break;
                 case CommMsgType.DATA_UPDATE_AVAILABLE:
 
                     if (!doc.Descendants("ID").First().Value.Equals("")){
                         Console.Write("[11. - XI][DIVERSE HJÆLPE DATA OPDATERING MODTAGET FRA LAND]: ");
                         string[] DataFlowNameList = doc.Descendants("ID").First().Value.Split(",");
+                        if (Elog.ucStatus.refListDataStatusChangeHelper != null){
+                            Elog.ucStatus.refListDataStatusChangeHelper.status = doc.Descendants("ID").First().Value;
+                        }else{
+                            Debug.WriteLine("ucStatus.refListDataStatusChangeHelper er stadig null for some reason");
+                        }
 
                     }else{
                         Console.Write("[11. - XI][INGEN HJÆLPE OPDATERINGER TILGÆNGELIGE]");
@@ -199,8 +194,12 @@ namespace eLog_Dummy_Client.Controller
                     Elog.frmStart.doc_change_helper.doc = doc;
                     break;
 
-                case CommMsgType.UPDATE:
                 case CommMsgType.PROGRAM_UPDATE_AVAILABLE:
+                    if (Elog.ucStatus.programStatusChangeHelper != null && !doc.Descendants("ID").First().Value.Equals("")){
+                        Elog.ucStatus.programStatusChangeHelper.status = doc.Descendants("ID").First().Value;
+                    }
+                    goto case CommMsgType.UPDATE;
+                case CommMsgType.UPDATE:
                     Debug.WriteLine("Opdateringer: " + doc.Descendants("ID").First().Value);
                     string[] updateType = doc.Descendants("ID").First().Value.Split(";");
                     Debug.WriteLine("Antal opdateringer tilgængelige: " + updateType.Length);

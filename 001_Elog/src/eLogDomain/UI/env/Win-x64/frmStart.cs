@@ -457,6 +457,7 @@ namespace Elog
         private void ProcessMessage(Besked besked)
         {
             SQL.AddNewBesked(besked);
+            UpdateMailStatus();
             MessageBox.Show("Der er kommet en ny besked", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         #endregion
