@@ -70,7 +70,7 @@ namespace CommEngine.Piping
 
                             strw.Write(msg);
                         }
-                }).Start();
+                }) { IsBackground = true }.Start();
 
 
             }
