@@ -64,7 +64,12 @@ public partial class frmStart : Form
     // The current logbook as the printing helper makes it, in the logbook viewer.
     private void ShowLogbook()
     {
-        string htmlstring = new LogbookPrintHelper().CreateLogbook("DNK", "currentlogbook.xml");
+        ShowInLogbookViewer(new LogbookPrintHelper().CreateLogbook("DNK", "currentlogbook.xml"));
+    }
+
+    // The viewer already open is given the page; else a new one shows it.
+    private void ShowInLogbookViewer(string htmlstring)
+    {
         var (viewer, opened) = FormSupport.WindowIsOpen(nameof(frmLogbookWebViewer));
         if (opened)
         {

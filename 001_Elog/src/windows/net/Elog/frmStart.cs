@@ -477,18 +477,7 @@ namespace Elog
             {
                 htmlstring = lph.CreateLogbook("GBR", "currentlogbook.xml");
             }
-            if (FormSupport.WindowIsOpen(nameof(frmLogbookWebViewer)).opened)
-            {
-                frmLogbookWebViewer frm1 = (frmLogbookWebViewer)FormSupport.WindowIsOpen(nameof(frmLogbookWebViewer)).Item1;
-                frm1.htmlstring = htmlstring;
-                frm1.LoadLogbook();
-            }
-            else
-            {
-                frmLogbookWebViewer frm = new frmLogbookWebViewer();
-                frm.htmlstring = htmlstring;
-                frm.Show();
-            }
+            ShowInLogbookViewer(htmlstring);
             Cursor = Cursors.Default;            
         }
                
