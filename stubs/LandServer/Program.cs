@@ -25,10 +25,17 @@ public class Server
     readonly Dictionary<string, string> vessels = new();
     public readonly List<string> Transmissions = new();
 
+    // the dictionary the vessel's CommEngine compresses with, and its version
+    readonly Dictionary<string, int> Dictionary;
+    readonly int DictVersion;
+
     public Server(string prefix, string folder)
     {
         this.folder = folder;
         listener.Prefixes.Add(prefix);
+        XElement dictionary = XDocument.Load(Path.Combine(folder, "dictionary.xml")).Root;
+        Dictionary = dictionary.Elements().Elements().ToDictionary(e => e.Elements().ElementAt(1).Value, e => int.Parse(e.Elements().ElementAt(0).Value));
+        DictVersion = int.Parse(dictionary.Attribute("Version")?.Value ?? "0");
     }
 
     public static void Main(string[] args)
@@ -56,13 +63,6 @@ public class Server
     }
 
     public void Stop() => listener.Close();
-
-    Dictionary<string, int> Dictionary => XOperationsDictionary(Path.Combine(folder, "dictionary.xml"));
-
-    int DictVersion => int.Parse(XDocument.Load(Path.Combine(folder, "dictionary.xml")).Root.Attribute("Version")?.Value ?? "0");
-
-    static Dictionary<string, int> XOperationsDictionary(string path) =>
-        XDocument.Load(path).Root.Elements().Elements().ToDictionary(e => e.Elements().ElementAt(1).Value, e => int.Parse(e.Elements().ElementAt(0).Value));
 
     void Answer(HttpListenerContext context)
     {
@@ -115,9 +115,10 @@ public class Server
 
     static string Guid(string json) => Newtonsoft.Json.Linq.JObject.Parse(json)["guid"]?.ToString() ?? "";
 
-    static void Reply(HttpListenerContext context, string text)
+    static void Reply(HttpListenerContext context, string text) => Reply(context, Encoding.UTF8.GetBytes(text));
+
+    static void Reply(HttpListenerContext context, byte[] bytes)
     {
-        byte[] bytes = Encoding.UTF8.GetBytes(text);
         context.Response.ContentLength64 = bytes.Length;
         context.Response.OutputStream.Write(bytes, 0, bytes.Length);
         context.Response.Close();
@@ -126,10 +127,7 @@ public class Server
     static void ReplyFile(HttpListenerContext context, string path)
     {
         if (!File.Exists(path)) { context.Response.StatusCode = 404; Reply(context, ""); return; }
-        byte[] bytes = File.ReadAllBytes(path);
-        context.Response.ContentLength64 = bytes.Length;
-        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        context.Response.Close();
+        Reply(context, File.ReadAllBytes(path));
     }
 
     // An encrypted CEWrapper as the fragments travel: Data = dictionary version (4 digits) + the data, compressed or as text.
