@@ -1,6 +1,7 @@
 using System.ServiceProcess;
 using System.Threading;
 using CommEngine.Controller;
+using CommEngine.Piping;
 using CommEngine.REST_API;
 using CommEngine.SatCom.FileWatchers;
 using CommEngine.Services;
@@ -41,6 +42,7 @@ namespace CommEngine
             CE_FileWatcher.Init();
             CEController.CheckReceiptsJson();
             RecordReceipts.CheckReceiptStatus();
+            CE_Piping.SendMessageToClient(XOperations.CreateIniWrapper()); // asks the eLog client for its vessel ID (its answer is a CED)
         }
 
         protected override void OnStop()
