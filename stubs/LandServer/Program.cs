@@ -23,6 +23,7 @@ public class Server
     readonly List<(string vessel, string pageNo, HashSet<string> seqNos, string receipt, bool acknowledged)> receipts = new();
     readonly List<(DateTime time, string lat, string lon)> positions = new();
     readonly Dictionary<string, string> vessels = new();
+    int lastPageNo;
     public readonly List<string> Transmissions = new();
 
     // the dictionary the vessel's CommEngine compresses with, and its version
@@ -159,6 +160,8 @@ public class Server
         string pageNo = received.Element(ns + "PageNo")?.Value ?? "0";
         lock (gate)
         {
+            if (pageNo == "0") // a new logbook: land gives it its page number, which the receipt carries back
+                received.SetElementValue(ns + "PageNo", pageNo = (++lastPageNo).ToString());
             if (!logbooks.TryGetValue(vessel, out XElement logbook) || logbook.Element(ns + "PageNo")?.Value != pageNo)
                 logbooks[vessel] = logbook = new XElement(received.Name, received.Elements().Where(e => e.Name != ns + "Record"));
             foreach (XElement record in received.Elements(ns + "Record"))

@@ -51,7 +51,7 @@ namespace Elog
             ucDateTime2.SetNowToZero();
             SetupGotFocusHandler();
             SetupLostFocusHandler();
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement db = LogbookXmlHelper.Connect();
             _rec = db.Descendants(ns + "Record").Where(j => j.Descendants(ns + "FinalDelivery").Any()).FirstOrDefault();
             LoadElements();
@@ -67,7 +67,7 @@ namespace Elog
             LoadVesselMasters();
             if (loadSaved)
             {
-                XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+                XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
                 LogbookXmlHelper.HandleDateTimeFromXml(ucDateTime2, _rec);
                 XElement comment = _rec.Elements(ns + "Comment").FirstOrDefault();
                 if (comment != null)
@@ -90,7 +90,7 @@ namespace Elog
                     cbMaster.Items.Add(m.Navn);
                 }
             }
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             if (loadSaved)
             {
                 XElement master = _rec.Elements(ns + "FinalDelivery").Elements(ns + "Name").FirstOrDefault();
@@ -169,7 +169,7 @@ namespace Elog
             FormSupport.ClearError(this, cbMaster, toolTip1);
             ucDateTime2.FocusColor = FormSupport.txFocusColor;
             ucDateTime2.ErrorColor = FormSupport.txErrorColor;
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement db = LogbookXmlHelper.Connect();
             if (ucDateTime2.CombinedDateTime().Year != 1)
             {

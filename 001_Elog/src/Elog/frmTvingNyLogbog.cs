@@ -46,7 +46,7 @@ public partial class frmTvingNyLogbog : Form
                 VesselID = vessel.FtjID;
             }
             
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement? _xml = Classes.LogbookXmlHelper.Connect();
             if (_xml != null) {
                 LogbookNo =  _xml.Descendants(ns + "PageNo").First().Value.ToString();

@@ -50,7 +50,7 @@ namespace Elog
                     pbReset();
                     pbCount();
                     int antalrecords = 0;
-                    var ns = (XNamespace)"http://xml.elogbog.internal.fst.dk";
+                    var ns = (XNamespace)"http://xml.elogbog.internal.jaltanix.dk";
                     var _xml = LogbookXmlHelper.Connect(null);
                     XElement record = null;
                     if (_xml.Descendants(ns + "Record").Any())
@@ -93,7 +93,7 @@ namespace Elog
 
         private XElement FindDepartureRecord(XElement _xml)
         {
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             XElement? record = _xml.Descendants(ns + "Departure").First().Parent;
             return new XElement(ns + "ElectronicLogbook",
                                 record);
@@ -128,7 +128,7 @@ namespace Elog
 
         private XElement createSentDateTime(DateTime date)
         {
-            XNamespace ns = "http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
             DateTime DateUTC = date.ToUniversalTime();
             string UTCDate = DateUTC.ToString("yyyy-MM-dd");
             string UTCHour = DateUTC.Hour.ToString();

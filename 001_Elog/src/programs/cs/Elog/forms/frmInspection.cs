@@ -108,7 +108,7 @@ namespace Elog
 
             pbEngelsk.BorderStyle = BorderStyle.FixedSingle;
 
-            XNamespace ns = $"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = $"http://xml.elogbog.internal.jaltanix.dk";
             XElement rootLogbook = LogbookXmlHelper.Connect();
             if (currentSeqNo == null)
                 rec = rootLogbook.Descendants(ns + "Record").Where(j => j.Descendants(ns + "Inspection").Any()).FirstOrDefault();
@@ -169,7 +169,7 @@ namespace Elog
         
         private void LoadData(XElement rec)
         {
-            XNamespace ns = $"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = $"http://xml.elogbog.internal.jaltanix.dk";
             LoadNationer();
             LoadPorts();
             ucDateTime1.SetNowDateOnly(true);
@@ -250,7 +250,7 @@ namespace Elog
             {
                 if (LogbookXmlHelper.TagExists("Arrival") == true)
                 {
-                    XNamespace ns = $"http://xml.elogbog.internal.fst.dk";
+                    XNamespace ns = $"http://xml.elogbog.internal.jaltanix.dk";
                     XElement rootLogbook = LogbookXmlHelper.Connect();
                     rec = rootLogbook.Descendants(ns + "Record").Where(j => j.Descendants(ns + "Arrival").Any()).FirstOrDefault();
                     var harbours = rec.Descendants(ns + "ArrivalHarbour").ToList();
@@ -307,7 +307,7 @@ namespace Elog
             string nationCode = FormSupport.GetCodeFromCodeDescription(cbNation.Text);
             string notes = txNotes.Text.Trim();
 
-            XNamespace ns = $"http://xml.elogbog.internal.fst.dk";
+            XNamespace ns = $"http://xml.elogbog.internal.jaltanix.dk";
             XElement rootLogbook = LogbookXmlHelper.Connect();
 
             int sekvensnummer = 0;
