@@ -56,7 +56,7 @@ public sealed class CommEngineFixture : IDisposable
         writer.Write(wrapper);
     }
 
-    public XDocument WaitForClientMessage(string type, Func<XDocument, bool> match = null)
+    public XDocument WaitForClientMessage(string type, Func<XDocument, bool> match = null, Action whileWaiting = null)
     {
         for (int i = 0; i < 150; i++)
         {
@@ -65,7 +65,7 @@ public sealed class CommEngineFixture : IDisposable
                 var found = ToClient.Select(XDocument.Parse).FirstOrDefault(d => d.Root.Element("Type").Value == type && (match == null || match(d)));
                 if (found != null) return found;
             }
-            Thread.Sleep(100);
+            (whileWaiting ?? (() => Thread.Sleep(100)))();
         }
         throw new TimeoutException("no " + type + " reached the client");
     }
@@ -169,5 +169,6 @@ public class CommEngineTests
         CEController.c = null;
         await JsonService.LoadConfigFile();
         Assert.Equal(version + 3, CEController.c.dict_version);
+        await JsonService.UpdateDictVersion(version);   // the dictionary land compresses with
     }
 }

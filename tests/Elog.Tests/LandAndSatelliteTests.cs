@@ -91,7 +91,7 @@ public class LandAndSatelliteTests
         CommEngineFixture.SendAsClient(Wrapper("MFQ", Logbook(104, 105), "INT", "104;105"));
         Receipt(104);
 
-        lock (ce.ToClient) ce.ToClient.Clear();
+        lock (ce.ToClient) ce.ToClient.RemoveAll(m => m.Contains("<Type>RCP</Type>"));
         CommEngineFixture.SendAsClient(Wrapper("MPQ", "4711", "INT", "105"));
         Assert.NotNull(Receipt(105));
         CommEngineFixture.SendAsClient(Wrapper("MPQ", "4711", "INT", "999"));
