@@ -226,6 +226,20 @@ public class ClientAndCommEngineTests : IDisposable
     }
 
     [Fact]
+    public void UpdateCheckEvery30Seconds_AsksCommEngine_AndMarksTheUpdatesWaiting()
+    {
+        var status = (ucStatus)start.Controls.Find("ucStatus1", true).Single();
+        status.SetUpStatusMonitor();   // as its Load does
+        File.Delete("C:/CEeLog/src/client_updates/data_updates/local_manifest.xml");
+        lock (ce.ToClient) ce.ToClient.RemoveAll(m => m.Contains("<Type>DATA_UPDATE_AVAILABLE</Type>"));
+        OnThreadPool();
+        typeof(ucStatus).GetMethod("UpdateWatchTimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(status, new object[] { null, EventArgs.Empty });
+
+        ToClient(ce.WaitForClientMessage("DATA_UPDATE_AVAILABLE", d => d.Root.Element("ID").Value != "", Pump), () => ucStatus.refListDataStatusChangeHelper.status != null);
+        Assert.Contains("landplads", ucStatus.refListDataStatusChangeHelper.status);
+    }
+
+    [Fact]
     public void DriverPosition_WhileTheClientRuns_IsStoredByTheClient()
     {
         string elog = Path.Combine(ce.Folder, "Elog");   // CommEngine hands positions on while a process named Elog runs
