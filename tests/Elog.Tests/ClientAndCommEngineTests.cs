@@ -16,6 +16,7 @@ using eLog_Dummy_Client.Controller;
 using eLog_Dummy_Client.PipingCommunication;
 using Elog.Integrations;
 using Xunit;
+using static Elog.Tests.Dialogs;
 
 namespace Elog.Tests;
 
@@ -65,12 +66,12 @@ public class ClientAndCommEngineTests : IDisposable
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    shown.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(f))));
+                    shown.Add(BoxText(f));
                     f.Close();
                 }
-                else if (f is frmRefDataLoad && f.Controls.Find("dgvStatus", true).FirstOrDefault() is DataGridView grid && grid.Rows.Cast<DataGridViewRow>().Any(r => $"{r.Cells[0].Value}".StartsWith("Færdig")))
+                else if (f is frmRefDataLoad && RefDataLines(f) is var lines && lines.Any(l => l.StartsWith("Færdig")))
                 {
-                    shown.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => $"{r.Cells[0].Value}"));
+                    shown.AddRange(lines);
                     f.Close();
                 }
         };

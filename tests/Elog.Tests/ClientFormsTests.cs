@@ -5,6 +5,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -27,6 +28,46 @@ namespace Elog.Tests
             if (Directory.Exists(root)) Directory.Delete(root, true);
             Directory.CreateDirectory(root);
         }
+    }
+
+    // Message boxes and dialogs the client's code shows while a test runs it.
+    public static class Dialogs
+    {
+        // Runs a click; closes each message box and each dialog of the named forms it shows, and gives back the boxes' texts
+        // and the dialogs as they were when shown.
+        public static (List<string> boxes, List<object> dialogs) Answering(Action click, Func<Form, object> look = null, params string[] dialogs)
+        {
+            var shown = (new List<string>(), new List<object>());
+            var seen = new HashSet<Form>();
+            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Item1.Add(BoxText(box));
+                    box.Close();
+                }
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => dialogs.Contains(f.Name) && f.Modal && Done(f)).ToList())
+                {
+                    if (seen.Add(dialog)) continue;   // closed on a later tick, once its Load is through
+                    shown.Item2.Add(look?.Invoke(dialog) ?? dialog.Name);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            click();
+            return shown;
+        }
+
+        // The text of a message box (Mono's MessageBoxForm keeps it in its string fields).
+        public static string BoxText(Form box) =>
+            string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(box)));
+
+        // The lines of the reference-data load's list; the load works while its window shows and is done when it ends with "Færdig".
+        public static List<string> RefDataLines(Form f) =>
+            (f.Controls.Find("dgvStatus", true).FirstOrDefault() as DataGridView)?.Rows.Cast<DataGridViewRow>().Select(r => $"{r.Cells[0].Value}").ToList() ?? new List<string>();
+
+        static bool Done(Form f) => f is not frmRefDataLoad || RefDataLines(f).Any(l => l.StartsWith("Færdig"));
     }
 
     [Collection("ClientForms")]

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Elog;
 using Elog.Classes;
 using Xunit;
+using static Elog.Tests.Dialogs;
 
 namespace Elog.Tests
 {
@@ -59,25 +60,6 @@ namespace Elog.Tests
             return form;
         }
 
-        // Runs a click; closes each message box it shows and gives back their texts.
-        static List<string> Answering(Action click)
-        {
-            var shown = new List<string>();
-            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(box))));
-                    box.Close();
-                }
-            };
-            timer.Start();
-            click();
-            return shown;
-        }
-
         [Fact]
         public void SpeciesAndPortsMovedIntoMyListsAndSavedAreThereOnReopening()
         {
@@ -88,7 +70,7 @@ namespace Elog.Tests
                 available.ClearSelection();
                 available.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["FAOKode"].Value == "COD").Selected = true;
                 Field<Button>(art, "btnSelectOne").PerformClick();
-                Assert.Contains(Answering(() => Field<Button>(art, "btnSave").PerformClick()), t => t.Contains("Artslisten er gemt"));
+                Assert.Contains(Answering(() => Field<Button>(art, "btnSave").PerformClick()).boxes, t => t.Contains("Artslisten er gemt"));
             }
             using (var art = Open(new frmArt(model, null)))
                 Assert.Equal(new[] { "COD" }, Field<DataGridView>(art, "dgvSelected").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["FAOKode1"].Value));

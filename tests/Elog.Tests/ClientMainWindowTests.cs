@@ -13,6 +13,7 @@ using System.Xml.Linq;
 using Elog;
 using Elog.Classes;
 using Xunit;
+using static Elog.Tests.Dialogs;
 
 namespace Elog.Tests
 {
@@ -70,36 +71,6 @@ namespace Elog.Tests
             typeof(frmStart).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(start, new[] { start, e ?? EventArgs.Empty });
         void Menu(string item) => ((ToolStripMenuItem)typeof(frmStart).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(start)).PerformClick();
         static T Open<T>(T form) where T : Form { form.Show(); Application.DoEvents(); return form; }
-
-        // Runs a click; closes each message box and each dialog of the named forms it shows, and gives back the boxes' texts
-        // and the dialogs as they were when shown.
-        static (List<string> boxes, List<object> dialogs) Answering(Action click, Func<Form, object> look = null, params string[] dialogs)
-        {
-            var shown = (new List<string>(), new List<object>());
-            var seen = new HashSet<Form>();
-            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Item1.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(box))));
-                    box.Close();
-                }
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => dialogs.Contains(f.Name) && f.Modal && Done(f)).ToList())
-                {
-                    if (seen.Add(dialog)) continue;   // closed on a later tick, once its Load is through
-                    shown.Item2.Add(look?.Invoke(dialog) ?? dialog.Name);
-                    dialog.Close();
-                }
-            };
-            timer.Start();
-            click();
-            return shown;
-        }
-
-        // The reference-data load works while its window shows; it is done when its list ends with "Færdig".
-        static bool Done(Form f) => f is not frmRefDataLoad || Find<DataGridView>(f, "dgvStatus").Rows.Cast<DataGridViewRow>().Any(r => $"{r.Cells[0].Value}".StartsWith("Færdig"));
 
         static void Select(Form form, string combo, string startsWith)
         {

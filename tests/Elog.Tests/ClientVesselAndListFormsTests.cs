@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Elog;
 using Elog.Classes;
 using Xunit;
+using static Elog.Tests.Dialogs;
 
 namespace Elog.Tests
 {
@@ -52,25 +53,6 @@ namespace Elog.Tests
 
         static void Click(Form form, string button) => Field<Button>(form, button).PerformClick();
 
-        // Runs a click; closes each message box it shows and gives back their texts.
-        static List<string> Answering(Action click)
-        {
-            var shown = new List<string>();
-            using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => fi.GetValue(box))));
-                    box.Close();
-                }
-            };
-            timer.Start();
-            click();
-            return shown;
-        }
-
         static void Choose(DataGridView grid, string column, params string[] values)
         {
             grid.ClearSelection();
@@ -94,7 +76,7 @@ namespace Elog.Tests
                 Choose(selected, "ISO3Code1", "SWE");
                 selected.CurrentCell = selected.Rows.Cast<DataGridViewRow>().Single(r => r.Selected).Cells[1];
                 Click(frm, "btnSortUp");
-                Assert.Contains(Answering(() => Click(frm, "btnSave")), t => t.Contains("Nationslisten er gemt"));
+                Assert.Contains(Answering(() => Click(frm, "btnSave")).boxes, t => t.Contains("Nationslisten er gemt"));
             }
             Assert.Equal(new[] { "SWE", "DNK" }, model.GetMyNations().Select(n => n.ISO3Code));
             using (var frm = Open(new frmNation(model, null)))
@@ -118,7 +100,7 @@ namespace Elog.Tests
             {
                 Choose(Field<DataGridView>(frm, "dgvAvailable"), column, code);
                 Click(frm, "btnSelectOne");
-                Assert.Contains(Answering(() => Click(frm, "btnSave")), t => t.Contains(message));
+                Assert.Contains(Answering(() => Click(frm, "btnSave")).boxes, t => t.Contains(message));
             }
             using (var frm = Open(new frmEEZ(model, null))) ChooseAndSave(frm, "Kode", "NOR", "økonomiske zoner er gemt");
             using (var frm = Open(new frmLandingsTilstand(model, null))) ChooseAndSave(frm, "Kode", "GUT", "Tilstandslisten er gemt");
@@ -144,13 +126,13 @@ namespace Elog.Tests
                 var row = Field<DataGridView>(frm, "dgvSelected").Rows[0];
                 Assert.Equal(("Bundtrawl, enkelt", "Maskestørrelse (mm)"), (row.Cells["Beskrivelse1"].Value, row.Cells["Parameter1"].Value));
                 row.Cells["Value1"].Value = "300";
-                Assert.Empty(Answering(() => Click(frm, "btnSave")));
+                Assert.Empty(Answering(() => Click(frm, "btnSave")).boxes);
                 Assert.True(Field<PopupError>(frm, "poperror").Visible);
                 Assert.Empty(model.GetMyGears());
 
                 row.Cells["Value1"].Value = "120";
                 row.Cells["Beskrivelse1"].Value = "Trawl 120";
-                Assert.Contains(Answering(() => Click(frm, "btnSave")), t => t.Contains("Redskabslisten er gemt"));
+                Assert.Contains(Answering(() => Click(frm, "btnSave")).boxes, t => t.Contains("Redskabslisten er gemt"));
             }
             using (var frm = Open(new frmRefData_Gear(model, null)))
             {
@@ -171,12 +153,12 @@ namespace Elog.Tests
                 var grid = Field<DataGridView>(frm, "dgvMasters");
                 grid.Rows.Add(null, "Jens Hansen", "Havnevej", "1", "9850", "Hirtshals", "dnk");
                 grid.Rows.Add(null, "", "Kajen", "2", "9990", "Skagen", "DNK");
-                Assert.Empty(Answering(() => Click(frm, "btnSave")));
+                Assert.Empty(Answering(() => Click(frm, "btnSave")).boxes);
                 Assert.True(Field<PopupError>(frm, "poperror").Visible);
                 Assert.Empty(model.GetVesselMasterList());
 
                 grid.Rows[1].Cells["Navn"].Value = "Ole Olsen";
-                Assert.Contains(Answering(() => Click(frm, "btnSave")), t => t.Contains("Fartøjsførerne er gemt"));
+                Assert.Contains(Answering(() => Click(frm, "btnSave")).boxes, t => t.Contains("Fartøjsførerne er gemt"));
             }
             using (var frm = Open(new frmVesselMaster(model, null)))
             {
@@ -211,12 +193,12 @@ namespace Elog.Tests
             using (var frm = Open(new frmVesselInfo(model, null)))
             {
                 Enter(frm, "DNK123");
-                Assert.Empty(Answering(() => Click(frm, "btnSave")));
+                Assert.Empty(Answering(() => Click(frm, "btnSave")).boxes);
                 Assert.True(Field<PopupError>(frm, "poperror").Visible);
                 Assert.Equal(0, model.GetTheVessel().Id);
 
                 Enter(frm, "DNK000012345");
-                Assert.Contains(Answering(() => Click(frm, "btnSave")), t => t.Contains("Fartøjsoplysningerne er gemt"));
+                Assert.Contains(Answering(() => Click(frm, "btnSave")).boxes, t => t.Contains("Fartøjsoplysningerne er gemt"));
             }
             using (var frm = Open(new frmVesselInfo(model, null)))
             {
