@@ -18,7 +18,6 @@ namespace Elog.Tests
     public class ClientCatchTests : IDisposable
     {
         static readonly XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
-        static readonly XNamespace rns = "http://xml.referencedata.internal.jaltanix.dk";
         readonly string folder = Path.Combine(Path.GetTempPath(), "elog-catch-" + Guid.NewGuid().ToString("N"));
         readonly Model model;
         readonly string logbook = Path.Combine(FolderInfo.CurrentLogBook, "currentlogbook.xml");
@@ -39,8 +38,8 @@ namespace Elog.Tests
             model.CreateGearParameterTable();
             model.SynchronizeGearsParm(new List<RedskabParameter> { new RedskabParameter { FAOKode = "OTB", Parameter = "Maskestørrelse (mm)", Enhed = "MM", MinValue = 10, MaxValue = 200 } });
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            new XElement(rns + "RefData", new XElement(rns + "TableID", "Discard"), new XElement(rns + "DiscardTyper",
-                new XElement(rns + "Discard", new XElement(rns + "Kode", "DIS"), new XElement(rns + "Beskrivelse", "Under mindstemål")))).Save(Path.Combine(FolderInfo.DataFolder, "Discard.xml"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Discard.xml"),
+                      Path.Combine(FolderInfo.DataFolder, "Discard.xml"), true);
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
 

@@ -21,7 +21,6 @@ namespace Elog.Tests
     public class ClientMainWindowTests : IDisposable
     {
         static readonly XNamespace ns = "http://xml.elogbog.internal.jaltanix.dk";
-        static readonly XNamespace rns = "http://xml.referencedata.internal.jaltanix.dk";
         readonly string folder = Path.Combine(Path.GetTempPath(), "elog-main-" + Guid.NewGuid().ToString("N"));
         readonly Model model;
         readonly frmStart start;
@@ -49,8 +48,8 @@ namespace Elog.Tests
             model.CreateGearParameterTable();
             model.SynchronizeGearsParm(new List<RedskabParameter> { new RedskabParameter { FAOKode = "OTB", Parameter = "Maskestørrelse (mm)", Enhed = "MM", MinValue = 10, MaxValue = 200 } });
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            new XElement(rns + "RefData", new XElement(rns + "TableID", "DiscardTyper"), new XElement(rns + "DiscardTyper",
-                new XElement(rns + "Discard", new XElement(rns + "Kode", "DIS"), new XElement(rns + "Beskrivelse", "Under mindstemål")))).Save(Path.Combine(FolderInfo.DataFolder, "DiscardTyper.xml"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Discard.xml"),
+                      Path.Combine(FolderInfo.DataFolder, "Discard.xml"), true);
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
             File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"), "<html><body><h1>@TripID</h1><table>@DeclLinje</table></body></html>");
@@ -240,7 +239,7 @@ namespace Elog.Tests
             regbase.ClearDatabaseTjek();
 
             Assert.True(model.TableNotFound("Ref_Art"));
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "art.xml"),
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Art.xml"),
                       Path.Combine(FolderInfo.DataFolder, "Art.xml"), true);
             var check = typeof(frmStart).Assembly.GetType("Elog.Program")!.GetMethod("DatabaseTjek", BindingFlags.Static | BindingFlags.NonPublic)!;
             Assert.Single(Answering(() => check.Invoke(null, new object[] { model }), null, "frmRefDataLoad").dialogs);
