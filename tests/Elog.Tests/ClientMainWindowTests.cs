@@ -239,12 +239,18 @@ namespace Elog.Tests
             regbase.ClearDatabaseTjek();
 
             Assert.True(model.TableNotFound("Ref_Art"));
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Art.xml"),
-                      Path.Combine(FolderInfo.DataFolder, "Art.xml"), true);
+            // every table as land sends it (the land server stand-in's samples, as the README's client start copies them)
+            string[] samples = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data"), "*.xml");
+            foreach (string f in samples) File.Copy(f, Path.Combine(FolderInfo.DataFolder, Path.GetFileName(f)), true);
             var check = typeof(frmStart).Assembly.GetType("Elog.Program")!.GetMethod("DatabaseTjek", BindingFlags.Static | BindingFlags.NonPublic)!;
             Assert.Single(Answering(() => check.Invoke(null, new object[] { model }), null, "frmRefDataLoad").dialogs);
             Assert.Empty(TableViewList.GetTableList.Select(t => t.TableName).Where(model.TableNotFound));
-            Assert.NotEmpty(model.GetAllSpecies());
+            Assert.Equal(samples.Length - 1, model.GetRefDataVersion().Count);   // all but the manifest
+            // the rows agree: a position's ICES square gives its area, the area its zones; an activity allows catch
+            string area = model.GetAllAreasICES().Single(i => i.IcesKode == "44F9").Farvand;
+            Assert.Contains(model.GetAllAreas(), a => a.Kode == area);
+            Assert.Equal(new[] { "DNK", "NOR", "SWE" }, model.GetAllAreasNations().Where(n => n.Farvand == area).Select(n => n.Nation).Intersect(model.GetAllEEZ().Select(z => z.Kode)).OrderBy(n => n));
+            Assert.Contains(model.GetAllFishingActivities(), a => a.Fiskeri == "J");
         }
     }
 }
