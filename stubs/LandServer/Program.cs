@@ -158,13 +158,21 @@ public class Server
         XElement received = doc.Root.Element("Data").Elements().First();
         XNamespace ns = received.Name.Namespace;
         string pageNo = received.Element(ns + "PageNo")?.Value ?? "0";
+        var seqNos = new HashSet<string>(received.DescendantsAndSelf(ns + "Record").Select(r => r.Element(ns + "SequenceNo").Value));
         lock (gate)
         {
+            if (doc.Root.Element("Type").Value == "MPQ" && logbooks.TryGetValue(vessel, out XElement current)) // records CommEngine sends again: the current logbook's, answered with their earlier receipt where land has one
+            {
+                pageNo = current.Element(ns + "PageNo").Value;
+                var earlier = receipts.LastOrDefault(r => r.vessel == vessel && r.pageNo == pageNo && seqNos.IsSubsetOf(r.seqNos));
+                if (earlier.receipt != null)
+                    return earlier.receipt;
+            }
             if (pageNo == "0") // a new logbook: land gives it its page number, which the receipt carries back
                 received.SetElementValue(ns + "PageNo", pageNo = (++lastPageNo).ToString());
             if (!logbooks.TryGetValue(vessel, out XElement logbook) || logbook.Element(ns + "PageNo")?.Value != pageNo)
                 logbooks[vessel] = logbook = new XElement(received.Name, received.Elements().Where(e => e.Name != ns + "Record"));
-            foreach (XElement record in received.Elements(ns + "Record"))
+            foreach (XElement record in received.DescendantsAndSelf(ns + "Record"))
             {
                 string seq = record.Element(ns + "SequenceNo").Value;
                 logbook.Elements(ns + "Record").Where(r => r.Element(ns + "SequenceNo").Value == seq).Remove();
@@ -177,7 +185,7 @@ public class Server
             date.Value += "Z"; // UTC dates travel as yyyy-MM-ddZ, as the compressor expects
         string receipt = await Encrypted("RCP", doc.Root.Element("ID").Value, reply.Root.Element("Data").Elements().First().ToString(), true);
         lock (gate)
-            receipts.Add((vessel, pageNo, new HashSet<string>(received.Elements(ns + "Record").Select(r => r.Element(ns + "SequenceNo").Value)), receipt, false));
+            receipts.Add((vessel, pageNo, seqNos, receipt, false));
         return receipt;
     }
 

@@ -2,8 +2,10 @@ using System.Net.Http;
 using System.Text;
 using System.Xml.Linq;
 using CommEngine.Controller;
+using CommEngine.Services;
 using ElogSupport.Services;
 using ElogSupport.Services.Utility;
+using ElogSupport.Services.Utility.JsonModels;
 using Xunit;
 
 namespace Elog.Tests;
@@ -100,6 +102,22 @@ public class LandAndSatelliteTests
         CommEngineFixture.SendAsClient(Wrapper("CTA", ""));
         XDocument logbook = ce.WaitForClientMessage("CTA", d => d.Descendants(ns + "SequenceNo").Any(s => s.Value == "105"));
         Assert.Contains("104", logbook.Descendants(ns + "SequenceNo").Select(s => s.Value));
+    }
+
+    [Fact]
+    public async Task Start_up_check_sends_again_only_records_without_receipt_and_land_keeps_the_page()
+    {
+        CommEngineFixture.SendAsClient(Wrapper("MFQ", Logbook(107), "INT", "107"));
+        Receipt(107);
+        string unreceipted = XDocument.Parse(Logbook(108)).Root.Element(ns + "Record").ToString(); // sent, its receipt never came
+        await JsonService.WriteToJsonFile(new LogbookFragment(108, true, false, unreceipted), "receipts");
+        lock (ce.ToClient) ce.ToClient.RemoveAll(m => m.Contains("<Type>RCP</Type>"));
+
+        CEController.CheckReceiptsJson(); // as CommEngine starts again
+        XDocument receipt = Receipt(108);
+        Assert.Equal("4711", receipt.Descendants(ns + "PageNo").Single().Value);
+        Assert.DoesNotContain("107", receipt.Descendants(ns + "SequenceNo").Select(s => s.Value));
+        Assert.True((await JsonService.RetrieveRecord(108)).receiptReceived);
     }
 
     [Fact]

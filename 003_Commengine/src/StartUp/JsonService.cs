@@ -47,6 +47,27 @@ namespace CommEngine.Services
             }
         }
 
+        /// <summary>
+        /// Marks a record in receipts.json receipted (its receipt came back from land), so the start-up check leaves it out.
+        /// </summary>
+        public static async Task MarkReceiptReceived(int seqNo)
+        {
+            await fileLock.WaitAsync();
+            try
+            {
+                Dictionary<int, ILogbookFragment> records = Read("receipts");
+                if (records.TryGetValue(seqNo, out ILogbookFragment record))
+                {
+                    record.receiptReceived = true;
+                    File.WriteAllText(folder + "receipts.json", JsonConvert.SerializeObject(records.Values, Formatting.Indented));
+                }
+            }
+            finally
+            {
+                fileLock.Release();
+            }
+        }
+
         public static async Task ResetGALFile()
         {
             await fileLock.WaitAsync();

@@ -37,7 +37,7 @@ namespace CommEngine.Services
                         {
                             if (RecordReceipts.receipts.Count != 0)
                             {
-                                foreach (var receipt in RecordReceipts.receipts)
+                                foreach (var receipt in RecordReceipts.receipts.ToList())
                                 {
                                     var (sent, received) = receipt.Value;
                                     if (!sent)

@@ -94,7 +94,7 @@ namespace CommEngine.Controller
             try
             {
                 Dictionary<int, ILogbookFragment> x = await JsonService.ReadJsonFile("receipts");
-                List<KeyValuePair<int, ILogbookFragment>> lst = x.ToList();
+                List<KeyValuePair<int, ILogbookFragment>> lst = x.Where(r => !r.Value.receiptReceived).ToList();
 
                 if (lst.Count > 0)
                 {

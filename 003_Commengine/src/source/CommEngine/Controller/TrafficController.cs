@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -7,6 +8,7 @@ using CommEngine.REST_API;
 using CommEngine.SatCom;
 using CommEngine.Services;
 using ElogSupport.Services;
+using ElogSupport.Services.Utility.JsonModels;
 using ElogSupport.Services.Utility.Src;
 
 namespace CommEngine.Controller
@@ -24,6 +26,12 @@ namespace CommEngine.Controller
 
         public static async Task SendFragment(XDocument doc)
         {
+            foreach ((int seqNo, XElement record) in await Records(doc))
+            {
+                await JsonService.WriteToJsonFile(new LogbookFragment(seqNo, true, false, record.ToString()), "receipts");
+                await (await RecordReceipts.DetermineExists(seqNo) ? RecordReceipts.UpdateSent(seqNo) : RecordReceipts.AddEntry(seqNo));
+            }
+
             if (await ViaInternet(doc))
                 await CE_WebComm.SendFragment(doc);
             else
@@ -37,6 +45,8 @@ namespace CommEngine.Controller
 
         public static async Task SendingFailed(XDocument doc, string filename)
         {
+            foreach (int seqNo in (await Records(doc)).Keys)
+                await RecordReceipts.UpdateNotSent(seqNo);
             await ViaSatellite(doc, filename);
         }
 
@@ -128,7 +138,13 @@ namespace CommEngine.Controller
                 return;
             }
 
-            await CEController.ProcessReceipt(await DeCompressed(doc));
+            XDocument receipt = await DeCompressed(doc);
+            foreach (int seqNo in (await Records(receipt)).Keys)
+            {
+                await JsonService.MarkReceiptReceived(seqNo);
+                await RecordReceipts.UpdateReceived(seqNo);
+            }
+            await CEController.ProcessReceipt(receipt);
         }
 
         public static async Task ReceiptReReceived(XDocument doc)
@@ -153,7 +169,10 @@ namespace CommEngine.Controller
 
         public static async Task UpdateFileSent(XDocument doc)
         {
-            await CEController.UpdateFileSent(await DeCompressed(doc));
+            XDocument sent = await DeCompressed(doc);
+            foreach (int seqNo in (await Records(sent)).Keys)
+                await RecordReceipts.UpdateSent(seqNo);
+            await CEController.UpdateFileSent(sent);
         }
 
         public static async Task UpdateFileAcknowledgement(XDocument doc)
@@ -223,6 +242,17 @@ namespace CommEngine.Controller
 
             data.Value = data.Value.Substring(4);
             return await Compressor.DeCompress(CEController.compr_dict, doc);
+        }
+
+        /// <summary>
+        /// The logbook records a fragment or a land receipt carries (Data compressed or not), by sequence number.
+        /// </summary>
+        private static async Task<Dictionary<int, XElement>> Records(XDocument doc)
+        {
+            Dictionary<int, XElement> records = new Dictionary<int, XElement>();
+            foreach (XElement record in (await DeCompressed(new XDocument(doc))).Descendants(GeneralConstants.Data).Descendants().Where(e => e.Name.LocalName == GeneralConstants.Record))
+                records[await XOperations.RetrieveSeqNo(record, record.Name.Namespace)] = record;
+            return records;
         }
     }
 }
