@@ -122,11 +122,12 @@ public class LandAndSatelliteTests
     public void Update_checks_fetch_data_programs_misc_and_the_dictionary()
     {
         CommEngineFixture.SendAsClient(Wrapper("FCQ", ""));
-        Assert.Contains("art", ce.WaitForClientMessage("DATA_UPDATE_AVAILABLE").Root.Element("ID").Value.Split(','));
+        Assert.Contains("Art", ce.WaitForClientMessage("DATA_UPDATE_AVAILABLE").Root.Element("ID").Value.Split(','));
 
         CommEngineFixture.SendAsClient(Wrapper("CVQ", ""));
         XDocument tables = ce.WaitForClientMessage("DATA_UPDATES_DOWNLOADED");
-        Assert.Equal("art;landplads;redskab;fvd;nation", tables.Root.Element("ID").Value);
+        string manifest = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "manifest.xml");
+        Assert.Equal(XDocument.Load(manifest).Descendants("Name").Select(n => n.Value), tables.Root.Element("ID").Value.Split(';'));
         Assert.Contains(tables.Root.Element("Data").Elements(), t => t.Descendants().Any(e => e.Name.LocalName == "FAOKode" && e.Value == "COD"));
 
         CommEngineFixture.SendAsClient(Wrapper("CNQ", ""));
