@@ -491,7 +491,7 @@ namespace Elog
             return landingStates;
         }
 
-        public List<OnBoardCatch> GetOnBoardCatch()
+        public List<OnBoardCatch> GetOnBoardCatch(string actionType = Globals.ONB)
         {
             List<OnBoardCatch> OnBoardCatches = new List<OnBoardCatch>();
 
@@ -503,8 +503,9 @@ namespace Elog
                     OleDbCommand selectCommand = new OleDbCommand(@"SELECT Id, SequenceNo, LogbldNr, FAOKode,  Farvand, EEZ, 
                                                           Kg, Antal, BMS, ActionType,OpbevaringsEnhed
                                                           FROM OmbordværendeFangst
-                                                          WHERE ActionType='ONB' 
+                                                          WHERE ActionType=@ActionType 
                                                           ", connection);
+                    selectCommand.Parameters.AddWithValue("@ActionType", actionType);
 
                     using (OleDbDataReader reader = selectCommand.ExecuteReader())
                     {

@@ -1,6 +1,7 @@
 // Departure and arrival, the two logbook entries that open and close a trip, each through its own form and save, under
 // Xvfb: the departure starts currentlogbook.xml (record 0) with the catch still on board from the last trip, the
-// arrival closes it and keeps what is not landed in OmbordVærendeFangst for the next departure; both are read back as
+// arrival closes it and keeps what is not landed in OmbordVærendeFangst for the next departure (or stored, as the stored-catch
+// window lists it and moves it to the logbook's landing declaration); both are read back as
 // the declaration list (its LogbookXmlHelper calls, PopupDeclaration) and LogbookPrintHelper read them, and reopen for
 // editing. The forms' model is a new data file; the print reads the client's own data file and logbook folder under
 // the test HOME, so this class runs in the "ClientForms" collection, each test from a clean logbook folder.
@@ -189,6 +190,40 @@ namespace Elog.Tests
             Assert.Equal(2, LogbookXmlHelper.Connect().Elements(ns + "Record").Count());
             Assert.All(LogbookXmlHelper.GetRecordWithSequenceNo("1").Descendants(ns + "ActionType"), a => Assert.Equal("LAN", a.Value));
             Assert.Empty(model.GetOnBoardCatch().Where(o => o.SequenceNo == 1));
+        }
+
+        [Fact]
+        public void CatchTheArrivalStoresIsListedInTheStoredCatchWindow_AndKgTransferredGoToTheLogbooksLandingDeclaration()
+        {
+            OnBoard("COD", 120.5m);
+            OnBoard("PLE", 40m);
+            Find<Button>(RegisterDeparture(), "btnSave").PerformClick();
+            var form = Open(new frmArrival(model, null));
+            Find<ucDateTime>(form, "ucDateTime1").SetDateTime(new DateTime(2024, 5, 3, 18, 0, 0));
+            Select(form, "cbHavn", "Skagen");
+            Find<RadioButton>(form, "rbLandingDelvis").Checked = true;
+            foreach (DataGridViewRow row in Find<DataGridView>(form, "dgvFangst").Rows)
+            {
+                row.Cells["Handling"].Value = "Opbevares (fad/dam)";
+                row.Cells["OpEnhed"].Value = "Dam " + (row.Index + 1);
+            }
+            Find<Button>(form, "btnSave").PerformClick();
+            // land gives the logbook page 4711, and at final delivery frmStart keeps it as finishedlogbook--<date>--<page>.xml
+            XElement lb = LogbookXmlHelper.Connect();
+            lb.Descendants(ns + "PageNo").First().Value = "4711";
+            LogbookXmlHelper.SaveLogBookXmlAs("finishedlogbook--2024-05-04-10-00--4711.xml", lb);
+
+            var stored = Open(new frmStoredCatch(model, null));
+            Assert.Equal(new[] { "COD 120,5 4711 120,5 Dam 1", "PLE 40 4711 160,5 Dam 2" }, Find<DataGridView>(stored, "dgvCatch").Rows.Cast<DataGridViewRow>()
+                .Select(r => $"{r.Cells["Art"].Value} {r.Cells["Kg"].Value} {r.Cells["Logbog"].Value} {r.Cells["RunningSum"].Value} {r.Cells["StorageUnit"].Value}"));
+            Find<TextBox>(stored, "txKg").Text = "130";
+            Find<Button>(stored, "btnSave").PerformClick();
+            Assert.Equal(new[] { ("PLE", 30.5m, "Dam 2") }, model.GetOnBoardCatch("STO").Select(o => (o.FAOKode, o.Kg, o.OpbevaringsEnhed)));
+
+            // Landing: the logbook's landing declaration has the kg transferred, oldest first, to be completed there
+            var landing = Open(new frmLandingDeclaration(model, null));
+            Assert.Equal(new[] { "3AN/DNK COD 120,5", "3AN/DNK PLE 9,5" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
+                .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}"));
         }
 
         [Fact]

@@ -47,6 +47,7 @@ namespace Elog
             this.AntalStk = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BMS = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Logbog = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.OpEnhed = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.gbNoter = new System.Windows.Forms.GroupBox();
             this.txNotes = new System.Windows.Forms.TextBox();
             this.btnSave = new System.Windows.Forms.Button();
@@ -156,7 +157,8 @@ namespace Elog
             this.AntalStk,
             this.BMS,
             this.Logbog,
-            this.Handling});
+            this.Handling,
+            this.OpEnhed});
             this.dgvFangst.AllowUserToAddRows = false;
             this.dgvFangst.AllowUserToDeleteRows = false;
             this.dgvFangst.Location = new System.Drawing.Point(10, 20);
@@ -223,6 +225,12 @@ namespace Elog
             "Opbevares (fad/dam)"});
             this.Handling.Name = "Handling";
             this.Handling.Width = 140;
+            // 
+            // OpEnhed
+            // 
+            this.OpEnhed.HeaderText = "Op. enhed";
+            this.OpEnhed.Name = "OpEnhed";
+            this.OpEnhed.Width = 60;
             // 
             // gbNoter
             // 
@@ -319,6 +327,7 @@ namespace Elog
         private System.Windows.Forms.DataGridViewTextBoxColumn AntalStk;
         private System.Windows.Forms.DataGridViewCheckBoxColumn BMS;
         private System.Windows.Forms.DataGridViewTextBoxColumn Logbog;
+        private System.Windows.Forms.DataGridViewTextBoxColumn OpEnhed;
         private System.Windows.Forms.DataGridViewComboBoxColumn Handling;
         private System.Windows.Forms.GroupBox gbNoter;
         private System.Windows.Forms.TextBox txNotes;

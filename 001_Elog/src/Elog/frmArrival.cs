@@ -254,7 +254,7 @@ namespace Elog
                     Antal = Cell(row, "AntalStk") == "" ? 0 : int.Parse(Cell(row, "AntalStk")),
                     BMS = true.Equals(row.Cells["BMS"].Value),
                     ActionType = ActionType(row),
-                    OpbevaringsEnhed = ""
+                    OpbevaringsEnhed = ActionType(row) == Globals.STO ? Cell(row, "OpEnhed") : ""
                 }, "i");
             SQL.AddOrUpdateLastArrival(havnekode);
 

@@ -1,17 +1,35 @@
 using Elog;
+using Elog.Classes;
+using Elog.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 
 namespace Elog
 {
+    // Opbevaret fangst: det ankomsten har opbevaret (fad/dam; ActionType STO i OmbordværendeFangst), ældste logbog først.
+    // Det overføres (de valgte linjer, eller et antal kg fra ældste logbog og frem) som landet fangst til landingserklæringen
+    // i kladden for den afsluttede logbog det blev opbevaret fra, som frmLandingDeclaration læser den, og forlader
+    // opbevaringen; tabt fangst forlader blot opbevaringen.
     public partial class frmStoredCatch : Form
     {
-        public frmStoredCatch()
+        private IModel SQL;
+        private Form _frm;
+        private PopupError poperror;
+        private List<OnBoardCatch> opbevaret;
+
+        XNamespace ns = Globals.ns;
+        readonly CultureInfo en = new CultureInfo("en-US");
+
+        public frmStoredCatch(IModel model, Form frm)
         {
             InitializeComponent();
+            _frm = frm;
+            SQL = model;
         }
 
 
@@ -24,7 +42,76 @@ namespace Elog
 
         private void frmStoredCatch_Load(object sender, EventArgs e)
         {
+            FormSupport.SetupGridDesign(dgvCatch, -1);
+            LoadStoredCatch();
+        }
 
+        private void LoadStoredCatch()
+        {
+            dgvCatch.Rows.Clear();
+            opbevaret = SQL.GetOnBoardCatch(Globals.STO).OrderBy(o => o.LogbldNr.PadLeft(10, '0')).ThenBy(o => o.Id).ToList();
+            decimal sum = 0;
+            foreach (OnBoardCatch o in opbevaret)
+                dgvCatch.Rows.Add(o.FAOKode, o.Kg.ToString(), o.Antal == 0 ? "" : o.Antal.ToString(), o.Farvand, o.EEZ, o.BMS, o.LogbldNr,
+                                  (sum += o.Kg).ToString(), o.OpbevaringsEnhed, false, o.Id);
+        }
+
+        private List<OnBoardCatch> Valgte()
+        {
+            return dgvCatch.Rows.Cast<DataGridViewRow>().Where(r => true.Equals(r.Cells["Selected"].Value))
+                           .Select(r => opbevaret.First(o => o.Id == (int)r.Cells["RecordID"].Value)).ToList();
+        }
+
+        private void Fejl(string msg)
+        {
+            poperror ??= new PopupError(this);
+            poperror.AddError(msg);
+        }
+
+        // Den afsluttede logbog (endelig aflevering) med sidenummeret
+        private static string AfsluttetLogbog(string pageNo)
+        {
+            return Directory.GetFiles(FolderInfo.CurrentLogBook, "finishedlogbook--*--" + pageNo + ".xml").Select(Path.GetFileName).OrderByDescending(f => f).FirstOrDefault();
+        }
+
+        // Fangsten bliver landet fangst i landingserklæringen i logbogens kladde; er der ingen (ikke sendt), begynder den
+        // som frmLandingDeclaration begynder den: ankomstens tid, havn og landede fangst
+        private void TilLandingserklæring(string file, IEnumerable<(OnBoardCatch o, decimal kg)> linjer)
+        {
+            string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
+            XElement xml = LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(file);
+            XElement lerk = xml.Descendants(ns + "Record").LastOrDefault(r => r.Elements(ns + "LandingDeclaration").Any());
+            if (lerk == null || lerk.Element(ns + "Status").Value != "Inserted")
+            {
+                XElement arrival = xml.Descendants(ns + "Arrival").First();
+                XElement ld = new XElement(ns + "LandingDeclaration", arrival.Element(ns + "DateTime"),
+                                new XElement(ns + "LandingHarbour", arrival.Element(ns + "ArrivalHarbour").Elements()));
+                if (lerk == null)
+                    foreach (XElement dc in arrival.Elements(ns + "DetailCollection").Where(d => d.Element(ns + "ActionType")?.Value == Globals.LAN))
+                        ld.Add(Linje(dc.Descendants(ns + "CatchAreaName").First().Value, dc.Descendants(ns + "NationCode").First().Value, dc.Element(ns + "Detail").Elements()));
+                lerk = new XElement(ns + "Record",
+                            new XElement(ns + "SequenceNo", LogbookXmlHelper.GetNextSequenceNoFromElement(xml)),
+                            new XElement(ns + "Status", "Inserted"),
+                            ld);
+                xml.Add(lerk);
+            }
+            foreach ((OnBoardCatch o, decimal kg) in linjer)
+                lerk.Element(ns + "LandingDeclaration").Add(Linje(o.Farvand, o.EEZ, new[] {
+                    new XElement(ns + "SpeciesCode", o.FAOKode),
+                    new XElement(ns + "Weight", kg.ToString(en)),
+                    kg == o.Kg && o.Antal > 0 ? new XElement(ns + "Count", o.Antal) : null,
+                    new XElement(ns + "CatchProperty", o.BMS ? Globals.BMS : Globals.LSC) }));
+            LogbookXmlHelper.SaveLogBookXmlAs(draft, xml);
+        }
+
+        // En linje som frmLandingDeclaration læser den (AddLine); tilstand og konservering udfyldes dér
+        private XElement Linje(string farvand, string eez, IEnumerable<XElement> detail)
+        {
+            return new XElement(ns + "DetailCollection",
+                        new XElement(ns + "CatchArea",
+                            new XElement(ns + "CatchAreaName", farvand),
+                            new XElement(ns + "NationCode", eez)),
+                        new XElement(ns + "Detail", detail, new XElement(ns + "Presentation", ""), new XElement(ns + "Preservation", "")));
         }
 
         #endregion
@@ -37,14 +124,68 @@ namespace Elog
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-         
+            poperror?.ClearClose();
+            FormSupport.ClearError(this, txKg, toolTip1);
+
+            // Efter mængde fra ældste logbog først (den sidste linje deles), ellers de valgte linjer
+            bool efterKg = decimal.TryParse(txKg.Text, out decimal kg) && kg > 0;
+            List<(OnBoardCatch o, decimal kg)> flyt = new List<(OnBoardCatch o, decimal kg)>();
+            foreach (OnBoardCatch o in efterKg ? opbevaret : Valgte())
+            {
+                if (efterKg && kg <= 0) break;
+                decimal k = efterKg ? Math.Min(kg, o.Kg) : o.Kg;
+                kg -= k;
+                flyt.Add((o, k));
+            }
+            if (flyt.Count == 0) { FormSupport.SetError(this, txKg, toolTip1, ""); Fejl("Antal kg mangler udfyldelse, eller ingen linjer er valgt!"); return; }
+            string ikkeAfsluttet = flyt.Select(f => f.o.LogbldNr).FirstOrDefault(p => AfsluttetLogbog(p) == null);
+            if (ikkeAfsluttet != null) { Fejl("Logbog " + ikkeAfsluttet + " er ikke afsluttet (endelig aflevering)!"); return; }
+
+            foreach (var logbog in flyt.GroupBy(f => f.o.LogbldNr))
+                TilLandingserklæring(AfsluttetLogbog(logbog.Key), logbog);
+            foreach ((OnBoardCatch o, decimal k) in flyt)
+            {
+                SQL.DeleteSpecificOnboardCatch(o.SequenceNo, o.FAOKode, o.Farvand, o.EEZ, o.BMS);
+                if (k < o.Kg) { o.Kg -= k; SQL.AddOrUpdateOnBoardCatch(o, "i"); }
+            }
+            txKg.Text = "";
+            LoadStoredCatch();
         }
         #endregion
 
         private void btnLostCatch_Click(object sender, EventArgs e)
         {
+            poperror?.ClearClose();
+            List<OnBoardCatch> valgte = Valgte();
+            if (valgte.Count == 0) { Fejl("Ingen linjer er valgt!"); return; }
+            if (MessageBox.Show("Er den valgte fangst tabt? Den fjernes fra opbevaret fangst.", "SPØRGSMÅL", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            foreach (OnBoardCatch o in valgte)
+                SQL.DeleteSpecificOnboardCatch(o.SequenceNo, o.FAOKode, o.Farvand, o.EEZ, o.BMS);
+            LoadStoredCatch();
+        }
 
+        private void pbAll_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dgvCatch.Rows) row.Cells["Selected"].Value = true;
+        }
 
+        private void pbNone_Click(object sender, EventArgs e)
+        {
+            foreach (DataGridViewRow row in dgvCatch.Rows) row.Cells["Selected"].Value = false;
+        }
+
+        // Gitteret er skrivebeskyttet; et klik i Valgt vælger/fravælger linjen
+        private void dgvCatch_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != Selected.Index) return;
+            DataGridViewCell cell = dgvCatch.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            cell.Value = !true.Equals(cell.Value);
+        }
+
+        private void frmStoredCatch_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            poperror?.Close();
+            _frm?.Focus();
         }
 
         #region INITIALIZE/DISPOSE COMPONENT
@@ -209,6 +350,7 @@ namespace Elog
             this.pbNone.TabIndex = 15;
             this.pbNone.TabStop = false;
             this.toolTip1.SetToolTip(this.pbNone, "Vælg ingen");
+            this.pbNone.Click += new System.EventHandler(this.pbNone_Click);
             // 
             // pbAll
             // 
@@ -219,6 +361,7 @@ namespace Elog
             this.pbAll.TabIndex = 14;
             this.pbAll.TabStop = false;
             this.toolTip1.SetToolTip(this.pbAll, "Vælg alle");
+            this.pbAll.Click += new System.EventHandler(this.pbAll_Click);
             // 
             // dgvCatch
             // 
@@ -261,6 +404,7 @@ namespace Elog
             this.dgvCatch.Size = new System.Drawing.Size(776, 494);
             this.dgvCatch.TabIndex = 13;
             this.dgvCatch.TabStop = false;
+            this.dgvCatch.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCatch_CellClick);
             // 
             // Art
             // 
@@ -362,6 +506,7 @@ namespace Elog
             this.MinimizeBox = false;
             this.Name = "frmStoredCatch";
             this.Text = "Opbevaret fangst";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmStoredCatch_FormClosing);
             this.Load += new System.EventHandler(this.frmStoredCatch_Load);
             this.pnlButtons.ResumeLayout(false);
             this.gbKg.ResumeLayout(false);

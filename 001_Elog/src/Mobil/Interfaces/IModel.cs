@@ -194,7 +194,7 @@ namespace Elog.Interfaces
 		bool SynchronizeMessageGearCategories(List<HailGearCategory> mRKList);
 		List<HailGearCategory> GetAllHailGearCategories();
 		HailGearCategory GetHailGearCategoryByCategory(string category);
-		List<OnBoardCatch> GetOnBoardCatch();
+		List<OnBoardCatch> GetOnBoardCatch(string actionType = Globals.ONB);
 		List<DanskMelding> GetSelectedDanishHails(string meldingstype, string fiskeritype);
 		List<Besked> GetBesked(int AntalBeskeder = 0);
 		bool AddNewBesked(Besked b);

@@ -508,7 +508,7 @@ namespace Elog
         private void opbevaretFangstToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (FormSupport.WindowIsOpen(nameof(frmStoredCatch)).opened) return;
-            Form frm = new frmStoredCatch();
+            Form frm = new frmStoredCatch(SQL, this);
             frm.Show();
         }
 
