@@ -83,7 +83,7 @@ namespace Elog
             this.gbHavn.Controls.Add(this.cbHavn);
             this.gbHavn.Location = new System.Drawing.Point(318, 12);
             this.gbHavn.Name = "gbHavn";
-            this.gbHavn.Size = new System.Drawing.Size(300, 60);
+            this.gbHavn.Size = new System.Drawing.Size(430, 60);
             this.gbHavn.TabIndex = 1;
             this.gbHavn.TabStop = false;
             this.gbHavn.Text = "Ankomsthavn";
@@ -93,7 +93,7 @@ namespace Elog
             this.cbHavn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbHavn.Location = new System.Drawing.Point(10, 24);
             this.cbHavn.Name = "cbHavn";
-            this.cbHavn.Size = new System.Drawing.Size(280, 24);
+            this.cbHavn.Size = new System.Drawing.Size(410, 24);
             this.cbHavn.TabIndex = 0;
             // 
             // gbLanding
@@ -103,7 +103,7 @@ namespace Elog
             this.gbLanding.Controls.Add(this.rbLandingIngen);
             this.gbLanding.Location = new System.Drawing.Point(12, 78);
             this.gbLanding.Name = "gbLanding";
-            this.gbLanding.Size = new System.Drawing.Size(606, 55);
+            this.gbLanding.Size = new System.Drawing.Size(736, 55);
             this.gbLanding.TabIndex = 2;
             this.gbLanding.TabStop = false;
             this.gbLanding.Text = "Landing";
@@ -140,7 +140,7 @@ namespace Elog
             this.gbFangst.Controls.Add(this.dgvFangst);
             this.gbFangst.Location = new System.Drawing.Point(12, 139);
             this.gbFangst.Name = "gbFangst";
-            this.gbFangst.Size = new System.Drawing.Size(606, 220);
+            this.gbFangst.Size = new System.Drawing.Size(736, 220);
             this.gbFangst.TabIndex = 3;
             this.gbFangst.TabStop = false;
             this.gbFangst.Text = "Fangst ombord";
@@ -164,7 +164,7 @@ namespace Elog
             this.dgvFangst.Location = new System.Drawing.Point(10, 20);
             this.dgvFangst.Name = "dgvFangst";
             this.dgvFangst.RowHeadersWidth = 24;
-            this.dgvFangst.Size = new System.Drawing.Size(586, 190);
+            this.dgvFangst.Size = new System.Drawing.Size(716, 190);
             this.dgvFangst.TabIndex = 0;
             // 
             // Art
@@ -230,14 +230,14 @@ namespace Elog
             // 
             this.OpEnhed.HeaderText = "Op. enhed";
             this.OpEnhed.Name = "OpEnhed";
-            this.OpEnhed.Width = 60;
+            this.OpEnhed.Width = 75;
             // 
             // gbNoter
             // 
             this.gbNoter.Controls.Add(this.txNotes);
             this.gbNoter.Location = new System.Drawing.Point(12, 365);
             this.gbNoter.Name = "gbNoter";
-            this.gbNoter.Size = new System.Drawing.Size(606, 55);
+            this.gbNoter.Size = new System.Drawing.Size(736, 55);
             this.gbNoter.TabIndex = 4;
             this.gbNoter.TabStop = false;
             this.gbNoter.Text = "Kommentar (Evt.)";
@@ -246,7 +246,7 @@ namespace Elog
             // 
             this.txNotes.Location = new System.Drawing.Point(10, 22);
             this.txNotes.Name = "txNotes";
-            this.txNotes.Size = new System.Drawing.Size(586, 22);
+            this.txNotes.Size = new System.Drawing.Size(716, 22);
             this.txNotes.TabIndex = 0;
             // 
             // btnSave
@@ -266,7 +266,7 @@ namespace Elog
             // 
             this.btnClose.Image = global::Elog.Properties.Resources.exit;
             this.btnClose.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnClose.Location = new System.Drawing.Point(508, 430);
+            this.btnClose.Location = new System.Drawing.Point(638, 430);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(110, 42);
             this.btnClose.TabIndex = 6;
@@ -279,7 +279,7 @@ namespace Elog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(630, 484);
+            this.ClientSize = new System.Drawing.Size(760, 484);
             this.Controls.Add(this.gbDateTime);
             this.Controls.Add(this.gbHavn);
             this.Controls.Add(this.gbLanding);
