@@ -228,6 +228,7 @@ namespace Elog
             this.pnlSet.Controls.Add(this.ucDateTimeSet2);
             // ucPositionSet2
             this.ucPositionSet2.Name = "ucPositionSet2";
+            this.ucPositionSet2.Tag = "ucAreaSet2";
             this.ucPositionSet2.Location = new System.Drawing.Point(430, 52);
             this.ucPositionSet2.Size = new System.Drawing.Size(306, 59);
             this.pnlSet.Controls.Add(this.ucPositionSet2);
@@ -293,6 +294,7 @@ namespace Elog
             this.pnlGet.Controls.Add(this.ucDateTimeGet2);
             // ucPositionGet2
             this.ucPositionGet2.Name = "ucPositionGet2";
+            this.ucPositionGet2.Tag = "ucAreaGet2";
             this.ucPositionGet2.Location = new System.Drawing.Point(430, 52);
             this.ucPositionGet2.Size = new System.Drawing.Size(306, 59);
             this.pnlGet.Controls.Add(this.ucPositionGet2);
@@ -374,6 +376,7 @@ namespace Elog
             this.pnlSetGet.Controls.Add(this.ucDateTimeCatch);
             // ucPositionCatch
             this.ucPositionCatch.Name = "ucPositionCatch";
+            this.ucPositionCatch.Tag = "ucAreaSetGet";
             this.ucPositionCatch.Location = new System.Drawing.Point(430, 172);
             this.ucPositionCatch.Size = new System.Drawing.Size(306, 59);
             this.pnlSetGet.Controls.Add(this.ucPositionCatch);

@@ -271,7 +271,7 @@ namespace Elog
             if (GlobalErrorCounter == 0)
             {
                 lblMessage.Text = $"Database vedligeholdelse er afslutttet{System.Environment.NewLine}I statusvinduet kan du se hvad er opdateret, og om der er noget du evt. skal tage hånd om/være opmærksom på.";
-                dgvStatus.Rows.Add("Færdig " + DateTime.Now.ToString("hh:mm:ss"));
+                dgvStatus.Rows.Add("Færdig " + DateTime.Now.ToString("HH:mm:ss"));
 
                 FormSupport.Dp("BACKUP database navn til SLETNING: " + BackupDatabaseName);
 
@@ -284,7 +284,7 @@ namespace Elog
                 lblMessage.Text = $"Der er opstået fejl under opdatering af reference data. Kontakt venligst FMC.{System.Environment.NewLine}Opdateringer er rullet tilbage.";
                 lblMessage.ForeColor = Color.Red;
                 lblMessage.BackColor = Color.Yellow;
-                dgvStatus.Rows.Add("AFBRUDT, FEJL " + DateTime.Now.ToString("hh:mm:ss"));
+                dgvStatus.Rows.Add("AFBRUDT, FEJL " + DateTime.Now.ToString("HH:mm:ss"));
 
 #pragma warning disable CS0612 // Type or member is obsolete
                 if (DatabaseSupport.RecoverFromBackupDatabase(BackupDatabaseName) == false)

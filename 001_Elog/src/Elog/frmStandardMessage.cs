@@ -178,6 +178,7 @@ namespace Elog
         private void frmStandardMessage_FormClosing(object sender, FormClosingEventArgs e)
         {
             poperror?.Close();
+            if (_frm is frmStart) (_frm as frmStart).SetupCurrentLogbook();
             _frm?.Focus();
         }
 

@@ -351,6 +351,7 @@ namespace Elog
 
         private async void pbUpdateReady_Click(object sender, EventArgs e)
         {
+            Classes.Globals.CheckForProgramUpdates();
         }
     }
 }

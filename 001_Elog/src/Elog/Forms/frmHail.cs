@@ -169,6 +169,7 @@ namespace Elog
         private void frmHail_FormClosing(object sender, FormClosingEventArgs e)
         {
             poperror?.Close();
+            if (_frm is frmStart) (_frm as frmStart).SetupCurrentLogbook();
             _frm?.Focus();
         }
 

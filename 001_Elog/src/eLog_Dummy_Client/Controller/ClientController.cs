@@ -64,6 +64,7 @@ namespace eLog_Dummy_Client.Controller
                 case CommMsgType.procedureReceive:
                     break;
                 case CommMsgType.LookupData:
+                case CommMsgType.PositionData:
                     Elog.frmStart.doc_change_helper.doc = doc;
                     break;
                 case CommMsgType.ProtocolObjectRequest:

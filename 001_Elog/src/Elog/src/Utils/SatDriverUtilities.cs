@@ -7,7 +7,7 @@ class SatDriverUtilities
 {
     public static string? GetLatestRunningSatDriver()
     {
-        var satProcesses = Process.GetProcesses().Where(e => e.ProcessName.ToLower().StartsWith("usc")).Select(e => e.ProcessName).ToList();
+        var satProcesses = Process.GetProcesses().Select(e => { try { return e.ProcessName; } catch (InvalidOperationException) { return ""; } }).Where(e => e.ToLower().StartsWith("usc")).ToList(); // a process may end meanwhile
         
         if (satProcesses.Count > 0) 
         {   

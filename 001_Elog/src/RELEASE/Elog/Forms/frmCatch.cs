@@ -622,7 +622,7 @@ namespace Elog
             rXml = _rXml;
             poperror = new PopupError(this);
 
-            var rec = rXml.Descendants("Catch").First();
+            var rec = rXml.DescendantsAndSelf("Catch").First();
             List<XElement> rScalar = rec.Elements().ToList();
             string sTur = rec.Descendants("CatchOperation").First().Value;
             switch (sTur)

@@ -266,8 +266,8 @@ namespace Elog
                         List<ElogSupport.Services.Utility.GpsData> multi_obj = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ElogSupport.Services.Utility.GpsData>>(receipt_xml.Descendants("Data").First().Value);
                         foreach (ElogSupport.Services.Utility.GpsData item in multi_obj)
                         {
-                            Debug.WriteLine(item.ToString());
-                            Debug.WriteLine(item.gps.lat.ToString());
+                            if (item.ts != DateTime.MinValue)
+                                SQL.SynchronizePosition(item);
                         }
                     break;
                 case CommMsgType.PIN:
