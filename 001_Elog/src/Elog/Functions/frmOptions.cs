@@ -58,6 +58,7 @@ namespace Elog
 
         private void frmOptions_Load(object sender, EventArgs e)
         {
+            tabControl1.SelectedTab = tabPage1; // Mono viser kun den valgte side; fjernes den valgte, vises den næste ikke
             tabControl1.TabPages.RemoveAt(0);
             tabControl1.TabPages.RemoveAt(0);
             tabControl1.TabPages.RemoveAt(1);
