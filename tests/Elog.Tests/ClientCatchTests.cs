@@ -1,6 +1,7 @@
 // The catch window (001 frmCatch) through its own save, under Xvfb: a catch with active gear is written to
 // currentlogbook.xml as the declaration grid, the print and frmStart read it, reopens for editing with its values, and
-// an empty required field is refused in the error list. A new data file per test; the logbook folder is the client's
+// an empty required field is refused in the error list; the area lists follow the typed position; a catch posted to the
+// REST API is read in. A new data file per test; the logbook folder is the client's
 // own under the test HOME, so the class is in the "ClientForms" collection.
 using System.Collections.Generic;
 using System.IO;
@@ -30,9 +31,16 @@ namespace Elog.Tests
             Directory.CreateDirectory(FolderInfo.DataFolder);
             model = new Model { connectionString = "Provider = Microsoft.Jet.OLEDB.4.0; Data Source=" + folder + "\\elog.mdb;Persist Security Info=False;" };
 
-            // The gear as land sends it, its parameter, one of my gears, and the discard reasons.
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "redskab.xml"),
-                      Path.Combine(FolderInfo.DataFolder, "redskab.xml"), true);
+            // The gear and the waters (ICES squares, nations, zones) as land sends them, the gear's parameter, one of my gears,
+            // and the discard reasons.
+            foreach (string file in new[] { "redskab", "fvd", "fvdices", "fvdnation", "EEZ" })
+                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", file + ".xml"),
+                          Path.Combine(FolderInfo.DataFolder, file + ".xml"), true);
+            model.CreateAreasTable();
+            model.CreateAreasICESTable();
+            model.CreateAreasNationTable();
+            model.CreateEEZTable();
+            foreach (string table in new[] { "Ref_Farvande", "Ref_FarvandICES", "Ref_FarvandNation", "Ref_EEZ" }) model.GetReferenceData(table);
             model.CreateGearsTable();
             model.GetReferenceData("Ref_Redskab");
             model.CreateGearParameterTable();
@@ -52,6 +60,7 @@ namespace Elog.Tests
         public void Dispose()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            if (Directory.Exists(FolderInfo.ApiDataFolder)) Directory.Delete(FolderInfo.ApiDataFolder, true);
             Directory.Delete(folder, true);
         }
 
@@ -74,6 +83,15 @@ namespace Elog.Tests
             Application.DoEvents();
         }
 
+        // A position typed and left, as the skipper does: the area control beside it offers the waters of its ICES square.
+        static void TypePosition(frmCatch frm, string name, decimal latitude, decimal longitude)
+        {
+            var position = Find<ucPosition>(frm, name);
+            position.DecimalPosition(latitude, longitude);
+            typeof(ucPosition).GetMethod("ucPosition_Leave", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(position, new object[] { position, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
         static void Save(frmCatch frm)
         {
             Find<Button>(frm, "btnSave").PerformClick();
@@ -93,10 +111,7 @@ namespace Elog.Tests
             Find<ucDateTime>(frm, "ucDateTimeGet").SetDateTime(haul);
             Find<ucPosition>(frm, "ucPositionGet").DecimalPosition(57.6m, 9.7m);
             Find<ucDateTime>(frm, "ucDateTimeCatch").SetDateTime(caught);
-            Find<ucPosition>(frm, "ucPositionCatch").DecimalPosition(57.55m, 9.6m);
-            var area = Find<ucArea3>(frm, "ucAreaSetGet");
-            area.IcesArea = "IIIAN - Skagerrak";
-            area.Eez = "DNK - Danmark";
+            TypePosition(frm, "ucPositionCatch", 57.55m, 9.6m);   // ICES 44F9: Skagerrak, and Denmark first of its zones
             Find<DataGridView>(frm, "dgvCatch").Rows.Add("COD", "120,5", "", "", "");
             Find<DataGridView>(frm, "dgvDiscard").Rows.Add("HAD", "10", "", "DIS - Under mindstemål");
             Save(frm);
@@ -105,11 +120,12 @@ namespace Elog.Tests
             // Gear record, then the catch record as DeclarationGridHandler, LogbookPrintHelper and frmStart read it.
             XElement xml = LogbookXmlHelper.Connect();
             XElement rec = xml.Descendants(ns + "Record").Single(r => r.Descendants(ns + "Catch").Any());
-            Assert.Equal(new[] { "1", "2", "3" }, xml.Descendants(ns + "SequenceNo").Select(s => s.Value));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, xml.Descendants(ns + "SequenceNo").Select(s => s.Value));
+            Assert.Equal("FAN", xml.Descendants(ns + "HailMessageType").Single().Value);   // caught in Skagerrak: Norway's catch report
             Assert.Equal(("3", "BOTH", "OTB", "90"), (rec.Element(ns + "SequenceNo").Value, rec.Descendants(ns + "CatchOperation").Single().Value,
                 rec.Descendants(ns + "Catch").Descendants(ns + "GearCode").Single().Value, rec.Descendants(ns + "Catch").Descendants(ns + "MeshSize").Single().Value));
             var catchArea = rec.Descendants(ns + "CatchArea").Single();
-            Assert.Equal(("IIIAN", "DNK", "44F9"), (catchArea.Element(ns + "CatchAreaName").Value, catchArea.Element(ns + "NationCode").Value, catchArea.Element(ns + "IcesSquare").Value));
+            Assert.Equal(("3AN", "DNK", "44F9"), (catchArea.Element(ns + "CatchAreaName").Value, catchArea.Element(ns + "NationCode").Value, catchArea.Element(ns + "IcesSquare").Value));
             Assert.Equal(new[] { "COD 120.5 N ", "HAD 10 J DIS" }, rec.Descendants(ns + "Detail").Select(d =>
                 $"{d.Element(ns + "SpeciesCode").Value} {d.Element(ns + "Weight").Value} {d.Element(ns + "DiscardRecord").Value} {d.Elements(ns + "DiscardReason").Select(x => x.Value).FirstOrDefault()}").OrderBy(d => d));
             DateTimeRecord shown = LogbookXmlHelper.ConvertFromUtcToLocal(LogbookXmlHelper.GetCatchDateTimeRecord(rec));
@@ -120,12 +136,10 @@ namespace Elog.Tests
             Assert.Equal((set, haul, caught), (Find<ucDateTime>(frm, "ucDateTimeSet").CombinedDateTime(), Find<ucDateTime>(frm, "ucDateTimeGet").CombinedDateTime(),
                 Find<ucDateTime>(frm, "ucDateTimeCatch").CombinedDateTime()));
             Assert.Equal(57.6m, Math.Round(Find<ucPosition>(frm, "ucPositionGet").LatitudeDecimalDegree, 4));
-            area = Find<ucArea3>(frm, "ucAreaSetGet");
-            Assert.Equal("DNK", FormSupport.GetCodeFromCodeDescription(area.Eez));   // the water is kept only where the area reference data knows it
+            var area = Find<ucArea3>(frm, "ucAreaSetGet");
+            Assert.Equal(("3AN - Skagerrak", "DNK"), (area.IcesArea, FormSupport.GetCodeFromCodeDescription(area.Eez)));
             Assert.Equal(("COD", "120,5"), ((string)Find<DataGridView>(frm, "dgvCatch").Rows[0].Cells["CatchSpecies"].Value, (string)Find<DataGridView>(frm, "dgvCatch").Rows[0].Cells["CatchKg"].Value));
             Assert.Equal(("HAD", "10"), ((string)Find<DataGridView>(frm, "dgvDiscard").Rows[0].Cells["DiscardSpecies"].Value, (string)Find<DataGridView>(frm, "dgvDiscard").Rows[0].Cells["DiscardKg"].Value));
-            area.IcesArea = "IIIAN - Skagerrak";   // no area reference data in this data file: the lists give the code alone
-            area.Eez = "DNK - Danmark";
             Find<DataGridView>(frm, "dgvDiscard").Rows[0].Cells["DiscardReason"].Value = "DIS - Under mindstemål";   // the reason list stays empty here (see README)
             Find<DataGridView>(frm, "dgvCatch").Rows[0].Cells["CatchKg"].Value = "130";
             Save(frm);
@@ -142,10 +156,7 @@ namespace Elog.Tests
             var frm = Open(new frmCatch(model, new Form()));
             ChooseGear(frm, "SET");
             Find<ucDateTime>(frm, "ucDateTimeSet2").SetDateTime(set);
-            Find<ucPosition>(frm, "ucPositionSet2").DecimalPosition(57.5m, 9.5m);
-            var area = Find<ucArea3>(frm, "ucAreaSet2");
-            area.IcesArea = "IIIAN - Skagerrak";
-            area.Eez = "DNK - Danmark";
+            TypePosition(frm, "ucPositionSet2", 57.5m, 9.5m);
             Save(frm);
             var errors = (PopupError)Application.OpenForms["PopupError"];
             Assert.True(errors.Visible);
@@ -165,6 +176,20 @@ namespace Elog.Tests
             frm = Open(new frmCatch(model, new Form()));
             Assert.Contains(Find<DataGridView>(frm, "dgvGear").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["Action"].Value == "GET" && (string)r.Cells["GearCode"].Value == "GNS");
             frm.Close();
+        }
+
+        [Fact]
+        public void ACatchPostedToTheRestApi_WithTheRootCatch_IsReadIntoTheWindow()
+        {
+            model.AddItemToMyGears(new MineRedskaber { FAOKode = "GNS", Beskrivelse = "Garn, stående", Parameter1 = "", Value1 = "", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
+            var frm = Open(new frmCatch(model, new Form()));
+            ChooseGear(frm, "SET");
+            Directory.CreateDirectory(FolderInfo.ApiDataFolder);
+            File.WriteAllText(Path.Combine(FolderInfo.ApiDataFolder, "catch_set_10-00-00.txt"), "<Catch><CatchOperation>SET</CatchOperation><NumberOfPassiveFishingGear>12</NumberOfPassiveFishingGear>" +
+                "<StartPosition><Latitude>57.5</Latitude><Longitude>9.5</Longitude></StartPosition></Catch>");
+            ClientDepartureArrivalTests.ReadThroughApiReader(new frmApiDataReader("catch", "SET") { catchForm = frm });
+            Assert.True(frm.frmHasImportedData);
+            Assert.Equal(("12", 57.5m), (Find<TextBox>(frm, "txGearCount").Text, Find<ucPosition>(frm, "ucPositionSet2").LatitudeDecimalDegree));
         }
     }
 }

@@ -222,7 +222,7 @@ namespace Elog.Tests
         }
 
         // as the skipper does it: the file is chosen in the list (context menu "Vælg fil til indlæsning") and read
-        static void ReadThroughApiReader(frmApiDataReader reader)
+        internal static void ReadThroughApiReader(frmApiDataReader reader)
         {
             Open(reader);
             var files = Find<DataGridView>(reader, "dgvApiFiles");
