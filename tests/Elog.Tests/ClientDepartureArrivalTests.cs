@@ -41,8 +41,6 @@ namespace Elog.Tests
             model.CreateGearsTable();
             model.CreateGearParameterTable();
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"),
-                "<html><body><h1>@TripID</h1><p>@Data001</p><p>@Data002</p><p>@Data016 @Data020</p><table>@RedskabsLinjer</table><table>@DeclLinje</table></body></html>");
         }
 
         public void Dispose()
@@ -115,9 +113,10 @@ namespace Elog.Tests
             Assert.Contains("OTB, Maskestørrelse (mm) 90", shown);
             // the print: trip, departure line, master, activity, gear row and the catch on board under the departure
             string page = Print();
-            Assert.Contains("<h1>DNK-TRP-0</h1>", page);
+            Assert.Contains("<h1>Fangstrejse DNK-TRP-0 </h1>", page);
             Assert.Contains(new DateTime(2024, 5, 1, 6, 30, 0) + " fra Hirtshals (DKHIR)", page);
-            Assert.Contains("Ole Hansen FIS", page);
+            Assert.Contains(">Ole Hansen<br>Havnevej 1<br>9850 Hirtshals</td>", page);
+            Assert.Contains(">FIS Fiskeri</td>", page);
             Assert.Contains("<td class='td10Data'> OTB</td>" + Environment.NewLine + "    <td class='td10Data'> 90</td>", page);
             Assert.Contains("Afrejse fra: Hirtshals (DKHIR)", page);
             Assert.Contains("Ud med nyt net", page);
@@ -173,6 +172,7 @@ namespace Elog.Tests
             Assert.Contains(new DateTime(2024, 5, 3, 18, 0, 0) + " til Skagen (DKSKA)", page);
             Assert.Contains("Ankomst til: Skagen (DKSKA)", page);
             Assert.Contains("Forbliver ombord", page);
+            Assert.DoesNotMatch("@[A-Za-z]", page);   // each of the template's fields is filled
             Assert.True(LogbookXmlHelper.HarLandetFangst(LogbookXmlHelper.Connect()));
             Assert.Contains("Landing - Delvis", Find<TextBox>(Open(new PopupDeclaration(0, 0, 1, RecordTypes.Arrival, null) { SQL = model }), "txBody").Text);
             // what stays on board is kept for the next departure, under the arrival's number; the last arrival port too

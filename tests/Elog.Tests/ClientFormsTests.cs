@@ -19,14 +19,17 @@ namespace Elog.Tests
     [CollectionDefinition("ClientForms", DisableParallelization = true)]
     public class ClientFormsCollection : ICollectionFixture<ClientHome> { }
 
-    // Each run starts from a new, empty client folder under the test HOME (FolderInfo roots there when it exists).
+    // Each run starts from a new, empty client folder under the test HOME (FolderInfo roots there when it exists),
+    // with the logbook template the client ships in its data folder, as the README's client start puts it there.
     public class ClientHome
     {
         public ClientHome()
         {
             string root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "JALTANIX Elog");
             if (Directory.Exists(root)) Directory.Delete(root, true);
-            Directory.CreateDirectory(root);
+            Directory.CreateDirectory(Path.Combine(root, "data"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LogbookPrintHelper).Assembly.CodeBase).LocalPath), "SkabelonLogbog.htm"),
+                      Path.Combine(root, "data", "SkabelonLogbog.htm"));
         }
     }
 
@@ -239,11 +242,8 @@ namespace Elog.Tests
                         new XElement(ns + "MastersAddressZipCode", "9850"), new XElement(ns + "MastersAddressCity", "Hirtshals"),
                         new XElement(ns + "AnticipatedActivity", "FIS"))));
 
-        static void PrintTemplateAndActivities()
+        static void PrintActivities()
         {
-            File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"),
-                "<html><head><style>td {}</style></head><body><h1>@Fangstrejse @TripID</h1><table><tr><td>@VesselText</td><td>@VesselID @Data010</td></tr>" +
-                "<tr><td>@Afsejlingsdato</td><td>@Data001</td></tr><tr><td>@VesselMaster</td><td>@Data016</td></tr></table></body></html>");
             var model = new Model();
             model.CreateFishingActivityTable();
             model.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
@@ -252,7 +252,7 @@ namespace Elog.Tests
         [Fact]
         public void FinishedLogbookIsListed_AndShownInTheLogbookViewer()
         {
-            PrintTemplateAndActivities();
+            PrintActivities();
             string file = Path.Combine(FolderInfo.CurrentLogBook, "finishedlogbook--2024-05-03-10-00--4711.xml");
             Logbook("DNK-TRP-4711", "4711").Save(file);
             try
@@ -265,7 +265,7 @@ namespace Elog.Tests
                 Application.DoEvents();
                 string page = Find<Microsoft.Web.WebView2.WinForms.WebView2>(OpenForm<frmLogbookWebViewer>("frmLogbookWebViewer"), "webView21").Text;
                 Assert.Contains("Fangstrejse DNK-TRP-4711", page);
-                Assert.Contains("Fartøj\tHG 264 Havørnen", page);
+                Assert.Contains("Fartøj HG 264\r\nFartøjsnavn\tHavørnen", page);
                 Assert.Contains("Ole Hansen", page);
                 Assert.DoesNotContain("<td>", page);
             }
@@ -275,7 +275,7 @@ namespace Elog.Tests
         [Fact]
         public void CurrentLogbookIsMailedAsAnEmlWithTheLogbookAttached()
         {
-            PrintTemplateAndActivities();
+            PrintActivities();
             string current = Path.Combine(FolderInfo.CurrentLogBook, "currentlogbook.xml");
             Logbook("DNK-TRP-4712", "4712").Save(current);
             string mail = Path.Combine(folder, "mail");

@@ -53,7 +53,6 @@ namespace Elog.Tests
                 new XElement(rns + "Discard", new XElement(rns + "Kode", "DIS"), new XElement(rns + "Beskrivelse", "Under mindstemål")))).Save(Path.Combine(FolderInfo.DataFolder, "DiscardTyper.xml"));
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
-            File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"), "<html><body><h1>@TripID</h1><table>@DeclLinje</table></body></html>");
             start = new frmStart(model);
         }
 

@@ -71,10 +71,9 @@ namespace Elog.Tests
                 new XElement(ns + "CatchArea", new XElement(ns + "CatchAreaName", area), new XElement(ns + "NationCode", eez)),
                 new XElement(ns + "Detail", new XElement(ns + "SpeciesCode", species), new XElement(ns + "Weight", kg), new XElement(ns + "CatchProperty", property)));
 
-        // The client's own data file, as the print and AktivitetLerkTilladt open it; and the print template.
+        // The client's own data file, as the print and AktivitetLerkTilladt open it.
         static void ClientReferenceData()
         {
-            File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"), "<html><body><h1>@TripID</h1><table>@DeclLinje</table>@LandingDeclaration</body></html>");
             var client = new Model();
             client.CreateFishingActivityTable();
             client.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
