@@ -52,7 +52,6 @@ namespace Elog.Tests
                       Path.Combine(FolderInfo.DataFolder, "Discard.xml"), true);
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
-            File.WriteAllText(Path.Combine(FolderInfo.DataFolder, "SkabelonLogbog.htm"), "<html><body><h1>@TripID</h1><table>@DeclLinje</table></body></html>");
             start = new frmStart(model);
         }
 
