@@ -138,11 +138,12 @@ namespace Elog
                 flyt.Add((o, k));
             }
             if (flyt.Count == 0) { FormSupport.SetError(this, txKg, toolTip1, ""); Fejl("Antal kg mangler udfyldelse, eller ingen linjer er valgt!"); return; }
-            string ikkeAfsluttet = flyt.Select(f => f.o.LogbldNr).FirstOrDefault(p => AfsluttetLogbog(p) == null);
+            Dictionary<string, string> afsluttet = flyt.Select(f => f.o.LogbldNr).Distinct().ToDictionary(p => p, AfsluttetLogbog);
+            string ikkeAfsluttet = afsluttet.FirstOrDefault(a => a.Value == null).Key;
             if (ikkeAfsluttet != null) { Fejl("Logbog " + ikkeAfsluttet + " er ikke afsluttet (endelig aflevering)!"); return; }
 
             foreach (var logbog in flyt.GroupBy(f => f.o.LogbldNr))
-                TilLandingserklæring(AfsluttetLogbog(logbog.Key), logbog);
+                TilLandingserklæring(afsluttet[logbog.Key], logbog);
             foreach ((OnBoardCatch o, decimal k) in flyt)
             {
                 SQL.DeleteSpecificOnboardCatch(o.SequenceNo, o.FAOKode, o.Farvand, o.EEZ, o.BMS);
