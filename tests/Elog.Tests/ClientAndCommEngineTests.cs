@@ -36,8 +36,7 @@ public class ClientAndCommEngineTests : IDisposable
         Directory.CreateDirectory(FolderInfo.DataFolder);
         foreach (string f in Directory.GetFiles(FolderInfo.CurrentLogBook)) File.Delete(f);
         model.UpdateVessel(new Vessel { FtjID = "HG 264", Nation = "DNK", Navn = "Havoernen", IRCS = "OXAB", EUIdent = "DNK000012345", Telefon = "", Email = "" });
-        model.CreateFishingActivityTable();   // the departure's activity, which a final delivery's receipt looks up
-        model.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
+        ClientHome.FishingActivity(model);   // the departure's activity, which a final delivery's receipt looks up
         start = new frmStart(model);
         _ = start.Handle;   // CommEngine's messages are handed to the window's thread
         Piping.SendStartupData(5000);   // the client's answer to CommEngine's INI: its vessel and environment

@@ -34,7 +34,7 @@ namespace Elog.Tests
             // The gear and the waters (ICES squares, nations, zones) as land sends them, the gear's parameter, one of my gears,
             // and the discard reasons.
             foreach (string file in new[] { "redskab", "fvd", "fvdices", "fvdnation", "EEZ" })
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", file + ".xml"),
+                File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", file + ".xml"),
                           Path.Combine(FolderInfo.DataFolder, file + ".xml"), true);
             model.CreateAreasTable();
             model.CreateAreasICESTable();
@@ -46,7 +46,7 @@ namespace Elog.Tests
             model.CreateGearParameterTable();
             model.SynchronizeGearsParm(new List<RedskabParameter> { new RedskabParameter { FAOKode = "OTB", Parameter = "Maskestørrelse (mm)", Enhed = "MM", MinValue = 10, MaxValue = 200 } });
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Discard.xml"),
+            File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", "Discard.xml"),
                       Path.Combine(FolderInfo.DataFolder, "Discard.xml"), true);
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");

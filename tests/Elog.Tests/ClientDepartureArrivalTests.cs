@@ -35,10 +35,7 @@ namespace Elog.Tests
             model.CreateMyHabourTable();
             model.AddMyPorts(new List<Havn> { new Havn { No = 1, LoCode = "DKHIR", Navn = "Hirtshals", ISO3Code = "DNK" }, new Havn { No = 2, LoCode = "DKSKA", Navn = "Skagen", ISO3Code = "DNK" } });
             foreach (var m in new[] { model, new Model() })   // the forms' data file, and the client's own that the print reads
-            {
-                m.CreateFishingActivityTable();
-                m.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
-            }
+                ClientHome.FishingActivity(m);
             model.CreateGearsTable();
             model.CreateGearParameterTable();
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });

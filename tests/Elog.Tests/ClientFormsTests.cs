@@ -31,6 +31,13 @@ namespace Elog.Tests
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LogbookPrintHelper).Assembly.CodeBase).LocalPath), "SkabelonLogbog.htm"),
                       Path.Combine(root, "data", "SkabelonLogbog.htm"));
         }
+
+        // The activity the tests' departures name (FIS: fishing, with a landing declaration), in a data file.
+        public static void FishingActivity(Model m)
+        {
+            m.CreateFishingActivityTable();
+            m.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
+        }
     }
 
     // Message boxes and dialogs the client's code shows while a test runs it.
@@ -244,9 +251,7 @@ namespace Elog.Tests
 
         static void PrintActivities()
         {
-            var model = new Model();
-            model.CreateFishingActivityTable();
-            model.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
+            ClientHome.FishingActivity(new Model());
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace Elog.Tests
             if (!File.Exists(target))
             {
                 string temp = target + Guid.NewGuid().ToString("N");
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", file), temp);
+                File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", file), temp);
                 try { File.Move(temp, target); } catch (IOException) { File.Delete(temp); }   // another test got there first
             }
             create();

@@ -37,18 +37,15 @@ namespace Elog.Tests
             model.CreateMyHabourTable();
             model.AddMyPorts(new List<Havn> { new Havn { No = 1, LoCode = "DKHIR", Navn = "Hirtshals", ISO3Code = "DNK" }, new Havn { No = 2, LoCode = "DKSKA", Navn = "Skagen", ISO3Code = "DNK" } });
             foreach (var m in new[] { model, new Model() })   // the forms' data file, and the client's own that the logbook helpers read
-            {
-                m.CreateFishingActivityTable();
-                m.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
-            }
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "redskab.xml"),
+                ClientHome.FishingActivity(m);
+            File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", "redskab.xml"),
                       Path.Combine(FolderInfo.DataFolder, "Redskab.xml"), true);
             model.CreateGearsTable();
             model.GetReferenceData("Ref_Redskab");
             model.CreateGearParameterTable();
             model.SynchronizeGearsParm(new List<RedskabParameter> { new RedskabParameter { FAOKode = "OTB", Parameter = "Maskestørrelse (mm)", Enhed = "MM", MinValue = 10, MaxValue = 200 } });
             model.AddItemToMyGears(new MineRedskaber { FAOKode = "OTB", Beskrivelse = "Bundtrawl, enkelt", Parameter1 = "Maskestørrelse (mm)", Value1 = "90", Parameter2 = "", Value2 = "", Parameter3 = "", Value3 = "" });
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Discard.xml"),
+            File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", "Discard.xml"),
                       Path.Combine(FolderInfo.DataFolder, "Discard.xml"), true);
             model.CreateDiscardTypesTable();
             model.GetReferenceData("Ref_DiscardTyper");
@@ -239,7 +236,7 @@ namespace Elog.Tests
 
             Assert.True(model.TableNotFound("Ref_Art"));
             // every table as land sends it (the land server stand-in's samples, as the README's client start copies them)
-            string[] samples = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data"), "*.xml");
+            string[] samples = Directory.GetFiles(Path.Combine(CommEngineFixture.LandServerData, "data"), "*.xml");
             foreach (string f in samples) File.Copy(f, Path.Combine(FolderInfo.DataFolder, Path.GetFileName(f)), true);
             var check = typeof(frmStart).Assembly.GetType("Elog.Program")!.GetMethod("DatabaseTjek", BindingFlags.Static | BindingFlags.NonPublic)!;
             Assert.Single(Answering(() => check.Invoke(null, new object[] { model }), null, "frmRefDataLoad").dialogs);

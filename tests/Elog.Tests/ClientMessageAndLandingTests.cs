@@ -75,8 +75,7 @@ namespace Elog.Tests
         static void ClientReferenceData()
         {
             var client = new Model();
-            client.CreateFishingActivityTable();
-            client.SynchronizeFishingActivity(new List<FiskeriAktivitet> { new FiskeriAktivitet { Kode = "FIS", Tekst = "Fiskeri", Fiskeri = "J", Lerk = "J" } });
+            ClientHome.FishingActivity(client);
             Presentations(client);
         }
 

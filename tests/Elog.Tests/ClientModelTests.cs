@@ -43,7 +43,7 @@ namespace Elog.Tests
             model.CreateMySpeciesTable();
             // the species table as land sends it (the land server stand-in's sample), in the client's data folder
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "JALTANIX Elog", "data"));
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "Art.xml"),
+            File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", "Art.xml"),
                       Path.Combine(FolderInfo.DataFolder, "Art.xml"), true);
             model.GetReferenceData("Ref_Art");
             model.GetTableIdAndVersion(Path.Combine(FolderInfo.DataFolder, "Art.xml"), out string table, out int version);

@@ -36,7 +36,7 @@ namespace Elog.Tests
         void LoadReference(string kind, string file, Action create)
         {
             Directory.CreateDirectory(FolderInfo.DataFolder);
-            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", file), Path.Combine(FolderInfo.DataFolder, file), true);
+            File.Copy(Path.Combine(CommEngineFixture.LandServerData, "data", file), Path.Combine(FolderInfo.DataFolder, file), true);
             create();
             model.GetReferenceData(kind);
         }

@@ -22,14 +22,15 @@ public sealed class CommEngineFixture : IDisposable
     public readonly LandServer.Server Land;
     public readonly SatDriver.Driver Driver;
     public readonly List<string> ToClient = new();
+    // the land server stand-in's folder beside the tests (its sample reference data in data/)
+    public static readonly string LandServerData = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data");
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "commengine-tests-" + Guid.NewGuid().ToString("N"));
 
     public CommEngineFixture()
     {
         Directory.CreateDirectory(Folder);
         Environment.CurrentDirectory = Folder;
-        string data = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data");
-        Land = new LandServer.Server("http://127.0.0.1:8070/", data);
+        Land = new LandServer.Server("http://127.0.0.1:8070/", LandServerData);
         Land.Start();
         CEController.baseurl_setting = "http://127.0.0.1:8070/";
         service.Start();

@@ -83,7 +83,7 @@ public class LandAndSatelliteTests
 
         File.AppendAllText("C:/CEeLog/src/error_log.csv", "Error,test,,fejl til land,,\n");
         CommEngineFixture.SendAsClient(Wrapper("ASQ", ""));
-        string sent = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "logs", "F123.csv");
+        string sent = Path.Combine(CommEngineFixture.LandServerData, "logs", "F123.csv");
         CommEngineFixture.WaitFor(() => File.Exists(sent) && File.ReadAllText(sent).Contains("fejl til land"));
     }
 
@@ -144,7 +144,7 @@ public class LandAndSatelliteTests
 
         CommEngineFixture.SendAsClient(Wrapper("CVQ", ""));
         XDocument tables = ce.WaitForClientMessage("DATA_UPDATES_DOWNLOADED");
-        string manifest = Path.Combine(Path.GetDirectoryName(new Uri(typeof(LandServer.Server).Assembly.CodeBase).LocalPath), "data", "data", "manifest.xml");
+        string manifest = Path.Combine(CommEngineFixture.LandServerData, "data", "manifest.xml");
         Assert.Equal(XDocument.Load(manifest).Descendants("Name").Select(n => n.Value), tables.Root.Element("ID").Value.Split(';'));
         Assert.Contains(tables.Root.Element("Data").Elements(), t => t.Descendants().Any(e => e.Name.LocalName == "FAOKode" && e.Value == "COD"));
 
