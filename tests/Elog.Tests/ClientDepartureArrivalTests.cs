@@ -190,21 +190,25 @@ namespace Elog.Tests
         }
 
         [Fact]
-        public void CatchTheArrivalStoresIsListedInTheStoredCatchWindow_AndKgTransferredGoToTheLogbooksLandingDeclaration()
+        public void CatchTheArrivalStoresIsListedInTheStoredCatchWindow_AndKgTransferredGoToTheLogbooksLandingDeclaration_ANewOneOnceItIsReceipted()
         {
             OnBoard("COD", 120.5m);
             OnBoard("PLE", 40m);
+            OnBoard("HAD", 50m);   // landed
             Find<Button>(RegisterDeparture(), "btnSave").PerformClick();
             var form = Open(new frmArrival(model, null));
             Find<ucDateTime>(form, "ucDateTime1").SetDateTime(new DateTime(2024, 5, 3, 18, 0, 0));
             Select(form, "cbHavn", "Skagen");
             Find<RadioButton>(form, "rbLandingDelvis").Checked = true;
-            foreach (DataGridViewRow row in Find<DataGridView>(form, "dgvFangst").Rows)
+            foreach (DataGridViewRow row in Find<DataGridView>(form, "dgvFangst").Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["Art"].Value != "HAD"))
             {
                 row.Cells["Handling"].Value = "Opbevares (fad/dam)";
                 row.Cells["OpEnhed"].Value = "Dam " + (row.Index + 1);
             }
             Find<Button>(form, "btnSave").PerformClick();
+            form = Open(new frmArrival(model, null));   // "Ret": the storage units are back
+            Assert.Equal(new object[] { "Dam 1", "Dam 2", null }, Find<DataGridView>(form, "dgvFangst").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["OpEnhed"].Value));
+            form.Close();
             // land gives the logbook page 4711, and at final delivery frmStart keeps it as finishedlogbook--<date>--<page>.xml
             XElement lb = LogbookXmlHelper.Connect();
             lb.Descendants(ns + "PageNo").First().Value = "4711";
@@ -219,7 +223,24 @@ namespace Elog.Tests
 
             // Landing: the logbook's landing declaration has the kg transferred, oldest first, to be completed there
             var landing = Open(new frmLandingDeclaration(model, null));
-            Assert.Equal(new[] { "3AN/DNK COD 120,5", "3AN/DNK PLE 9,5" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
+            Assert.Equal(new[] { "3AN/DNK HAD 50", "3AN/DNK COD 120,5", "3AN/DNK PLE 9,5" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
+                .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}"));
+            landing.Close();
+
+            // land receipts it (frmStart keeps the draft as logbookandlandingacknowledged--... and deletes it); later the rest is
+            // landed: a new landing declaration with only that, and only the rows moved leave the stored catch
+            XElement draft = LogbookXmlHelper.Connect("logbookandlandingdraft--2024-05-04-10-00--4711.xml");
+            draft.Descendants(ns + "Status").Last().Value = "OK";
+            LogbookXmlHelper.SaveLogBookXmlAs("logbookandlandingacknowledged--2024-05-04-10-00--4711.xml", draft);
+            File.Delete(Path.Combine(FolderInfo.CurrentLogBook, "logbookandlandingdraft--2024-05-04-10-00--4711.xml"));
+            OnBoardCatch ple = model.GetOnBoardCatch("STO").Single();
+            model.AddOrUpdateOnBoardCatch(new OnBoardCatch { SequenceNo = ple.SequenceNo, LogbldNr = "4712", FAOKode = "PLE", Farvand = "3AN", EEZ = "DNK", Kg = 5m, ActionType = "STO", OpbevaringsEnhed = "Dam 3" }, "i");
+            stored = Open(new frmStoredCatch(model, null));
+            Find<TextBox>(stored, "txKg").Text = "20";
+            Find<Button>(stored, "btnSave").PerformClick();
+            Assert.Equal(new[] { ("4711", 10.5m), ("4712", 5m) }, model.GetOnBoardCatch("STO").Select(o => (o.LogbldNr, o.Kg)).OrderBy(o => o.LogbldNr));
+            landing = Open(new frmLandingDeclaration(model, null));
+            Assert.Equal(new[] { "3AN/DNK PLE 20" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
                 .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}"));
         }
 

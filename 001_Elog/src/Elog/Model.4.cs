@@ -380,6 +380,24 @@ namespace Elog
             }
         }
 
+        public void DeleteOnBoardCatchById(int Id)
+        {
+            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            {
+                try
+                {
+                    conn.Open();
+                    OleDbCommand cmd = new OleDbCommand(@"DELETE FROM OmbordværendeFangst WHERE Id= @Id", conn);
+                    cmd.Parameters.AddWithValue("@Id", Id);
+                    cmd.ExecuteNonQuery();
+                }
+                catch (Exception ex)
+                {
+                    Classes.Logger.Log("FEJL i DeleteOnBoardCatchById:\r\n" + ex.Message);
+                }
+            }
+        }
+
         public void DeleteFromMyGears(int Id)
         {
             StringBuilder s = new StringBuilder();

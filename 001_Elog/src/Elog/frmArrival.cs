@@ -89,6 +89,10 @@ namespace Elog
             XElement arr = rec.Element(ns + "Arrival");
             LogbookXmlHelper.HandleDateTimeFromXml(ucDateTime1, arr);
             LoadArrival(arr, ns);
+            // Opbevaringsenheden står ikke i logbogen, kun ved den opbevarede fangst under ankomstens SequenceNo
+            foreach (OnBoardCatch o in SQL.GetOnBoardCatch(Globals.STO).Where(o => o.SequenceNo.ToString() == rec.Element(ns + "SequenceNo").Value))
+                foreach (DataGridViewRow row in dgvFangst.Rows.Cast<DataGridViewRow>().Where(r => Cell(r, "Art") == o.FAOKode && Cell(r, "Farvand") == o.Farvand && Cell(r, "Eez") == o.EEZ && true.Equals(r.Cells["BMS"].Value) == o.BMS))
+                    row.Cells["OpEnhed"].Value = o.OpbevaringsEnhed;
             if (rec.Elements(ns + "Comment").Any())
                 txNotes.Text = FormSupport.CommentFromXML(rec.Element(ns + "Comment").Value);
         }

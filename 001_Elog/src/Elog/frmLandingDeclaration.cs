@@ -21,7 +21,7 @@ namespace Elog
         private List<string> finishedLogbooks = new List<string>();   // filnavne i FolderInfo.CurrentLogBook
         private List<Havn> havne;
         private List<Opkoeber> opkoebere;
-        private XElement _xml;            // den valgte logbog: kladden hvis der er en, ellers den afsluttede logbog
+        private XElement _xml;            // den valgte logbog: kladden hvis der er en, ellers den kvitterede eller den afsluttede logbog
         private string _draftFile = "";
 
         XNamespace ns = Globals.ns;
@@ -60,17 +60,16 @@ namespace Elog
                 cbLogbook.SelectedIndex = 0;
         }
 
-        // De afsluttede logbøger hvis aktivitet kræver landingserklæring, og hvis landingserklæring hverken er kvitteret eller sendt, nyeste først
+        // De afsluttede logbøger hvis aktivitet kræver landingserklæring, og hvis (seneste) landingserklæring hverken er kvitteret eller sendt, nyeste først
         private void LoadFinishedLogbooks()
         {
             foreach (string path in Directory.GetFiles(FolderInfo.CurrentLogBook, "finishedlogbook--*.xml").OrderByDescending(p => p))
             {
                 string file = Path.GetFileName(path);
                 string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
-                if (File.Exists(Path.Combine(FolderInfo.CurrentLogBook, FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)))) continue;
                 XElement xml = LogbookXmlHelper.Connect(file);
                 if (xml == null || !LogbookXmlHelper.AktivitetLerkTilladt(xml)) continue;
-                XElement lerk = LandingRecord(LogbookXmlHelper.Connect(draft));
+                XElement lerk = LandingRecord(LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)));
                 if (lerk != null && lerk.Element(ns + "Status").Value != "Inserted") continue;
 
                 finishedLogbooks.Add(file);
@@ -87,7 +86,7 @@ namespace Elog
         {
             string file = finishedLogbooks[cbLogbook.SelectedIndex];
             _draftFile = FormSupport.GetLogbookAndLandingDraftFilename(file);
-            _xml = LogbookXmlHelper.Connect(_draftFile) ?? LogbookXmlHelper.Connect(file);
+            _xml = LogbookXmlHelper.Connect(_draftFile) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(_draftFile)) ?? LogbookXmlHelper.Connect(file);
 
             dgvLanding.Rows.Clear();
             for (int i = 0; i < clbBuyers.Items.Count; i++) clbBuyers.SetItemChecked(i, false);

@@ -75,11 +75,12 @@ namespace Elog
         }
 
         // Fangsten bliver landet fangst i landingserklæringen i logbogens kladde; er der ingen (ikke sendt), begynder den
-        // som frmLandingDeclaration begynder den: ankomstens tid, havn og landede fangst
+        // som frmLandingDeclaration begynder den: ankomstens tid, havn og landede fangst. Er logbogens landingserklæring
+        // kvitteret, får den en ny landingserklæring med kun den overførte fangst
         private void TilLandingserklæring(string file, IEnumerable<(OnBoardCatch o, decimal kg)> linjer)
         {
             string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
-            XElement xml = LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(file);
+            XElement xml = LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)) ?? LogbookXmlHelper.Connect(file);
             XElement lerk = xml.Descendants(ns + "Record").LastOrDefault(r => r.Elements(ns + "LandingDeclaration").Any());
             if (lerk == null || lerk.Element(ns + "Status").Value != "Inserted")
             {
@@ -146,7 +147,7 @@ namespace Elog
                 TilLandingserklæring(afsluttet[logbog.Key], logbog);
             foreach ((OnBoardCatch o, decimal k) in flyt)
             {
-                SQL.DeleteSpecificOnboardCatch(o.SequenceNo, o.FAOKode, o.Farvand, o.EEZ, o.BMS);
+                SQL.DeleteOnBoardCatchById(o.Id);
                 if (k < o.Kg) { o.Kg -= k; SQL.AddOrUpdateOnBoardCatch(o, "i"); }
             }
             txKg.Text = "";
@@ -161,7 +162,7 @@ namespace Elog
             if (valgte.Count == 0) { Fejl("Ingen linjer er valgt!"); return; }
             if (MessageBox.Show("Er den valgte fangst tabt? Den fjernes fra opbevaret fangst.", "SPØRGSMÅL", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             foreach (OnBoardCatch o in valgte)
-                SQL.DeleteSpecificOnboardCatch(o.SequenceNo, o.FAOKode, o.Farvand, o.EEZ, o.BMS);
+                SQL.DeleteOnBoardCatchById(o.Id);
             LoadStoredCatch();
         }
 

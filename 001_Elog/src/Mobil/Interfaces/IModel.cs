@@ -38,6 +38,7 @@ namespace Elog.Interfaces
 		List<HailNationPNO> GetAllHailNationPNO();
 		bool SynchronizeHailNationsPNO(List<HailNationPNO> hailNationsPNOs);
 		void DeleteOnBoardCatch(int seqNo);
+		void DeleteOnBoardCatchById(int Id);
 		bool AddOrUpdateOnBoardCatch(OnBoardCatch onBoardObject, string InsOrUpdate);
 		void CreateGearProblems();
 		void CreateTargetSpeciesGroup();
