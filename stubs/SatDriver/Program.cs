@@ -91,7 +91,7 @@ public class Driver
             for (int i = 0; i < 50 && !CanRead(msgPath); i++) Thread.Sleep(100);
             XDocument fragment = XDocument.Parse(File.ReadAllText(msgPath));
 
-            File.Move(msgPath, Path.Combine(outboxFolder, name + ".sent"));
+            Replace(msgPath, Path.Combine(outboxFolder, name + ".sent"));
 
             var request = new HttpRequestMessage(HttpMethod.Post, landUrl + "eLog/postFragment")
             {
@@ -101,20 +101,27 @@ public class Driver
             HttpResponseMessage response = http.SendAsync(request).Result;
             if (!response.IsSuccessStatusCode)
             {
-                File.Move(Path.Combine(outboxFolder, name + ".sent"), Path.Combine(outboxFolder, name + ".fail"));
+                Replace(Path.Combine(outboxFolder, name + ".sent"), Path.Combine(outboxFolder, name + ".fail"));
                 return;
             }
             Thread.Sleep(500);
-            File.Move(Path.Combine(outboxFolder, name + ".sent"), Path.Combine(outboxFolder, name + ".ack"));
+            Replace(Path.Combine(outboxFolder, name + ".sent"), Path.Combine(outboxFolder, name + ".ack"));
 
             XDocument receipt = Security.CustomDecrypt(XDocument.Parse(response.Content.ReadAsStringAsync().Result)).Result;
             File.WriteAllText(Path.Combine(msgfolder, "inbox", name + ".part"), receipt.ToString());
-            File.Move(Path.Combine(msgfolder, "inbox", name + ".part"), Path.Combine(msgfolder, "inbox", name + ".received"));
+            Replace(Path.Combine(msgfolder, "inbox", name + ".part"), Path.Combine(msgfolder, "inbox", name + ".received"));
         }
         catch (Exception ex)
         {
             Console.WriteLine("SatDriver: " + ex.Message);
         }
+    }
+
+    // A modem takes each message it is given: a file of the same name from an earlier message is replaced.
+    static void Replace(string from, string to)
+    {
+        File.Delete(to);
+        File.Move(from, to);
     }
 
     static bool CanRead(string path)

@@ -191,5 +191,15 @@ namespace Elog.Tests
             Assert.True(frm.frmHasImportedData);
             Assert.Equal(("12", 57.5m), (Find<TextBox>(frm, "txGearCount").Text, Find<ucPosition>(frm, "ucPositionSet2").LatitudeDecimalDegree));
         }
+
+        [Fact]
+        public void ACatchFileOfAnActiveGear_IsListedWhenTheCatchWindowOpensTheReader()
+        {
+            Directory.CreateDirectory(FolderInfo.ApiDataFolder);
+            File.WriteAllText(Path.Combine(FolderInfo.ApiDataFolder, "catch_both_10-00-00.txt"), "<Catch><CatchOperation>BOTH</CatchOperation></Catch>");
+            var frm = Open(new frmCatch(model, new Form()));
+            var (_, readers) = Dialogs.Answering(() => ChooseGear(frm, "BOTH"), f => Find<DataGridView>(f, "dgvApiFiles").Rows.Count, "frmApiDataReader");
+            Assert.Equal(new object[] { 1 }, readers);
+        }
     }
 }

@@ -162,7 +162,7 @@ namespace Elog.Tests
         }
 
         [Fact]
-        public void GearProblemNeedsItsFields_AndTakesAPositionWestOfGreenwich()
+        public void GearProblemNeedsItsFields_AndTakesAPositionWestOfGreenwich_AndItsErrorListClosedByItsXShowsAgain()
         {
             var form = Open(new frmGearProblem(NewModel(), null));
             Find<ComboBox>(form, "cbFejl").Items.Add("Tabt redskab");     // as the reference data fills the lists
@@ -176,12 +176,15 @@ namespace Elog.Tests
             Assert.Equal(DialogResult.None, form.DialogResult);
             var errors = OpenForm<PopupError>("PopupError");
             Assert.Equal(new[] { "Bredde mangler udfyldelse!", "Længde mangler udfyldelse!" }, Find<ListBox>(errors, "lstErrors").Items.Cast<string>());
+            errors.Close();     // as its X closes it
+            Find<Button>(form, "btnSave").PerformClick();
+            Assert.Equal((true, 2), (errors.Visible, Find<ListBox>(errors, "lstErrors").Items.Count));
+            Assert.Single(Application.OpenForms.Cast<Form>().Where(f => f is PopupError));   // one error list, reused
 
             Find<ucPosition>(form, "ucPosition1").DecimalPosition(57.5m, -7.25m);
             Find<Button>(form, "btnSave").PerformClick();
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal((57.5m, -7.25m, "Tabt redskab"), (form.Latitude, form.Longitude, form.Problem));
-            Assert.Single(Application.OpenForms.Cast<Form>().Where(f => f is PopupError));   // one error list, reused
         }
 
         [Fact]

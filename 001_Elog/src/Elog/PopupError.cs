@@ -12,6 +12,7 @@ public partial class PopupError : Form
         InitializeComponent();
         _owner = owner;
         Owner = owner;
+        owner.FormClosed += (s, e) => Dispose();
     }
 
     // The popup doesn't take the focus from the field the user is correcting.
@@ -35,5 +36,15 @@ public partial class PopupError : Form
     {
         lstErrors.Items.Clear();
         Hide();
+    }
+
+    // Closed (its X, or the form's Close) it is cleared and hidden as ClearClose does, so the form can add to it again;
+    // it goes with the form.
+    protected override void OnFormClosing(FormClosingEventArgs e)
+    {
+        base.OnFormClosing(e);
+        if (e.CloseReason != CloseReason.UserClosing) return;
+        e.Cancel = true;
+        ClearClose();
     }
 }

@@ -85,7 +85,7 @@ namespace Elog
                                         dgvApiFiles.Rows.Add(item.Filename, item.SortValue);
                                     break;
                                 case "BOTH":
-                                    if (_subtype == "SETGET")
+                                    if (_subtype == "SETGET" || _subtype == "BOTH")   // frmCatch åbner med redskabets handling BOTH
                                         dgvApiFiles.Rows.Add(item.Filename, item.SortValue);
                                     break;
                                 default:

@@ -497,6 +497,7 @@ namespace Elog
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Fangst";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmCatch_FormClosing);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.frmCatch_KeyUp);
             this.Load += new System.EventHandler(this.frmCatch_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvGear)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCatch)).EndInit();

@@ -503,6 +503,15 @@ namespace Elog
             }
         }
 
+        private void frmCatch_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F10)
+            {
+                e.Handled = true;
+                btnSave.PerformClick();
+            }
+        }
+
         private void AreaControl_LostFocus(object sender, EventArgs e)
         {
             FormSupport.ClearError(this, sender as Control, toolTip1);
