@@ -68,6 +68,10 @@ namespace Elog.Tests
 
         static string Print() => new LogbookPrintHelper().CreateLogbook("DNK", "currentlogbook.xml");
 
+        // the landing declaration's lines as Landing shows them
+        static IEnumerable<string> Landed(Form landing) => Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
+            .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}");
+
         // catch left on board at the last arrival (logbook 4711), as frmArrival keeps it
         void OnBoard(string species, decimal kg) =>
             model.AddOrUpdateOnBoardCatch(new OnBoardCatch { SequenceNo = 5, LogbldNr = "4711", FAOKode = species, Farvand = "3AN", EEZ = "DNK", Kg = kg, Antal = 0, BMS = false, ActionType = "ONB", OpbevaringsEnhed = "" }, "i");
@@ -223,8 +227,7 @@ namespace Elog.Tests
 
             // Landing: the logbook's landing declaration has the kg transferred, oldest first, to be completed there
             var landing = Open(new frmLandingDeclaration(model, null));
-            Assert.Equal(new[] { "3AN/DNK HAD 50", "3AN/DNK COD 120,5", "3AN/DNK PLE 9,5" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
-                .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}"));
+            Assert.Equal(new[] { "3AN/DNK HAD 50", "3AN/DNK COD 120,5", "3AN/DNK PLE 9,5" }, Landed(landing));
             landing.Close();
 
             // land receipts it (frmStart keeps the draft as logbookandlandingacknowledged--... and deletes it); later the rest is
@@ -240,8 +243,7 @@ namespace Elog.Tests
             Find<Button>(stored, "btnSave").PerformClick();
             Assert.Equal(new[] { ("4711", 10.5m), ("4712", 5m) }, model.GetOnBoardCatch("STO").Select(o => (o.LogbldNr, o.Kg)).OrderBy(o => o.LogbldNr));
             landing = Open(new frmLandingDeclaration(model, null));
-            Assert.Equal(new[] { "3AN/DNK PLE 20" }, Find<DataGridView>(landing, "dgvLanding").Rows.Cast<DataGridViewRow>()
-                .Select(r => $"{r.Cells["FvdEez"].Value} {r.Cells["Art"].Value} {r.Cells["Kg"].Value}"));
+            Assert.Equal(new[] { "3AN/DNK PLE 20" }, Landed(landing));
         }
 
         [Fact]

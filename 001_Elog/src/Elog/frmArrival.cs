@@ -91,7 +91,7 @@ namespace Elog
             LoadArrival(arr, ns);
             // Opbevaringsenheden står ikke i logbogen, kun ved den opbevarede fangst under ankomstens SequenceNo
             foreach (OnBoardCatch o in SQL.GetOnBoardCatch(Globals.STO).Where(o => o.SequenceNo.ToString() == rec.Element(ns + "SequenceNo").Value))
-                foreach (DataGridViewRow row in dgvFangst.Rows.Cast<DataGridViewRow>().Where(r => Cell(r, "Art") == o.FAOKode && Cell(r, "Farvand") == o.Farvand && Cell(r, "Eez") == o.EEZ && true.Equals(r.Cells["BMS"].Value) == o.BMS))
+                if (Row(o.FAOKode, o.Farvand, o.EEZ, o.BMS) is DataGridViewRow row)
                     row.Cells["OpEnhed"].Value = o.OpbevaringsEnhed;
             if (rec.Elements(ns + "Comment").Any())
                 txNotes.Text = FormSupport.CommentFromXML(rec.Element(ns + "Comment").Value);
@@ -137,7 +137,7 @@ namespace Elog
                            eez = dc.Descendants(ans + "NationCode").FirstOrDefault()?.Value;
                     bool bms = det.Element(ans + "CatchProperty")?.Value == Globals.BMS;
                     handlinger.TryGetValue(dc.Element(ans + "ActionType")?.Value ?? Globals.LAN, out string handling);
-                    DataGridViewRow row = dgvFangst.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Cell(r, "Art") == art && Cell(r, "Farvand") == farvand && Cell(r, "Eez") == eez && true.Equals(r.Cells["BMS"].Value) == bms);
+                    DataGridViewRow row = Row(art, farvand, eez, bms);
                     if (row != null)
                         row.Cells["Handling"].Value = handling ?? Globals.Landes;
                     else
@@ -153,6 +153,12 @@ namespace Elog
             if (rbLandingDelvis.Checked) return;
             foreach (DataGridViewRow row in dgvFangst.Rows)
                 row.Cells["Handling"].Value = rbLandingAlt.Checked ? Globals.Landes : Globals.Beholdes_Ombord;
+        }
+
+        // Linjen i gitteret for art, farvand, zone og BMS
+        private DataGridViewRow Row(string art, string farvand, string eez, bool bms)
+        {
+            return dgvFangst.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Cell(r, "Art") == art && Cell(r, "Farvand") == farvand && Cell(r, "Eez") == eez && true.Equals(r.Cells["BMS"].Value) == bms);
         }
 
         private static string Cell(DataGridViewRow row, string col)

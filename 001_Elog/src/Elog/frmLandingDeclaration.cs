@@ -66,10 +66,9 @@ namespace Elog
             foreach (string path in Directory.GetFiles(FolderInfo.CurrentLogBook, "finishedlogbook--*.xml").OrderByDescending(p => p))
             {
                 string file = Path.GetFileName(path);
-                string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
-                XElement xml = LogbookXmlHelper.Connect(file);
+                XElement xml = LogbookWithLanding(file);
                 if (xml == null || !LogbookXmlHelper.AktivitetLerkTilladt(xml)) continue;
-                XElement lerk = LandingRecord(LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)));
+                XElement lerk = LandingRecord(xml);
                 if (lerk != null && lerk.Element(ns + "Status").Value != "Inserted") continue;
 
                 finishedLogbooks.Add(file);
@@ -77,16 +76,24 @@ namespace Elog
             }
         }
 
-        private XElement LandingRecord(XElement xml)
+        internal static XElement LandingRecord(XElement xml)
         {
+            XNamespace ns = Globals.ns;
             return xml?.Descendants(ns + "Record").LastOrDefault(r => r.Elements(ns + "LandingDeclaration").Any());
+        }
+
+        // Den afsluttede logbog med dens landingserklæringer: kladden hvis der er en, ellers den kvitterede, ellers den afsluttede logbog
+        internal static XElement LogbookWithLanding(string file)
+        {
+            string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
+            return LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)) ?? LogbookXmlHelper.Connect(file);
         }
 
         private void cbLogbook_SelectedIndexChanged(object sender, EventArgs e)
         {
             string file = finishedLogbooks[cbLogbook.SelectedIndex];
             _draftFile = FormSupport.GetLogbookAndLandingDraftFilename(file);
-            _xml = LogbookXmlHelper.Connect(_draftFile) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(_draftFile)) ?? LogbookXmlHelper.Connect(file);
+            _xml = LogbookWithLanding(file);
 
             dgvLanding.Rows.Clear();
             for (int i = 0; i < clbBuyers.Items.Count; i++) clbBuyers.SetItemChecked(i, false);

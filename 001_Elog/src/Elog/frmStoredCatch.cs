@@ -80,8 +80,8 @@ namespace Elog
         private void TilLandingserklæring(string file, IEnumerable<(OnBoardCatch o, decimal kg)> linjer)
         {
             string draft = FormSupport.GetLogbookAndLandingDraftFilename(file);
-            XElement xml = LogbookXmlHelper.Connect(draft) ?? LogbookXmlHelper.Connect(FormSupport.GetLogbookAndLandingAcknolowkedFilename(draft)) ?? LogbookXmlHelper.Connect(file);
-            XElement lerk = xml.Descendants(ns + "Record").LastOrDefault(r => r.Elements(ns + "LandingDeclaration").Any());
+            XElement xml = frmLandingDeclaration.LogbookWithLanding(file);
+            XElement lerk = frmLandingDeclaration.LandingRecord(xml);
             if (lerk == null || lerk.Element(ns + "Status").Value != "Inserted")
             {
                 XElement arrival = xml.Descendants(ns + "Arrival").First();
