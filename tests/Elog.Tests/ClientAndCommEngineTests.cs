@@ -194,11 +194,13 @@ public class ClientAndCommEngineTests : IDisposable
         OnThreadPool();
         typeof(frmLandingDeclaration).GetMethod("SendDraft", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(new frmLandingDeclaration(model, start), new object[] { draft, file });
 
-        ToClient(ce.WaitForClientMessage("RCP", d => d.Root.Element("ID").Value == "3" && d.Descendants(ns + "PageNo").First().Value == "4713", Pump),
-            () => Application.OpenForms.OfType<frmLandingDeclarationReceipt>().Any());
+        XDocument receipt = ce.WaitForClientMessage("RCP", d => d.Root.Element("ID").Value == "3" && d.Descendants(ns + "PageNo").First().Value == "4713", Pump);
+        ToClient(receipt, () => Application.OpenForms.OfType<frmLandingDeclarationReceipt>().Any());
         Assert.Equal("4713", Application.OpenForms.OfType<frmLandingDeclarationReceipt>().Single().Controls.Find("lbPageNo", true).Single().Text);
         Assert.False(File.Exists(Path.Combine(FolderInfo.CurrentLogBook, file)));
-        Assert.Equal("OK", LogbookXmlHelper.Connect("logbookandlandingacknowledged--2024-05-03-10-00--4713.xml").Descendants(ns + "Status").Last().Value);
+        XElement lerk = LogbookXmlHelper.Connect("logbookandlandingacknowledged--2024-05-03-10-00--4713.xml").Descendants(ns + "Record").Last();   // land's code, not the draft's
+        Assert.Equal(("OK", receipt.Descendants(ns + "AcknowledgeCode").First().Value, receipt.Descendants(ns + "UUID").First().Value),
+            (lerk.Element(ns + "Status").Value, lerk.Element(ns + "AcknowledgeCode").Value, lerk.Element(ns + "UUID")?.Value));
     }
 
     [Fact]

@@ -189,7 +189,9 @@ namespace Elog.Tests
                 "<StartPosition><Latitude>57.5</Latitude><Longitude>9.5</Longitude></StartPosition></Catch>");
             ClientDepartureArrivalTests.ReadThroughApiReader(new frmApiDataReader("catch", "SET") { catchForm = frm });
             Assert.True(frm.frmHasImportedData);
-            Assert.Equal(("12", 57.5m), (Find<TextBox>(frm, "txGearCount").Text, Find<ucPosition>(frm, "ucPositionSet2").LatitudeDecimalDegree));
+            var area = Find<ucArea3>(frm, "ucAreaSet2");   // filled from the position's ICES square, as leaving the field does
+            Assert.Equal(("12", 57.5m, "3AN", "DNK"), (Find<TextBox>(frm, "txGearCount").Text, Find<ucPosition>(frm, "ucPositionSet2").LatitudeDecimalDegree,
+                area.IcesArea.Split(' ')[0], area.Eez.Split(' ')[0]));
         }
 
         [Fact]

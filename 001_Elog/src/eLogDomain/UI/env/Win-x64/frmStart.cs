@@ -413,10 +413,10 @@ namespace Elog
                                 var item = draft.Descendants(ns + "Record").Where(i => i.Descendants(ns + "SequenceNo").First().Value == seqno).First();
                                 item.Descendants(ns + "Status").First().Value = "OK";
                                 if (item.Descendants(ns + "AcknowledgeCode").Any()) item.Descendants(ns + "AcknowledgeCode").Remove();
-                                item.Add(new XElement(ns + "AcknowledgeCode", draft.Descendants(ns + "AcknowledgeCode").First().Value));
+                                item.Add(new XElement(ns + "AcknowledgeCode", receipt_xml.Descendants(ns + "AcknowledgeCode").First().Value));
                                 if (item.Descendants(ns + "UUID").Any()) item.Descendants(ns + "UUID").Remove();
-                                if (draft.Descendants(ns + "UUID").Any())
-                                    item.Add(new XElement(ns + "UUID", draft.Descendants(ns + "UUID").First().Value));
+                                if (receipt_xml.Descendants(ns + "UUID").Any())
+                                    item.Add(new XElement(ns + "UUID", receipt_xml.Descendants(ns + "UUID").First().Value));
 
                                 dateStuff = receipt_xml.Descendants(ns + "ReceivedDateTime").Nodes().ToArray();
                                 item.Add(new XElement(ns + "ReceivedDateTime", dateStuff));
