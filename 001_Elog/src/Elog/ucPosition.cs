@@ -643,6 +643,10 @@ namespace Elog {
         if (txLongDecimal.Text == "") txLongDecimal.BackColor = _ErrorColor;
       }
       _MustWarn = true;
+      SetAreaIcesSquare();
+    }
+
+    public void SetAreaIcesSquare() {
       if (Tag != null && !string.IsNullOrEmpty(Tag.ToString())) ((base.Parent.Controls[Tag.ToString()] as ucArea3)).SetIcesSquare=txIces.Text;
     }
 

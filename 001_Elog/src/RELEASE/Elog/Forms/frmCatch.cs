@@ -1264,7 +1264,7 @@ namespace Elog
             XElement p = r.DescendantsAndSelf(tag).FirstOrDefault();
             if (p == null || p.Element("Latitude") == null || p.Element("Longitude") == null) return;
             pos.DecimalPosition(Convert.ToDecimal(p.Element("Latitude").Value, CultureInfo.InvariantCulture), Convert.ToDecimal(p.Element("Longitude").Value, CultureInfo.InvariantCulture));
-            if (pos.Tag != null) (pos.Parent.Controls[pos.Tag.ToString()] as ucArea3).SetIcesSquare = pos.GetIces;   // som når positionen forlades
+            pos.SetAreaIcesSquare();   // som når positionen forlades
         }
 
         private void RemoteDetails(List<XElement> r)
