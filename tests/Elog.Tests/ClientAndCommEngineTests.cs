@@ -109,7 +109,9 @@ public class ClientAndCommEngineTests : IDisposable
                     new XElement(ns + "AnticipatedActivity", "FIS"))),
             records);
 
-    static string Status(string seqNo) => LogbookXmlHelper.GetRecordWithSequenceNo(seqNo)?.Element(ns + "Status")?.Value;
+    // the client writes the logbook on the thread pool while this reads it: a logbook not readable yet has no status yet
+    static string Status(string seqNo) => LogbookXmlHelper.Connect() is XElement logbook
+        ? LogbookXmlHelper.GetRecordWithSequenceNo(seqNo, logbook, ns)?.Element(ns + "Status")?.Value : null;
 
     [Fact]
     public void ServiceStandIn_TellsTheSendButtonWhetherCommEngineRuns()
