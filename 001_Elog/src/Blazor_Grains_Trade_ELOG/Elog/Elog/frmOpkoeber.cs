@@ -121,6 +121,8 @@ namespace Elog
 
         private void lstNationsvalg_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (lstNationsvalg.SelectedIndex < 0)
+                return;
             string listItem = lstNationsvalg.Items[lstNationsvalg.SelectedIndex].ToString();
             FilterAvailable(listItem);
 
@@ -246,7 +248,6 @@ namespace Elog
         private void btnSelectAll_Click(object sender, EventArgs e)
         {
             dgvAvailable.SelectAll();
-            dgvSelected.Rows.Clear();
 
             dgvAvailable.SuspendLayout();
             dgvSelected.SuspendLayout();
@@ -346,10 +347,14 @@ namespace Elog
                 else
                 {
                     Logger.Log("FEJL i frmOpkoeber:\r\n" + "Gem data Mislykket");
+                    MessageBox.Show(
+                        "Opkøberlisten kunne ikke gemmes",
+                        "Fejl",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error
+                        );
                 }
                 this.Cursor = Cursors.Default;
-
-            FormSupport.NotifyClear(btnSave, toolTip1);
         }
 
 
