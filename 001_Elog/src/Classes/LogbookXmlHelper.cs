@@ -141,9 +141,17 @@ namespace Elog.Classes
                     tmp.Close();
                 }
             }
-            catch (Exception)
+            catch (DirectoryNotFoundException)
+            {
+                return false;
+            }
+            catch (IOException)
             {
                 return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
             return false;
         }
@@ -459,7 +467,7 @@ namespace Elog.Classes
                     Model model = new Model();
                     List<FiskeriAktivitet> aktiviteter = model.GetAllFishingActivities();
                     FiskeriAktivitet currentActivity = aktiviteter.Find(x => x.Kode == act);
-                    return currentActivity.Lerk == "J";
+                    return currentActivity?.Lerk == "J";
                 }
             }
         }
@@ -522,7 +530,7 @@ namespace Elog.Classes
         public static List<XElement> GetMostRecentOnboardCatchDetailCollection(XElement xml, XNamespace ns)
         {
             List<XElement> detcoll = xml.Descendants(ns + "Record").Where(record => record.Descendants(ns + "Departure").Any()).
-                OrderByDescending(record => record.Descendants(ns + "SequenceNo").FirstOrDefault().Value).FirstOrDefault().Descendants(ns + "DetailCollection").ToList();
+                OrderByDescending(record => Convert.ToInt32(record.Descendants(ns + "SequenceNo").FirstOrDefault().Value)).FirstOrDefault().Descendants(ns + "DetailCollection").ToList();
             return detcoll;
         }
 
@@ -826,7 +834,7 @@ namespace Elog.Classes
                 return null;
             else
             {
-                List<XElement> valueElements = xml.Descendants(ns + "DetailCollection").Descendants(ns + "PageNo").Distinct().ToList();
+                List<XElement> valueElements = xml.Descendants(ns + "DetailCollection").Descendants(ns + "PageNo").GroupBy(p => p.Value).Select(g => g.First()).ToList();
                 List<string> result = new List<string>();
                 foreach (XElement theElem in valueElements)
                 {
@@ -999,6 +1007,8 @@ namespace Elog.Classes
             foreach (XElement r in record)
             {
                 string typeOfDate = GetCatchTypeDate(r);
+                if (typeOfDate == string.Empty)
+                    continue;
                 XElement dtRecord = r.Descendants(ns + typeOfDate).FirstOrDefault();
                 DateTimeRecord dtr = new DateTimeRecord(dtRecord.Element(ns + "Date").Value, dtRecord.Element(ns + "Hour").Value, dtRecord.Element(ns + "Minute").Value);
                 result.Add(ConvertDateTimeRecordToDateTime(dtr));
@@ -1687,6 +1697,11 @@ namespace Elog.Classes
                 {
                     record.Descendants(ns + "SequenceNo").First().Value = newSequenceNo.ToString();
 
+                    if (record.Descendants(ns + "ReplacedBySequenceNo").Any())
+                    {
+                        xml.Descendants(ns + "ReplacesSequenceNo").First(i => i.Value == oldSequenceNoAsString).Value = newSequenceNo.ToString();
+                    }
+
                     if (record.Descendants(ns + "ReplacesSequenceNo").Any())
                     {
                         // find corresponding pair
@@ -1716,7 +1731,7 @@ namespace Elog.Classes
             while (xml.Descendants(ns + "Record").Any(i => Convert.ToInt32(i.Descendants(ns + "SequenceNo").First().Value) == _recNr &&
             i.Descendants(ns + "ReplacedBySequenceNo").Any()))
             {
-                _recNr = xml.Descendants(ns + "Record").Where(nr => Convert.ToInt32(nr.Descendants(ns + "SequenceNo").First().Value) >= seqNo &&
+                _recNr = xml.Descendants(ns + "Record").Where(nr => Convert.ToInt32(nr.Descendants(ns + "SequenceNo").First().Value) == _recNr &&
                 nr.Descendants(ns + "ReplacedBySequenceNo").Any()).Select(rr => Convert.ToInt32(rr.Descendants(ns + "ReplacedBySequenceNo").First().Value)).FirstOrDefault();
             }
 
