@@ -98,7 +98,7 @@ namespace Elog
                         Ices.Add(FormSupport.CodeDescriptionFormatter(fvd.Kode, fvd.Navn));
                     }
                     LoadIcesAres = Ices;
-                    SelectedAreas = MyAreas;
+                    SelectedAreas = new List<Farvande>(MyAreas);
                 }
             }
         }
