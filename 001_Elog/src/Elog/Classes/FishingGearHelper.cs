@@ -140,7 +140,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(cnog))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                 }
                 if (fishingGear.Elements("MeshSize").Any())
@@ -152,7 +152,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(ms))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                 }
                 if (fishingGear.Elements("Length").Any())
@@ -164,7 +164,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(la))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                     else
                     {
@@ -172,7 +172,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(cp))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                 }
                 if (fishingGear.Elements("Height").Any())
@@ -184,7 +184,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(he))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                 }
                 if (fishingGear.Elements("Panel").Any())
@@ -196,7 +196,7 @@ public class FishingGearHelper
                         if (!string.IsNullOrEmpty(pa))
                             c1 += 1;
                         else
-                            return new List<string>();
+                            continue;
                     }
                 }
 
