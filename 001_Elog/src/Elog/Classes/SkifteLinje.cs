@@ -37,7 +37,9 @@ public class SkifteLinjeSupport
         px = Convert.ToDouble(_px);
         py = Convert.ToDouble(_py);
         // Algorithm below.
-        distance = Math.Abs(((x2 - x1) * (y1 - py) - (x1 - px) * (y2 - y1)) / Math.Sqrt(Math.Pow((x2 - x1), 2.0) + Math.Pow((y2 - y1), 2.0)));
+        double len2 = Math.Pow((x2 - x1), 2.0) + Math.Pow((y2 - y1), 2.0);
+        double t = len2 == 0.0 ? 0.0 : Math.Clamp(((px - x1) * (x2 - x1) + (py - y1) * (y2 - y1)) / len2, 0.0, 1.0);
+        distance = Math.Sqrt(Math.Pow(px - (x1 + t * (x2 - x1)), 2.0) + Math.Pow(py - (y1 + t * (y2 - y1)), 2.0));
 
         // Return the result
         return distance;
@@ -63,7 +65,7 @@ public class SkifteLinjeSupport
             double distance = 0;
 
             distance = CalculateDistance(skifteLinje.P1Bredde, skifteLinje.P1Laengde, skifteLinje.P2Bredde,
-                                           skifteLinje.P2Laengde, Longitude, Latitude);
+                                           skifteLinje.P2Laengde, Latitude, Longitude);
 
             if ((Convert.ToDecimal(distance) <= skifteLinje.Afstand))
             {
