@@ -342,7 +342,8 @@ namespace Elog
                         foreach (var n in SelectedNations)
                         {
                             SelectedNation = AllEez.Where(x => x.Kode == n.Nation).FirstOrDefault();
-                            SelectedEez.Add(SelectedNation);
+                            if (SelectedNation != null)
+                                SelectedEez.Add(SelectedNation);
                         }
                         if (SelectedEez != null)
                         {

@@ -376,7 +376,7 @@ namespace Elog
                     if (ListFarvandNation != null) {
                         foreach (var SelectedNation in ListFarvandNation) {                     // Gå alle farvande der hører til nationen i igennem
                             Nation = AllEez.Where(x => x.Kode == SelectedNation.Nation).FirstOrDefault();     // Find beskrivelse på nationen
-                            SelectedEez.Add(Nation);
+                            if (Nation != null) SelectedEez.Add(Nation);
                         }
                         if (SelectedEez != null) {                                          // Sidste Farvande
                             foreach (EEZ eez in SelectedEez) {

@@ -104,7 +104,7 @@ public string SetIcesSquare
             }
 
             LoadIcesAres = ListDisplay;
-            SelectedAreas = MyAreas;
+            SelectedAreas = new List<Farvande>(MyAreas);
         }
     }
 }
@@ -435,7 +435,8 @@ public ucArea2()
                     foreach (var SelectedNation in WNations)
                     {
                         SEez = AllEez.Where(x => x.Kode == SelectedNation.Nation).FirstOrDefault();
-                        SelectedEez.Add(SEez);
+                        if (SEez != null)
+                            SelectedEez.Add(SEez);
                     }
                     if (SelectedEez != null)
                     {
