@@ -30,7 +30,9 @@ namespace Elog
             cbOpdrætsanlæg.Text = "";
 
             clbMuslingeOmråder.ClearSelected();
+            for (int i = 0; i < clbMuslingeOmråder.Items.Count; i++) clbMuslingeOmråder.SetItemChecked(i, false);
             clbOpkøber.ClearSelected();
+            for (int i = 0; i < clbOpkøber.Items.Count; i++) clbOpkøber.SetItemChecked(i, false);
             txComment.Text = "";
             cbFarvand.SelectedIndex = -1; cbFarvand.Text = ""; cbEez.Text = "";
 
