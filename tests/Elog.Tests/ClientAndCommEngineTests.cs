@@ -275,6 +275,7 @@ public class ClientAndCommEngineTests : IDisposable
             var http = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8095/elog/v1/") };
             (int, string) Get(string route) { var r = http.GetAsync(route).Result; return ((int)r.StatusCode, r.Content.ReadAsStringAsync().Result); }
 
+            Get("position/2024");   // a malformed request does not stop the API
             Assert.Equal(400, Get("logbook").Item1);
             LogbookXmlHelper.SaveLogBookXml(Departure(4714, "Inserted"));
             Assert.Contains("DNK-TRP-4714", Get("logbook").Item2);

@@ -199,5 +199,7 @@ public class LandAndSatelliteTests
 
         Post("re_send_receipt", Wrapper("TransferNotification", "overført", "PS1", "78"));
         Assert.NotNull(ce.WaitForClientMessage("TransferNotification", d => d.Root.Element("ID").Value == "78"));
+        Post("re_send_receipt", Wrapper("TransferNotification", "{overført}", "PS1", "79"));
+        Assert.NotNull(ce.WaitForClientMessage("TransferNotification", d => d.Root.Element("ID").Value == "79"));
     }
 }

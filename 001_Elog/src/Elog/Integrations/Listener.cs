@@ -66,6 +66,8 @@ namespace Elog.Integrations
                         }
 
                         HttpListenerContext context = listener.GetContext();
+                        try
+                        {
                         switch (context.Request.RawUrl.ToLowerInvariant())
                         {
                             case var s when s.Contains("elog/v1/version/client"):
@@ -182,6 +184,12 @@ namespace Elog.Integrations
                             default:
                                 await ReturnBadInput(context);
                                 break;
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            Debug.WriteLine(ex);
+                            context.Response.Abort();
                         }
                     }
                 }
