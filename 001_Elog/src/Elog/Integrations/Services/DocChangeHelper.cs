@@ -12,7 +12,7 @@ namespace Elog.Integrations.Services
             set
             {
                 _doc = value;
-                if (this == null) return;
+                if (OnDocChanged == null) return;
                 OnDocChanged(_doc);
             }
         }
