@@ -12,7 +12,7 @@ namespace Elog.Integrations.Services
             set
             {
                 _besked = value;
-                if (this == null) return;
+                if (OnBeskedModtaget == null) return;
                 OnBeskedModtaget(_besked);
             }
         }
