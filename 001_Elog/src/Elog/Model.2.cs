@@ -245,7 +245,7 @@ namespace Elog
                             {
                                 FAOKode = reader["FAOKode"].ToString().Trim(),
                                 Parameter = reader["Parameter"].ToString().Trim(),
-                                Enhed = ((string)reader["Enhed"]).ToString().ToLower().Trim(),
+                                Enhed = reader["Enhed"].ToString().ToLower().Trim(),
                                 MinValue = Convert.ToInt32(reader["MinValue"]),
                                 MaxValue = Convert.ToInt32(reader["MaxValue"])
 
