@@ -145,7 +145,7 @@ public partial class Model : IModel
                 OleDbCommand command = null;
 
                 List<string> lst = sequenceNosToUpdate.ToList();
-                lst.Sort();
+                lst.Sort((a, b) => a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b));
 
                 if (delta > 0)
                 {
