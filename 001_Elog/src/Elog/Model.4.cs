@@ -82,7 +82,7 @@ namespace Elog
                     list.Add(fm);
                 }
             }
-            bool exists = list.Where(pv => pv.FtjID == vessel.FtjID && pv.Nation == vessel.Nation.Substring(0, 3) && pv.Navn == vessel.Navn && pv.IRCS == vessel.IRCS && pv.EUIdent == vessel.EUIdent).Any();
+            bool exists = list.Where(pv => pv.FtjID == vessel.FtjID && vessel.Nation.Length >= 3 && pv.Nation == vessel.Nation.Substring(0, 3) && pv.Navn == vessel.Navn && pv.IRCS == vessel.IRCS && pv.EUIdent == vessel.EUIdent).Any();
             if (exists)
             {
                 return true;
