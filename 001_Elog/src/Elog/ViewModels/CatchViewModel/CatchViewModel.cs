@@ -608,11 +608,29 @@ namespace Elog.ViewModels.CatchViewModel
 
             var sequenceNoOffset = maxNewSequenceNoValue - minRecordsAfterSequenceNo;
 
+            IncrementReplacesSequenceNosFrom(minRecordsAfterSequenceNo, sequenceNoOffset, recordsAfterNewRecords, ns);
+
             IncrementSequenceNoOfRecords(sequenceNoOffset, recordsAfterNewRecords, ns);
 
             UpdateReferencesToRecords(recordsAfterNewRecords, currentlogbook, ns);
 
             UpdateSequenceNosOfSetGears(sequenceNosRemainingToUpdate, sequenceNoOffset);
+        }
+
+        private static void IncrementReplacesSequenceNosFrom(
+            int minSequenceNo,
+            int delta,
+            IEnumerable<XElement> records,
+            XNamespace ns)
+        {
+            foreach (var reference in records.Descendants(ns + "ReplacesSequenceNo").ToList())
+            {
+                var referencedSequenceNo = int.Parse(reference.Value);
+                if (referencedSequenceNo >= minSequenceNo)
+                {
+                    reference.Value = (referencedSequenceNo + delta).ToString();
+                }
+            }
         }
 
         private static IEnumerable<XElement> GetRecordsAfterSequenceNo(int sequenceNo, XElement currentlogbook, XNamespace ns)
@@ -770,15 +788,15 @@ namespace Elog.ViewModels.CatchViewModel
                     foreach (var item2 in detail)
                     {
                         
+                        species = item2.SpeciesCode;
+                        DiscardRec = item2.DiscardRecord;
+                        Catchprop = item2.CatchProperty;
+                        var count = (item2.Count.Equals(String.Empty)) ? 0 : int.Parse(item2.Count);
+                        countsum = countsum + count;
                         if (item2.Weight != "" && item2.Weight != null)
                         {
-                            species = item2.SpeciesCode;
                             decimal c = decimal.Parse(item2.Weight, System.Globalization.CultureInfo.InvariantCulture);
-                            DiscardRec = item2.DiscardRecord;
-                            Catchprop = item2.CatchProperty;
-                            var count = (item2.Count.Equals(String.Empty)) ? 0 : int.Parse(item2.Count);
                             csum = csum + c;
-                            countsum = countsum + count;
                         }
                     }
                     if (countsum != 0)
