@@ -127,7 +127,7 @@ public class frmPartnerVessels : Form {
             if (string.IsNullOrEmpty(cellVal) && string.IsNullOrEmpty(edited)) return false;
             dataGridView1.Rows[i].Cells[2].Value = cellVal.ToUpper();
             int count = dataGridView1.Rows.OfType<DataGridViewRow>().Where(c => !c.IsNewRow)
-                .Count(c => c.Cells["FtjID"].Value.ToString() == cellVal);
+                .Count(c => c.Cells["FtjID"].Value?.ToString() == cellVal);
             if (count > 1) return false;
 
             cellVal = (dataGridView1.Rows[i].Cells[3].Value ?? "").ToString().Trim();
@@ -146,12 +146,12 @@ public class frmPartnerVessels : Form {
             if (string.IsNullOrEmpty(cellVal) && string.IsNullOrEmpty(edited)) return false;
             if (cellVal.Length != 12 && edited.Length != 12) return false;
             string breakout = "";
-            if (!string.IsNullOrEmpty(cellVal)) breakout = cellVal.Substring(3, 9);
-            else if (!string.IsNullOrEmpty(edited)) breakout = edited.Substring(3, 9);
+            if (cellVal.Length == 12) breakout = cellVal.Substring(3, 9);
+            else if (edited.Length == 12) breakout = edited.Substring(3, 9);
             else return false;
             int cint = 0;
             if (!int.TryParse(breakout, out cint)) return false;
-            if (!string.IsNullOrEmpty(cellVal)) dataGridView1.Rows[i].Cells[5].Value = cellVal.ToUpper();
+            if (cellVal.Length == 12) dataGridView1.Rows[i].Cells[5].Value = cellVal.ToUpper();
             else dataGridView1.Rows[i].Cells[5].Value = edited.ToUpper();
             fixDone = true;
         }
