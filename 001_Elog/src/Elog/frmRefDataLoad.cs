@@ -191,6 +191,8 @@ namespace Elog
                         dgvStatus.Rows.Add("Behandler " + file.Name);
                         Application.DoEvents();
                         
+                        try
+                        {
                         switch (tblName)
                         {
                             case "Ref_ReasonEntry":
@@ -250,6 +252,11 @@ namespace Elog
                             case "Ref_Opkøber":
                                 handleOpkoeber(tblName);
                                 break;
+                        }
+                        }
+                        catch (Exception)
+                        {
+                            GlobalErrorCounter++;
                         }
 
                         SQL.GetTableIdAndVersion(Path.Combine(FolderInfo.DataFolder, file.Name), out tblName, out version);
