@@ -117,7 +117,7 @@ namespace Elog
 
         private void dgvLogbooks_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)    //activate the detail-form for the current row (equals a doubleclick)
+            if (e.KeyCode == Keys.Enter && dgvLogbooks.CurrentRow != null)    //activate the detail-form for the current row (equals a doubleclick)
             {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
