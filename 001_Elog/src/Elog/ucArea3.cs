@@ -357,6 +357,7 @@ namespace Elog
 
                 SelectedWater = AllAreas.Where(x => x.Kode == Water).FirstOrDefault();
                 if (SelectedWater != null) {
+                    cbN2000Area.Items.Clear();
                     if (SelectedWater.Type == "MUSLING") {                                      // Muslingefarvand har N2000 priotet
                         cbN2000Area.Items.Add("");                                              // Tomme msuligefarvand kan forkomme
                         var tmpN2000s = new List<FarvandMuslingN2000>();   // Find alle N2000
