@@ -97,8 +97,8 @@ namespace Elog {
         GpsSupport.FromDecimalDegreesToDegreeDecimalMinute(value, ref deg, ref Minutes, ref N);
         txLatDeg.Text = deg.ToString("D2");
         if (!Minutes.Equals(0)) {
-          txLatMin.Text = Minutes.ToString().Split(',')[0];
-          txLatDecimal.Text = Minutes.ToString().Split(',')[1];
+          txLatMin.Text = ((int)Minutes).ToString("D2");
+          txLatDecimal.Text = ((int)(Minutes * 100) % 100).ToString("D2");
         }
         else {
           txLatMin.Text = "00";
@@ -170,9 +170,9 @@ namespace Elog {
         decimal Minutes = 0;
         GpsSupport.FromDecimalDegreesToDegreeDecimalMinute(value, ref deg, ref Minutes, ref EW);
         txLongDeg.Text = deg.ToString("D3");
-        if (!Minutes.Equals(0)) {
-          txLongMin.Text = Minutes.ToString().Split(',')[0];
-          txLongDecimal.Text = Minutes.ToString().Split(',')[1];
+        if (Minutes != 0) {
+          txLongMin.Text = ((int)Minutes).ToString("D2");
+          txLongDecimal.Text = ((int)(Minutes * 100) % 100).ToString("D2");
         }
         else {
           txLongMin.Text = "00";
