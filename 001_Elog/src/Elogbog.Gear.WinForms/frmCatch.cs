@@ -319,16 +319,21 @@ public partial class frmCatch : Form
             case 2:
                 sr.Parameter1 = parameters[0].Parameter;
                 sr.Parameter2 = parameters[1].Parameter;
-                sr.Value1 = fishingGears[3].ToString();
-                sr.Value2 = fishingGears[5].ToString();
+                if (fishingGears.Length > 3)
+                    sr.Value1 = fishingGears[3].ToString();
+                if (fishingGears.Length > 5)
+                    sr.Value2 = fishingGears[5].ToString();
                 break;
             case 3:
                 sr.Parameter1 = parameters[0].Parameter;
                 sr.Parameter2 = parameters[1].Parameter;
                 sr.Parameter3 = parameters[2].Parameter;
-                sr.Value1 = fishingGears[3].ToString();
-                sr.Value2 = fishingGears[5].ToString();
-                sr.Value3 = fishingGears[7].ToString();
+                if (fishingGears.Length > 3)
+                    sr.Value1 = fishingGears[3].ToString();
+                if (fishingGears.Length > 5)
+                    sr.Value2 = fishingGears[5].ToString();
+                if (fishingGears.Length > 7)
+                    sr.Value3 = fishingGears[7].ToString();
                 break;
         }
 
