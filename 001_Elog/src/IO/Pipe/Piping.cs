@@ -342,6 +342,7 @@ public class Piping
     public static void StartListening() {
 
         
+        while (flag)
         try
         {
             while (flag)
@@ -375,8 +376,6 @@ public class Piping
         }
         finally
         {
-            if (flag)
-                StartListening();
         }
     }
 
@@ -438,6 +437,10 @@ public class Piping
         {
              new System.Threading.Thread(async () =>
             {
+                try
+                {
+                if (!IsCEServiceRunning())
+                    return;
 
                 using var pipeClient = new NamedPipeClientStream(".", "CommEngine", PipeDirection.InOut);
                 using StreamWriter stream = new StreamWriter(pipeClient);
@@ -452,7 +455,12 @@ public class Piping
                     pipeClient.Close();
                     pipeClient.Dispose();
                 }
-            }).Start();
+                }
+                catch (Exception ex)
+                {
+                    Debug.WriteLine(ex);
+                }
+            }) { IsBackground = true }.Start();
         }
         catch (Exception)
         {
