@@ -177,7 +177,7 @@ namespace Elog
             float f = Rad(p1.longitude - p2.longitude);
             decimal cos = (decimal)(Math.Cos(t1) * Math.Cos(t2) + Math.Cos(f) * Math.Sin(t1) * Math.Sin(t2));
             if (cos >= 1) return 0;
-            else return (decimal)(6370d * Math.Acos((float)cos));
+            else return (decimal)(6370d * Math.Acos((double)cos));
         }
         public decimal ShortestDistance(Line l, Position p)
         {
