@@ -56,7 +56,7 @@ namespace Elog
             map.Add("Ref_RedskabRecovery", "redskabrecovery");
             map.Add("Ref_StandardBesked", "standartbesked");
 
-            refTableKind = map.GetValueOrDefault(Kind);
+            refTableKind = map.GetValueOrDefault(Kind, refTableKind);
 
             //Get file with data
             string path = Path.Combine(FolderInfo.DataFolder, refTableKind + ".xml");
