@@ -1312,7 +1312,8 @@ namespace Elog.Classes
 
             foreach (var det in detailcols)
             {
-                var deto = det.Descendants(ns + "Detail");
+                foreach (var deto in det.Descendants(ns + "Detail"))
+                {
                 string stk = "";
                 string pg = det.Parent .Descendants(ns+"PageNo").First().Value;
                 var spcode = deto.Descendants(ns + "SpeciesCode").First().Value;
@@ -1345,6 +1346,7 @@ namespace Elog.Classes
                 DataReplacer2(ref tLine, "@Data053", HtmlText(pg));
                 DataReplacer2(ref tLine, "@Data054", TR(Language, "Ombordværende", "Onboard"));
                 str += tLine;
+                }
             }
             return str;
         }
