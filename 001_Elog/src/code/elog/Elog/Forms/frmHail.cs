@@ -118,11 +118,11 @@ namespace Elog
             {
                 foreach (DataGridViewCell cell in row.Cells)
                 {
-                    if (cell.ColumnIndex == 0 && (bool)cell.Value)
+                    if (row.Cells[0].Value is bool && (bool)row.Cells[0].Value)
                     {
                         if (cell.ColumnIndex > 0 && !(cell.ColumnIndex > 3))
                         {
-                            if (!string.IsNullOrEmpty(cell.Value.ToString()))
+                            if (cell.Value == null || !string.IsNullOrEmpty(cell.Value.ToString()))
                             {
                                 if (!cell.ReadOnly && (cell.Value == null || Convert.ToDecimal(cell.Value) == 0)) return false;
                             }
@@ -480,7 +480,7 @@ namespace Elog
                                 value.Append(s + ",");
                             }
                         }
-                        var value1 = value.ToString().Substring(0, value.ToString().LastIndexOf(","));
+                        var value1 = value.Length > 0 ? value.ToString().Substring(0, value.ToString().LastIndexOf(",")) : "";
                         if (!loadSaved)
                         {
                             Rec.Descendants(ln + "HailMessage")
