@@ -32,6 +32,7 @@ namespace eLog_Dummy_Client.Controller
 
         public static async void ProcessCommunication(string s)
         {
+            try{
             XDocument doc = await Task.Run(() => XDocument.Parse(s) );
             CommMsgType? type = await XOperations.RetrieveMsgType(doc);
 
@@ -209,6 +210,9 @@ namespace eLog_Dummy_Client.Controller
                     break;
                 default:
                     break;
+            }
+            }catch(Exception ex){
+                Debug.WriteLine("[ProcessCommunication][FEJL]: " + ex);
             }
         }
 
