@@ -96,6 +96,9 @@ namespace Elog
 
         private void lstNationsvalg_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (lstNationsvalg.SelectedIndex < 0)
+                return;
+
             string altItem = lstNationsvalg.Items[lstNationsvalg.SelectedIndex].ToString();
 
             FilterAvailable(altItem);
@@ -225,7 +228,6 @@ namespace Elog
         private void btnSelectAll_Click(object sender, EventArgs e)
         {
             dgvAvailable.SelectAll();
-            dgvSelected.Rows.Clear();
 
             dgvAvailable.SuspendLayout();
             dgvSelected.SuspendLayout();
