@@ -33,7 +33,7 @@ namespace Elog
                 actualSentDateTime = System.DateTime.Now;
                 XElement SentDateTimeElement = LogbookXmlHelper.createSentDateTime(actualSentDateTime);
                 btnSendTag = "";
-                if (record.Descendants(ns + "Status").First().Value == "Inserted")
+                if (record != null && record.Descendants(ns + "Status").First().Value == "Inserted")
                 {
                     SentDecl = "!0!";
                     // Record Sent DateTime in LogBook
@@ -55,7 +55,7 @@ namespace Elog
                     XElement ElementToSend = LogbookXmlHelper.FindDepartureRecord(currentLogbook);
                     await Piping.SendFragment(ElementToSend, 10000, false);
                 }
-                else if (record.Descendants(ns + "Status").First().Value == "OK") // Ship things considered correct
+                else if (record != null && record.Descendants(ns + "Status").First().Value == "OK") // Ship things considered correct
                 {
                     // Record Sent DateTime in LogBook
                     if (currentLogbook.Descendants(ns + "SentDateTime").Any())
