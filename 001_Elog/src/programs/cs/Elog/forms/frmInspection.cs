@@ -381,7 +381,7 @@ namespace Elog
                         harbourCountry = SQL.GetMyPorts().Where(i => i.LoCode == harbourCode).Select(j => j.ISO3Code).First();
                     }
                     rec.Descendants(ns + "Inspection").Descendants(ns + "HarbourCode").First().Value = harbourCode;
-                    rec.Descendants(ns + "Inspection").Descendants(ns + "NationCode").First().Value = FormSupport.GetCodeFromCodeDescription(nationCode);
+                    foreach (XElement nationElement in rec.Descendants(ns + "Inspection").Descendants(ns + "NationCode")) nationElement.Value = nationCode;
                 }
                 else
                 {
