@@ -191,7 +191,12 @@ namespace Elog
                                     var antal = -1;
                                     var antall = "";
                                     if (catchItem.Descendants(ns + "Count").Any())
-                                        antal = int.Parse(catchItem.Descendants(ns + "Count").First().Value);
+                                    {
+                                        if (catchItem.Descendants(ns + "Count").First().Value == string.Empty)
+                                            antal = 0;
+                                        else
+                                            antal = int.Parse(catchItem.Descendants(ns + "Count").First().Value);
+                                    }
                                     antall = antal > -1 ? "Antal:" + antal.ToString() : "";
                                     masterStr.AppendLine($"\t\t\t{catchItem.Descendants(ns + "SpeciesCode").First().Value}\t{fangst} Kg\t{antall}\t{forbrug}");
                                 }
