@@ -101,6 +101,7 @@ namespace Elog
                                     if (dr1 != null)
                                     {
                                         dr1.Cells["Weight"].Value = Convert.ToDecimal(dr1.Cells["Weight"].Value, new System.Globalization.CultureInfo("en-US")) + Convert.ToDecimal(weight, new System.Globalization.CultureInfo("en-US"));
+                                        tstk = tstk + (count == "" ? 0 : int.Parse(count));
                                     }
                                     else
                                     {
