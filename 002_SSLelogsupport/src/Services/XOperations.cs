@@ -575,9 +575,11 @@ namespace ElogSupport.Services
 
 						if (doc.Descendants("Data").First().Elements().ToList().Count == 0)
 						{
-							XElement elem = XElement.Parse(doc.Descendants("Data").First().Value);
-							doc.Descendants("Data").First().Add(elem);
-							return doc;
+							XDocument copy = new(doc);
+							XElement elem = XElement.Parse(copy.Descendants("Data").First().Value);
+							copy.Descendants("Data").First().RemoveNodes();
+							copy.Descendants("Data").First().Add(elem);
+							return copy;
 						}
 						else
 						{
