@@ -45,6 +45,7 @@ namespace ElogSupport.Services
         public static double PingTimeAverage(string host, int echoNum, int timeout)
         {
             long totalTime = 0;
+            int successCount = 0;
             int timeout2 = timeout;
             Ping pingSender = new Ping();
 
@@ -54,9 +55,14 @@ namespace ElogSupport.Services
                 if (reply.Status == IPStatus.Success)
                 {
                     totalTime += reply.RoundtripTime;
+                    successCount++;
                 }
             }
-            return totalTime / echoNum;
+            if (successCount == 0)
+            {
+                return double.PositiveInfinity;
+            }
+            return totalTime / successCount;
         }
     }
 }
