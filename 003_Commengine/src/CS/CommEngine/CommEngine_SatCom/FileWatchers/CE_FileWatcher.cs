@@ -147,11 +147,18 @@ namespace CommEngine.SatCom.FileWatchers
                         Console.WriteLine(_doc);
                         Console.WriteLine(err);
 
-                        //We need to remove the < some commented xml stuff that is introduced by elog in first position
-                        _doc.Descendants("Data").First().Value = _doc.Descendants("Data").First().Value.Substring(4);
-                        string stacktrace = err.StackTrace is not null ? await Logger.StacktraceSmartFilter(new StackTrace(true)) : "stacktrace was null";
+                        try
+                        {
+                            //We need to remove the < some commented xml stuff that is introduced by elog in first position
+                            _doc.Descendants("Data").First().Value = _doc.Descendants("Data").First().Value.Substring(4);
+                            string stacktrace = err.StackTrace is not null ? await Logger.StacktraceSmartFilter(new StackTrace(true)) : "stacktrace was null";
 
-                        await Logger.LogLine_Exception((await XOperations.RetrieveSeqNo(_doc)).ToString(), err.Message, stacktrace, _doc.Descendants("Data").First().Value, LogType.COMMENGINE_TO_CLIENT);
+                            await Logger.LogLine_Exception((await XOperations.RetrieveSeqNo(_doc)).ToString(), err.Message, stacktrace, _doc.Descendants("Data").First().Value, LogType.COMMENGINE_TO_CLIENT);
+                        }
+                        catch (Exception logErr)
+                        {
+                            Console.WriteLine(logErr);
+                        }
                     }
                 }
             }
