@@ -20,7 +20,7 @@ namespace CommEngine.Logging
                 {
                     var info = new FileInfo(@"C:/CEeLog/src/error_log.csv");
 
-                    int input_size = Encoding.Default.GetBytes((type.ToString() + err_code + err_msg + err_info + record.ToString())).Length;
+                    int input_size = Encoding.Default.GetBytes((type.ToString() + err_code + err_msg + err_info + record)).Length;
 
                     int size = await ByteToKb(info.Length);
                     int input_size_kb = await ByteToKb(input_size);
