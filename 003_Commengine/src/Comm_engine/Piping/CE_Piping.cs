@@ -46,10 +46,13 @@ namespace CommEngine.Piping
             {
                 await Logger.LogLine_Exception("", ex.Message, ex.ToString(), "fejl ved modtagelse af transmission fra eLog klient via pipe", LogType.IncomingPipeFromELogClient);
 
-                if (pipeServer.IsConnected)
+                if (pipeServer != null && pipeServer.IsConnected)
                 {
                     pipeServer.Disconnect();
                 }
+
+                pipeServer?.Dispose();
+                pipeServer = null;
 
                 StartListening();
             }
@@ -61,15 +64,22 @@ namespace CommEngine.Piping
             {
                 new Thread(async () =>
                 {
-                    using (NamedPipeClientStream pipeClient = new NamedPipeClientStream(".", "ElogClient", PipeDirection.InOut))
-                        using (StreamWriter strw = new StreamWriter(pipeClient))
-                        {
-                            Logger.LogLine_Activity("Pipe connecting, waiting for eLog client server pipe..");
+                    try
+                    {
+                        using (NamedPipeClientStream pipeClient = new NamedPipeClientStream(".", "ElogClient", PipeDirection.InOut))
+                            using (StreamWriter strw = new StreamWriter(pipeClient))
+                            {
+                                Logger.LogLine_Activity("Pipe connecting, waiting for eLog client server pipe..");
 
-                            pipeClient.Connect();
+                                pipeClient.Connect();
 
-                            strw.Write(msg);
-                        }
+                                strw.Write(msg);
+                            }
+                    }
+                    catch (Exception threadEx)
+                    {
+                        await Logger.LogLine_Exception("", threadEx.Message, threadEx.ToString(), msg, LogType.OutgoingPipeToElogClient);
+                    }
                 }) { IsBackground = true }.Start();
 
 
