@@ -161,14 +161,14 @@ namespace CommEngine.REST_API
                                 }
 
                                 await Logger.LogLine_Activity(string.Format("Data modtaget på CommEngine kvitterings gen-send endpoint"));
-                                await Logger.LogLine_Activity(string.Format("Kvittering modtaget som skal gensendes da eLog klient ikke kørte første gang: " + resend_data));
+                                await Logger.LogLine_Activity(string.Format("Kvittering modtaget som skal gensendes da eLog klient ikke kørte første gang: {0}", resend_data));
 
                                 Console.WriteLine(resend_data);
 
                                 var resend_doc = XDocument.Parse(resend_data);
 
                                 Console.WriteLine(resend_doc);
-                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: " + resend_doc.ToString()));
+                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: {0}", resend_doc.ToString()));
 
                                 var type = await XOperations.RetrieveMsgType(resend_doc);
 
@@ -205,14 +205,14 @@ namespace CommEngine.REST_API
                                 }
 
                                 await Logger.LogLine_Activity(string.Format("Data modtaget på CommEngine kvitterings satellit endpoint"));
-                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: " + fragment_data));
+                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: {0}", fragment_data));
 
                                 Console.WriteLine(fragment_data);
 
                                 var doc = XDocument.Parse(fragment_data);
 
                                 Console.WriteLine(doc);
-                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: " + doc.ToString()));
+                                await Logger.LogLine_Activity(string.Format("Data modtaget på 8090: {0}", doc.ToString()));
 
                                 var typeFrag = await XOperations.RetrieveMsgType(doc);
 
