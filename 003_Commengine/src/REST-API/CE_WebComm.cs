@@ -152,8 +152,8 @@ namespace CommEngine.REST_API
                 using (HttpClient _httpClient = new())
                 {
                     //set necessary headers
-                    XNamespace ns = await XOperations.RetrieveNamespace(receiptCopy);
-                    string pageno = receiptCopy.Descendants("Data").First().Descendants(ns + "PageNo").First().Value;
+                    XNamespace ns = await XOperations.RetrieveNamespace(doc_to_parse);
+                    string pageno = doc_to_parse.Descendants("Data").First().Descendants(ns + "PageNo").First().Value;
                     string kend_id = CEController.kend_id.ToString();
                     string imei = await GetImeiNoFromPolarisDriver();
                     string lat = CEController.gpsData.gps.lat.ToString(new CultureInfo("en-US"));
