@@ -34,6 +34,7 @@ namespace CommEngine.SatCom
                         await Logger.LogLine_Activity("========================================================================================================================");
                         await Logger.LogLine_Activity("[FORSENDELSE FEJLEDE] CommEngine forsøgte at sende fil/fragment/forsendelse til Polaris Driver via. http, men noget gik galt. ");
                         await Logger.LogLine_Activity("========================================================================================================================");
+                        result.EnsureSuccessStatusCode();
                     }
                 }
 
@@ -49,6 +50,7 @@ namespace CommEngine.SatCom
                                                         new System.Diagnostics.StackTrace(true).ToString(), //stacktrace
                                                         "fejl i forsendelse til Polaris Driver", //activity
                                                         ElogSupport.Services.Utility.Src.LogType.HTTP); //errortype
+                throw;
             }
         }
     }
