@@ -16,6 +16,7 @@ namespace CommEngine.Services
         //
         // <seq_no, <sent_status, receipt_received_status>>            sent = true, received = false
         static Dictionary<int, (bool, bool)> receipts = new Dictionary<int, (bool, bool)> { };
+        static readonly object receiptsLock = new object();
 
         public RecordReceipts()
         { }
@@ -33,11 +34,15 @@ namespace CommEngine.Services
 
                     while (true)
                     {
+                        try
+                        {
                         await Task.Run(async () =>
                         {
-                            if (RecordReceipts.receipts.Count != 0)
+                            List<KeyValuePair<int, (bool, bool)>> snapshot;
+                            lock (receiptsLock) { snapshot = RecordReceipts.receipts.ToList(); }
+                            if (snapshot.Count != 0)
                             {
-                                foreach (var receipt in RecordReceipts.receipts.ToList())
+                                foreach (var receipt in snapshot)
                                 {
                                     var (sent, received) = receipt.Value;
                                     if (!sent)
@@ -48,6 +53,15 @@ namespace CommEngine.Services
                                 }
                             }
                         });
+                        }
+                        catch (Exception ex)
+                        {
+                            await Logger.LogLine_Exception(seq_no, //seq_number
+                                                              ex.Message, //error_message
+                                                              new System.Diagnostics.StackTrace(ex).ToString(),//stacktrace
+                                                              "indhold af Data tag ikke tilgængeligt på dette tidspunkt", //activity
+                                                              ElogSupport.Services.Utility.Src.LogType.XML); //errortype
+                        }
                         await periodicTimer.WaitForNextTickAsync();
                     }
                 }) { IsBackground = true }.Start();
@@ -70,7 +84,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts = new Dictionary<int, (bool, bool)> { };
+                lock (receiptsLock) receipts = new Dictionary<int, (bool, bool)> { };
             });
             Console.WriteLine("Metode: ResetList");
             await PrintDict();
@@ -83,7 +97,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts.Add(seqNo, (true, false));
+                lock (receiptsLock) receipts.Add(seqNo, (true, false));
             });
             Console.WriteLine("Metode: AddEntry");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
@@ -97,7 +111,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts[seqNo] = (true, false);
+                lock (receiptsLock) receipts[seqNo] = (true, false);
             });
             Console.WriteLine("Metode: UpdateSent");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
@@ -108,7 +122,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts[seqNo] = (false, false);
+                lock (receiptsLock) receipts[seqNo] = (false, false);
             });
             Console.WriteLine("Metode: UpdateNotSent");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
@@ -122,7 +136,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts[seqNo] = (true, true);
+                lock (receiptsLock) receipts[seqNo] = (true, true);
             });
             Console.WriteLine("Metode: UpdateReceived");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
@@ -137,7 +151,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
-                receipts.Remove(seqNo);
+                lock (receiptsLock) receipts.Remove(seqNo);
             });
             Console.WriteLine("Metode: RemoveRecordWithReceivedReceipt");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
@@ -152,7 +166,8 @@ namespace CommEngine.Services
             await PrintDict();
             Console.WriteLine("Metode: DetermineExists");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
-            bool outcome = receipts.ContainsKey(seqNo);
+            bool outcome;
+            lock (receiptsLock) outcome = receipts.ContainsKey(seqNo);
             return outcome;
         }
 
@@ -164,7 +179,7 @@ namespace CommEngine.Services
             Console.WriteLine("Metode: GetValue");
             Console.WriteLine("Sekvens-nummer: {0}", seqNo);
             await PrintDict();
-            return receipts[seqNo];
+            lock (receiptsLock) return receipts[seqNo];
         }
 
         /// <summary>
@@ -174,6 +189,7 @@ namespace CommEngine.Services
         {
             await Task.Run(() =>
             {
+                lock (receiptsLock)
                 if (receipts.Count != 0)
                 {
                     foreach (KeyValuePair<int, (bool, bool)> receipt in receipts)
