@@ -172,6 +172,11 @@ namespace CommEngine.Controller
             }
             catch (Exception ex)
             {
+                if (_doc.Root == null)
+                {
+                    await Logger.LogLine_Exception("no SeqNo available - CheckReceiptsJson", ex.Message, ex.StackTrace ?? "stacktrace was null", "no data");
+                    return;
+                }
                 XDocument unc = new XDocument(_doc);
                 XDocument compressed = await Compressor.Compress(compr_dict, unc, c.dict_version);
 
@@ -514,6 +519,11 @@ namespace CommEngine.Controller
             }
             catch (Exception ex)
             {
+                if (_doc.Root == null)
+                {
+                    await Logger.LogLine_Exception("no SeqNo available - SendViaSatelliteNoCompress", ex.Message, ex.StackTrace ?? "stacktrace was null", "no data");
+                    return;
+                }
                 string stacktrace = ex.StackTrace != null ? await Logger.StacktraceSmartFilter(new System.Diagnostics.StackTrace(true)) : "stacktrace was null";
                 string seqNo = await XOperations.RetrieveSeqNo(_doc);
                 await Logger.LogLine_Exception(seqNo.ToString(), ex.Message, stacktrace, _doc.Descendants("Data").First().Value);
