@@ -256,7 +256,7 @@ namespace InstallManager
             Task.Run(() =>
             {
                 var service = new ServiceController("JALTANIX eLog CommEngine");
-                if (!service.Status.Equals(ServiceControllerStatus.Running))
+                if (service.Status.Equals(ServiceControllerStatus.Stopped))
                 {
                     service.Start();
                     service.Refresh();
