@@ -132,7 +132,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         public static void UpdateWindowsAccessRoleEntry(int id, string role, string updated_by)
         {
             List<WindowsAccessRole> waccessrole = GetAllAccessRoles(role);
-            if (waccessrole.Count > 1)
+            if (waccessrole.Count > 1 || (waccessrole.Count == 1 && GetRoleID(role) != id))
             {
                 throw new Exception("Der findes allerede en vindue adgangs rolle med betegnelse " + role + ". Vælg et andet navn og prøv igen. ");
             }
