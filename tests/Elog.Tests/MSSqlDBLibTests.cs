@@ -207,6 +207,7 @@ public class MSSqlDBLibTests
         Assert.Equal(4, Fill(ToShipMessages.GetAllAdapter().Fill).Rows.Count);
         var toFirst = Fill(ToShipMessages.GetAllByShipIDAdapter(1).Fill).Rows[0];
         Assert.Equal(("Havørnen", "FMC", "Husk landingsdeklarationen"), (toFirst["Fartøj"], toFirst["Afsender"], toFirst["Message"]));
+        Assert.Equal("Storm", Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0]["Message"]);   // a message to waters reaches each vessel there
     }
 
     [Fact]

@@ -65,7 +65,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         {
             foreach (Vessel item in vessels)
             {
-                UploadMessage(in_id, item.Name, message);
+                UploadMessage(in_id, item.ID.ToString(), message);
             }
         }
         public static void SendMessage(int? in_id, List<string> vessels, string message)
