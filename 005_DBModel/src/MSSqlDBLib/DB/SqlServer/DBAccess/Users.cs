@@ -139,7 +139,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         public static void UpdateUsersEntry(int id, string b_number, string updated_by)
         {
             List<User> users = GetAllUsers(b_number);
-            if (users.Count > 1)
+            if (users.Any(u => u.ID != id))
             {
                 throw new Exception($"Der findes allerede en bruger med B-nummer {b_number}. Vælg et andet B-nummer og prøv igen. ");
             }
