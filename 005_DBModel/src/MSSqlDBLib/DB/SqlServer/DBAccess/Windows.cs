@@ -189,7 +189,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         public static void UpdateWindowsEntry(int id, string window_name, string description, int fk_roleID, string updated_by)
         {
             var windows = GetAllWindows(window_name);
-            if (windows.Count > 1)
+            if (windows.Any(w => w.ID != id))
             {
                 throw new System.Exception("Der findes allerede et vindue med navn " + window_name + ". Vælg et andet navn og prøv igen. ");
             }
