@@ -274,7 +274,7 @@ public class MSSqlDBLibTests
         Assert.Equal(-1, PublishedRefDatas.GetIDByTableID("Ref_Havn"));
 
         PublishedRefDatas.DecrementVersion("Ref_Art");
-        Assert.Equal(new[] { 0, 1 }, PublishedRefDatas.GetAll().Select(p => p.version));
+        Assert.Equal(new[] { 1, 1 }, PublishedRefDatas.GetAll().Select(p => p.version));
         Assert.Null(PublishedRefDatas.GetLatestByTableID("Ref_Havn"));
     }
 

@@ -140,7 +140,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         {
             using (SqlCommand command = DBConfig.GetSqlConnection.CreateCommand())
             {
-                command.CommandText = "UPDATE PublishedRefData SET Version = Version - 1 WHERE TableID = @table_id";
+                command.CommandText = "UPDATE PublishedRefData SET Version = Version - 1 WHERE TableID = @table_id AND Version = (SELECT MAX(Version) FROM PublishedRefData WHERE TableID = @table_id)";
                 command.Parameters.AddWithValue("@table_id", table_id);
                 command.ExecuteNonQuery();
             }
