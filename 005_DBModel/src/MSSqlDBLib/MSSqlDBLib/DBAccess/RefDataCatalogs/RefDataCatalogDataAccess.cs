@@ -165,7 +165,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
         public static void UpdateRefDataEntry(int id, string table_name, string table_descr, string active_ver, string oracle_sql, string b_number)
         {
             List<RefDataCatalog> check_refdata_tables = GetAllEntries(table_name);
-            if (check_refdata_tables.Count > 1)
+            if (check_refdata_tables.Any(t => t.ID != id))
             {
                 throw new Exception("Der findes allerede en reference data indgang med tabel navn " + table_name + ". Vælg et andet navn og prøv igen. ");
             }
