@@ -434,7 +434,7 @@ namespace MSSqlDBLib.Services.RefDataUtil
                     anlag.Add(new XElement("SkifteLinie",
                         new XElement("P1Længde", skifteli.P1Længde),
                         new XElement("P1Bredde", skifteli.P1Bredde),
-                        new XElement("P2Længde", skifteli.P1Længde),
+                        new XElement("P2Længde", skifteli.P2Længde),
                         new XElement("P2Bredde", skifteli.P2Bredde),
                         new XElement("Afstand", skifteli.Afstand),
                         new XElement("Beskrivelse", skifteli.Beskrivelse)
