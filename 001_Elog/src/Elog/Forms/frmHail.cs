@@ -222,7 +222,7 @@ namespace Elog
                 case "POSITION": return gbPosition.Name;
                 case "POSITION2": return gbPosition2.Name;
                 case "FARVANDEEZ": return gbFarvand.Name;
-                case "FARVANDEEZ2": return c.Name;
+                case "FARVANDEEZ2": return gbFarvand2.Name;
                 case "LANDEDEARTER": return gbLandedeArter.Name;
                 case "LANDINGSPLADS": return gbLandingsplads.Name;
                 case "KONTROLPUNKT": return gbKontrolPunkt.Name;

@@ -124,7 +124,7 @@ public partial class frmHail : Form
         ucPosition3 = new ucPosition();
         gbDatoTid2 = new System.Windows.Forms.GroupBox();
         ucDateTimeDatoTid2 = new ucDateTime();
-        c = new System.Windows.Forms.GroupBox();
+        gbFarvand2 = new System.Windows.Forms.GroupBox();
         cbFarvand2 = new System.Windows.Forms.ComboBox();
         cbEez2 = new System.Windows.Forms.ComboBox();
         label17 = new System.Windows.Forms.Label();
@@ -168,7 +168,7 @@ public partial class frmHail : Form
         gbReasonEntry.SuspendLayout();
         gbPosition2.SuspendLayout();
         gbDatoTid2.SuspendLayout();
-        c.SuspendLayout();
+        gbFarvand2.SuspendLayout();
         SuspendLayout();
         // 
         // pnlDansk
@@ -1408,19 +1408,19 @@ public partial class frmHail : Form
         ucDateTimeDatoTid2.TabIndex = 0;
         ucDateTimeDatoTid2.Year = "";
         // 
-        // c
+        // gbFarvand2
         // 
-        c.Controls.Add(cbFarvand2);
-        c.Controls.Add(cbEez2);
-        c.Controls.Add(label17);
-        c.Controls.Add(label18);
-        c.Location = new System.Drawing.Point(1204, 381);
-        c.Name = "c";
-        c.Size = new System.Drawing.Size(322, 86);
-        c.TabIndex = 41;
-        c.TabStop = false;
-        c.Text = "Farvand og Økonomisk zone";
-        c.Visible = false;
+        gbFarvand2.Controls.Add(cbFarvand2);
+        gbFarvand2.Controls.Add(cbEez2);
+        gbFarvand2.Controls.Add(label17);
+        gbFarvand2.Controls.Add(label18);
+        gbFarvand2.Location = new System.Drawing.Point(1204, 381);
+        gbFarvand2.Name = "gbFarvand2";
+        gbFarvand2.Size = new System.Drawing.Size(322, 86);
+        gbFarvand2.TabIndex = 41;
+        gbFarvand2.TabStop = false;
+        gbFarvand2.Text = "Farvand og Økonomisk zone";
+        gbFarvand2.Visible = false;
         // 
         // cbFarvand2
         // 
@@ -1467,7 +1467,7 @@ public partial class frmHail : Form
         AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         ClientSize = new System.Drawing.Size(1780, 957);
-        Controls.Add(c);
+        Controls.Add(gbFarvand2);
         Controls.Add(gbDatoTid2);
         Controls.Add(gbPosition2);
         Controls.Add(gbReasonEntry);
@@ -1558,8 +1558,8 @@ public partial class frmHail : Form
         gbReasonEntry.ResumeLayout(false);
         gbPosition2.ResumeLayout(false);
         gbDatoTid2.ResumeLayout(false);
-        c.ResumeLayout(false);
-        c.PerformLayout();
+        gbFarvand2.ResumeLayout(false);
+        gbFarvand2.PerformLayout();
         ResumeLayout(false);
     }
 
@@ -1779,7 +1779,7 @@ public partial class frmHail : Form
 
     private ucDateTime ucDateTimeDatoTid2;
 
-    private System.Windows.Forms.GroupBox c;
+    private System.Windows.Forms.GroupBox gbFarvand2;
 
     private System.Windows.Forms.ComboBox cbFarvand2;
 

@@ -428,7 +428,7 @@ namespace Elog
         {
             if (ucPosition3.GetIces != "")
             {
-                if (c.Visible)
+                if (gbFarvand2.Visible)
                 {
                     cbFarvand2.Items.Clear();
                     cbFarvand2.Text = "";

@@ -85,7 +85,7 @@ namespace Elog
         private bool ErFarvandOK2()
         {
             bool OK = false;
-            if (c.Tag.ToString() == "N") { OK = true; }
+            if (gbFarvand2.Tag.ToString() == "N") { OK = true; }
             else
             {
 
