@@ -374,9 +374,6 @@ public class Piping
             Debug.WriteLine(ex.ToString());
 
         }
-        finally
-        {
-        }
     }
 
     public static bool IsPipeConnected() //Doesnt work correct
