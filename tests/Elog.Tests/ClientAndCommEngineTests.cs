@@ -109,9 +109,20 @@ public class ClientAndCommEngineTests : IDisposable
                     new XElement(ns + "AnticipatedActivity", "FIS"))),
             records);
 
-    // the client writes the logbook on the thread pool while this reads it: a logbook not readable yet has no status yet
-    static string Status(string seqNo) => LogbookXmlHelper.Connect() is XElement logbook
-        ? LogbookXmlHelper.GetRecordWithSequenceNo(seqNo, logbook, ns)?.Element(ns + "Status")?.Value : null;
+    // the client writes the logbook on the thread pool while this reads it: the read lets the write through (a read as the
+    // client's own would make that write fail), and a logbook not readable yet has no status yet
+    static string Status(string seqNo)
+    {
+        try
+        {
+            using var file = new FileStream(Path.Combine(FolderInfo.CurrentLogBook, "currentlogbook.xml"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
+            return LogbookXmlHelper.GetRecordWithSequenceNo(seqNo, XElement.Load(file), ns)?.Element(ns + "Status")?.Value;
+        }
+        catch (Exception)
+        {
+            return null;
+        }
+    }
 
     [Fact]
     public void ServiceStandIn_TellsTheSendButtonWhetherCommEngineRuns()
