@@ -225,8 +225,9 @@ public class MSSqlDBLibTests
         FromShipMessages.UpdateMessage_Answered(1, 5);
         Assert.Equal(new object[] { new DateTime(2026, 12, 10, 9, 0, 0), true, "B1001", 5 }, Sql("SELECT LæstPåTidspunkt, LæstJaNej, Behandler, out_ID FROM FromShipMessages")[0]);
 
-        FromShipMessages.SendMessage(new List<string> { "3" }, "Svar");
-        Assert.Equal((3, 1, "Svar"), (FromShipMessages.GetSingleMessage(2).Recipient, FromShipMessages.GetSingleMessage(2).Sender, FromShipMessages.GetSingleMessage(2).Message));
+        FromShipMessages.SendMessage(new List<string> { "3" }, "Svar");   // goes out to the vessel, not in as a message from it
+        Assert.Null(FromShipMessages.GetSingleMessage(2));
+        Assert.Equal(("FMC", "Svar"), (Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0]["Afsender"], Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0]["Message"]));
     }
 
     [Fact]

@@ -132,7 +132,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
             {
                 using (var cmd = DBConfig.GetSqlConnection.CreateCommand())
                 {
-                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp, NULL, 0, NULL, NULL, NULL)";
+                    cmd.CommandText = "INSERT INTO ToShipMessages VALUES (@recipient, @sender, @message, NULL, @timestamp)";
 
                     cmd.Parameters.AddWithValue("@recipient", vessel.ID);
                     cmd.Parameters.AddWithValue("@sender", "1");
@@ -150,7 +150,7 @@ namespace MSSqlDBLib.DB.SqlServer.DBAccess
             {
                 using (var cmd = DBConfig.GetSqlConnection.CreateCommand())
                 {
-                    cmd.CommandText = "INSERT INTO FromShipMessages VALUES (@recipient, @sender, @message, @timestamp, NULL, 0, NULL, NULL, NULL)";
+                    cmd.CommandText = "INSERT INTO ToShipMessages VALUES (@recipient, @sender, @message, NULL, @timestamp)";
 
                     cmd.Parameters.AddWithValue("@recipient", vessel);
                     cmd.Parameters.AddWithValue("@sender", "1");
