@@ -66,7 +66,7 @@ namespace Elog
 
                             // Adjust field with page number. If page number is expanded they shall be adjusted here
                             this.tripId = _currentlogbook.Descendants(ns + "UncefactTripId").First().Value;
-                            this.tripId = this.tripId.Replace(this.tripId.Substring(this.tripId.LastIndexOf("-")), "-" + receipt_xml.Descendants(ns + "PageNo").First().Value);
+                            this.tripId = this.tripId.Substring(0, this.tripId.LastIndexOf("-")) + "-" + receipt_xml.Descendants(ns + "PageNo").First().Value;
                             _currentlogbook.Descendants(ns + "UncefactTripId").First().Value = this.tripId;
 
                             // Update UI Header in Declaration overview
