@@ -107,6 +107,10 @@ public class CommEngineTests
 
         CommEngineFixture.SendAsClient(Wrapper("PIN", ""));
         Assert.Equal("2000", ce.WaitForClientMessage("PIN").Root.Element("ID").Value);
+
+        Assert.True(CommEngine.Piping.CE_Piping.IsPipeConnected().Result);   // the client's pipe listens, and gets an empty probe
+        CommEngineFixture.WaitFor(() => { lock (ce.ToClient) return ce.ToClient.Contains(""); });
+        lock (ce.ToClient) ce.ToClient.Remove("");
     }
 
     [Fact]

@@ -99,6 +99,7 @@ namespace CommEngine.Piping
                 {
                     await Logger.LogLine_Activity("Server started, waiting for connection..");
 
+                    pipeClient.Connect(1000);
                     byte[] _buffer = Encoding.Unicode.GetBytes("");
                     pipeClient.Write(_buffer);
 
