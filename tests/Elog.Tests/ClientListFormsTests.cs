@@ -136,6 +136,11 @@ namespace Elog.Tests
                 using (var options = Open(new frmOptions(model, null)))
                     Assert.False(Field<CheckBox>(options, "cbxSendLogbookNo").Checked);
                 Assert.Equal(120, new RegBaseSupport().GetZoomFactor());
+                using (var options = Open(new frmOptions(model, null)))
+                {
+                    new ZoomSupport().Zoom(options);   // a label on the tab control's page is scaled once, as the tab control is
+                    Assert.Equal(Field<TabControl>(options, "tabControl1").Font.Size, Field<Label>(options, "label3").Font.Size);
+                }
             }
             finally
             {

@@ -34,12 +34,12 @@ namespace Elog.Classes
 				ctl.Top = NewValue(ctl.Top);
 				ctl.Height = NewValue(ctl.Height);
 				ctl.Width = NewValue(ctl.Width);
-				ctl.Font = oFont;
 
 				if (ctl.HasChildren)
 				{
 					ZoomControls(ctl);
 				}
+				ctl.Font = oFont;
 			}
 		}
 
