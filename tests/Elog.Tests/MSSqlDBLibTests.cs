@@ -227,7 +227,8 @@ public class MSSqlDBLibTests
 
         FromShipMessages.SendMessage(new List<string> { "3" }, "Svar");   // goes out to the vessel, not in as a message from it
         Assert.Null(FromShipMessages.GetSingleMessage(2));
-        Assert.Equal(("FMC", "Svar"), (Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0]["Afsender"], Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0]["Message"]));
+        var toShip = Fill(ToShipMessages.GetAllByShipIDAdapter(3).Fill).Rows[0];
+        Assert.Equal(("FMC", "Svar"), (toShip["Afsender"], toShip["Message"]));
     }
 
     [Fact]
